@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace ixraRa
+{
+	internal partial class frmExclusions
+	{
+	}
+}
