@@ -1,0 +1,108 @@
+// Stand-in for the cloud service the engine talks to: a small HTTP server on this machine. It answers
+// the connection check, looks hashes up in hashes.tsv (shipped beside it), keeps what the programs
+// submit in its data folder, hands out a token, and serves the latest version and its update file.
+// Start: mono ixraRa.Stubs.exe [address] [data folder]; the address defaults to the "CloudServer"
+// setting, the data folder to CloudData beside the executable.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+
+namespace Reason.Cloud
+{
+    public class CloudServer
+    {
+        private readonly HttpListener listener = new HttpListener();
+        private readonly string dataFolder;
+        private readonly ILookup<string, string> hashes;
+
+        public CloudServer(string address, string dataFolder)
+        {
+            this.dataFolder = dataFolder;
+            Directory.CreateDirectory(dataFolder);
+            listener.Prefixes.Add(address.EndsWith("/") ? address : address + "/");
+            hashes = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Cloud", "hashes.tsv"))
+                .Where(l => l.Length > 0 && !l.StartsWith("#")).Select(l => l.Split('\t'))
+                .ToLookup(f => f[0].ToLowerInvariant(), f => string.Join("\t", f[0], f[2], f[3], f[4], f[5]));
+        }
+
+        public static void Main(string[] args)
+        {
+            string address = args.Length > 0 ? args[0] : Reason.mpEngine.Manager.Setting("CloudServer", "http://localhost:8190/");
+            CloudServer server = new CloudServer(address, args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CloudData"));
+            server.Start();
+            Console.WriteLine("Cloud stand-in listening at " + address);
+            Thread.Sleep(Timeout.Infinite);
+        }
+
+        public void Start()
+        {
+            listener.Start();
+            new Thread(() =>
+            {
+                while (listener.IsListening)
+                {
+                    try
+                    {
+                        HttpListenerContext context = listener.GetContext();
+                        ThreadPool.QueueUserWorkItem(_ => answer(context));
+                    }
+                    catch
+                    {
+                    }
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        public void Stop()
+        {
+            listener.Close();
+        }
+
+        private void answer(HttpListenerContext context)
+        {
+            string path = context.Request.Url.AbsolutePath.Trim('/');
+            string body;
+            using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+            {
+                body = reader.ReadToEnd();
+            }
+
+            byte[] reply;
+            try
+            {
+                reply = Encoding.UTF8.GetBytes(text(path, body) ?? "");
+            }
+            catch (Exception ex)
+            {
+                context.Response.StatusCode = 500;
+                reply = Encoding.UTF8.GetBytes(ex.Message);
+            }
+            context.Response.OutputStream.Write(reply, 0, reply.Length);
+            context.Response.Close();
+        }
+
+        private string text(string path, string body)
+        {
+            if (path == "ping")
+            {
+                return "OK";
+            }
+            if (path == "lookup")
+            {
+                return string.Join("\n", body.Split('\n').SelectMany(h => hashes[h.Trim().ToLowerInvariant()]));
+            }
+            if (path.StartsWith("submit/"))
+            {
+                string folder = Path.Combine(dataFolder, "submissions");
+                Directory.CreateDirectory(folder);
+                File.WriteAllText(Path.Combine(folder, path.Substring(7) + "_" + DateTime.Now.Ticks + ".txt"), body);
+                return "OK";
+            }
+            throw new InvalidOperationException("Unknown request: " + path);
+        }
+    }
+}

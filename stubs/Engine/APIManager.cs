@@ -1,0 +1,167 @@
+// Stand-in for the engine's cloud client (Reason.mpEngine.APIManager). It talks to the cloud service
+// at the address in the "CloudServer" setting of the program's App.config (the stand-in server in
+// stubs/Cloud answers there).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Text;
+
+namespace Reason.mpEngine
+{
+    public static class APIManager
+    {
+        public enum canConnectToAPI_Errors
+        {
+            None = 0,
+            NoServerAddress,
+            ServerUnreachable,
+            UnexpectedAnswer
+        }
+
+        private static bool? connected;
+        private static canConnectToAPI_Errors connectError;
+
+        internal static string API_URL
+        {
+            get
+            {
+                string url = Manager.Setting("CloudServer", "");
+                return url.EndsWith("/") || url.Length == 0 ? url : url + "/";
+            }
+        }
+
+        /// <summary>Sends a GET (body null) or POST to the cloud; returns its answer, or null when it can't be had.</summary>
+        internal static string Request(string path, string body)
+        {
+            try
+            {
+                using (WebClient client = new WebClient())
+                {
+                    client.Proxy = null;
+                    client.Encoding = Encoding.UTF8;
+                    client.Headers.Add("X-Client-UUID", Manager.UUID);
+                    return body == null ? client.DownloadString(API_URL + path) : client.UploadString(API_URL + path, body);
+                }
+            }
+            catch (Exception ex)
+            {
+                Manager.logError("APIManager", "Request", path, API_URL, ex);
+                return null;
+            }
+        }
+
+        public static void clearCanConnectToAPI()
+        {
+            connected = null;
+        }
+
+        /// <summary>Asks the cloud once and keeps the answer until clearCanConnectToAPI.</summary>
+        public static bool canConnectToAPI(ref canConnectToAPI_Errors error, bool showErrors)
+        {
+            if (connected == null)
+            {
+                if (API_URL.Length == 0)
+                {
+                    connectError = canConnectToAPI_Errors.NoServerAddress;
+                }
+                else
+                {
+                    string answer = Request("ping", null);
+                    connectError = answer == null ? canConnectToAPI_Errors.ServerUnreachable : (answer == "OK" ? canConnectToAPI_Errors.None : canConnectToAPI_Errors.UnexpectedAnswer);
+                }
+
+                connected = connectError == canConnectToAPI_Errors.None;
+            }
+
+            error = connectError;
+            return connected.Value;
+        }
+
+        public static bool canConnectToAPI(bool showErrors)
+        {
+            canConnectToAPI_Errors error = canConnectToAPI_Errors.None;
+            return canConnectToAPI(ref error, showErrors);
+        }
+
+        public static string getConnectToAPIErrorMessage(canConnectToAPI_Errors error)
+        {
+            switch (error)
+            {
+                case canConnectToAPI_Errors.None:
+                    return "";
+                case canConnectToAPI_Errors.NoServerAddress:
+                    return "No cloud server address is set.";
+                case canConnectToAPI_Errors.ServerUnreachable:
+                    return "Unable to reach the cloud server at " + API_URL + ".";
+                default:
+                    return "The cloud server gave an unexpected answer.";
+            }
+        }
+
+        /// <summary>Looks SHA1 hashes up in the cloud: each known hash maps to its engine verdict lines. Null when the cloud can't be asked.</summary>
+        internal static Dictionary<string, List<string[]>> lookupHashes(IEnumerable<string> sha1s)
+        {
+            string answer = Request("lookup", string.Join("\n", sha1s));
+            if (answer == null)
+            {
+                return null;
+            }
+
+            Dictionary<string, List<string[]>> found = new Dictionary<string, List<string[]>>(StringComparer.OrdinalIgnoreCase);
+            foreach (string line in answer.Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] fields = line.TrimEnd('\r').Split('\t');
+                if (!found.ContainsKey(fields[0]))
+                {
+                    found[fields[0]] = new List<string[]>();
+                }
+                found[fields[0]].Add(fields);
+            }
+            return found;
+        }
+
+        internal static bool submit(string kind, IEnumerable<string> lines)
+        {
+            return Request("submit/" + kind, string.Join("\n", lines)) == "OK";
+        }
+
+        /// <summary>This machine's open TCP connections and listeners.</summary>
+        public static bool sendNetworkStack(bool includeListeners)
+        {
+            IPGlobalProperties properties = IPGlobalProperties.GetIPGlobalProperties();
+            List<string> lines = properties.GetActiveTcpConnections().Select(c => "tcp\t" + c.LocalEndPoint + "\t" + c.RemoteEndPoint + "\t" + c.State).ToList();
+            lines.AddRange(properties.GetActiveTcpListeners().Select(l => "listen\t" + l));
+            return submit("networkstack", lines);
+        }
+
+        public static bool sendASEPs(bool includeFiles)
+        {
+            return submit("aseps", FileScanManager.getASEPs().Select(a => a.Key + "\t" + a.Value));
+        }
+
+        /// <summary>The URLs of the internet shortcuts (*.url, *.desktop links) on the user's desktop and in the favorites.</summary>
+        public static bool sendURLs()
+        {
+            List<string> lines = new List<string>();
+            foreach (Environment.SpecialFolder special in new Environment.SpecialFolder[] { Environment.SpecialFolder.DesktopDirectory, Environment.SpecialFolder.Favorites })
+            {
+                string folder = Environment.GetFolderPath(special);
+                if (folder.Length == 0 || !Directory.Exists(folder))
+                {
+                    continue;
+                }
+                foreach (string file in Directory.GetFiles(folder))
+                {
+                    if (file.EndsWith(".url", StringComparison.OrdinalIgnoreCase) || file.EndsWith(".desktop", StringComparison.OrdinalIgnoreCase))
+                    {
+                        lines.AddRange(File.ReadAllLines(file).Where(l => l.StartsWith("URL=", StringComparison.OrdinalIgnoreCase)).Select(l => file + "\t" + l.Substring(4)));
+                    }
+                }
+            }
+            return submit("urls", lines);
+        }
+    }
+}

@@ -1,0 +1,21 @@
+// Stand-in for the engine's exclusions (Reason.mpEngine.Exclusions): one excluded path a line in
+// exclusions.txt in the engine's data folder.
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
+namespace Reason.mpEngine
+{
+    public static class Exclusions
+    {
+        private static string file
+        {
+            get { return Path.Combine(Manager.DataFolder, "exclusions.txt"); }
+        }
+
+        public static List<string> getExclusions()
+        {
+            return File.Exists(file) ? File.ReadAllLines(file).Where(l => l.Trim().Length > 0).ToList() : new List<string>();
+        }
+    }
+}

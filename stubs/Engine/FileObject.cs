@@ -1,0 +1,112 @@
+// Stand-in for the engine's scan objects (Reason.mpEngine): a file, the cloud's verdict on its hash,
+// and each engine's detection.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
+namespace Reason.mpEngine
+{
+    [Serializable]
+    public class FileObject
+    {
+        public string FilePath;
+        public string FileName;
+        public string MD5;
+        public string SHA1;
+        public int PID;
+        public ScanObject ScanObject;
+
+        public FileObject(string path)
+        {
+            FilePath = path;
+            FileName = Path.GetFileName(path);
+        }
+    }
+
+    [Serializable]
+    public class ScanDetection
+    {
+        public enum Determinations
+        {
+            UNKNOWN = 0,
+            CLEAN,
+            LOW_RISK,
+            PUP,
+            SUSPICIOUS,
+            MALWARE
+        }
+
+        public string Engine;
+        public string EngineName;
+        public string DetectionName;
+        public Determinations Determination;
+    }
+
+    [Serializable]
+    public class ScanObject
+    {
+        /// <summary>Above 0 is a detection, the higher the worse; -1 marks a quarantined file.</summary>
+        public enum ScanDeterminations
+        {
+            Unknown = -3,
+            Error = -2,
+            Quarantined = -1,
+            Clean = 0,
+            CLEAN = Clean,
+            Worrisome = 1,
+            Suspicious = 2,
+            Detected = 3
+        }
+
+        public string SHA1;
+        public bool IsCached;
+        public int FalsePositive;
+        public ScanDeterminations ScanDetermination = ScanDeterminations.Unknown;
+        public List<ScanDetection> ScanDetections = new List<ScanDetection>();
+
+        /// <summary>Takes the verdict for this hash from the engine's cache, when an earlier cloud answer is kept there.</summary>
+        public ScanObject(string sha1)
+        {
+            SHA1 = sha1;
+            string cached = cacheFile(sha1);
+            if (sha1 != null && File.Exists(cached))
+            {
+                IsCached = true;
+                setVerdicts(File.ReadAllLines(cached).Select(l => l.Split('\t')));
+            }
+        }
+
+        private static string cacheFile(string sha1)
+        {
+            return Path.Combine(Manager.DataFolder, "Cache", (sha1 ?? "").ToLowerInvariant() + ".tsv");
+        }
+
+        /// <summary>Keeps the cloud's answer (lines of sha1, engine, engine name, detection, determination) and the overall verdict it gives.</summary>
+        internal void setVerdicts(IEnumerable<string[]> verdicts)
+        {
+            ScanDetections = new List<ScanDetection>();
+            ScanDetermination = ScanDeterminations.Clean;
+            foreach (string[] fields in verdicts.Where(f => f.Length >= 5))
+            {
+                ScanDetection detection = new ScanDetection { Engine = fields[1], EngineName = fields[2], DetectionName = fields[3] };
+                Enum.TryParse(fields[4], true, out detection.Determination);
+                ScanDetections.Add(detection);
+
+                ScanDeterminations overall = detection.Determination == ScanDetection.Determinations.MALWARE ? ScanDeterminations.Detected
+                    : detection.Determination >= ScanDetection.Determinations.PUP ? ScanDeterminations.Suspicious
+                    : detection.Determination == ScanDetection.Determinations.LOW_RISK ? ScanDeterminations.Worrisome : ScanDeterminations.Clean;
+                if (overall > ScanDetermination)
+                {
+                    ScanDetermination = overall;
+                }
+            }
+        }
+
+        internal void keepInCache(List<string[]> verdicts)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(cacheFile(SHA1)));
+            File.WriteAllLines(cacheFile(SHA1), verdicts.Select(f => string.Join("\t", f)));
+        }
+    }
+}

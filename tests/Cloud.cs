@@ -1,0 +1,54 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using Reason.Cloud;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ixraRa.Tests
+{
+    /// <summary>
+    /// Points the programs' settings at a fresh engine data folder and, when asked, at a cloud stand-in
+    /// started on a free port of this machine.
+    /// </summary>
+    public sealed class Cloud : IDisposable
+    {
+        public readonly string Folder = Path.Combine(Path.GetTempPath(), "ixraRaTests", Guid.NewGuid().ToString("N"));
+        public readonly string DataFolder;
+        private readonly CloudServer server;
+
+        public Cloud(bool up = true)
+        {
+            DataFolder = Path.Combine(Folder, "cloud");
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string address = "http://localhost:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+
+            Configuration config = ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile }, ConfigurationUserLevel.None);
+            config.AppSettings.Settings.Remove("CloudServer");
+            config.AppSettings.Settings.Remove("DataFolder");
+            config.AppSettings.Settings.Add("CloudServer", address);
+            config.AppSettings.Settings.Add("DataFolder", Path.Combine(Folder, "engine"));
+            config.Save(ConfigurationSaveMode.Modified);
+            Reason.mpEngine.APIManager.clearCanConnectToAPI();
+
+            if (up)
+            {
+                server = new CloudServer(address, DataFolder);
+                server.Start();
+            }
+        }
+
+        public void Dispose()
+        {
+            if (server != null)
+            {
+                server.Stop();
+            }
+        }
+    }
+}
