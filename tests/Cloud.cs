@@ -49,6 +49,8 @@ namespace ixraRa.Tests
             {
                 server.Stop();
             }
+            Environment.CurrentDirectory = Path.GetTempPath();
+            Directory.Delete(Folder, true);
         }
     }
 }
