@@ -17,6 +17,21 @@ namespace ixraRa
         protected IAnimator animator;
         protected TimeSpan duration;
 
+        public PropertyAnimation(string propertyName, object instance, object endValue) : this(propertyName, instance, endValue, TimeSpan.Zero, null)
+        {
+        }
+
+        public PropertyAnimation(string propertyName, object instance, object endValue, TimeSpan duration, IAnimator animator)
+        {
+            this.propertyName = propertyName;
+            this.instance = instance;
+            this.propertyInfo = instance.GetType().GetProperty(propertyName);
+            // The end value takes the property's own type, so an int end value can drive a double property.
+            this.endValue = Convert.ChangeType(endValue, this.propertyInfo.PropertyType);
+            this.duration = duration;
+            this.animator = animator;
+        }
+
         // Methods
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -13,6 +13,11 @@ namespace ixraRa
         private Queue<Animation> queue;
         private Animation currentAnimation;
 
+        public AnimationSequence(Animation[] animations)
+        {
+            this.queue = new Queue<Animation>(animations);
+        }
+
         // Methods
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -9,6 +9,11 @@ namespace ixraRa
     {
         private TimeSpan delay;
 
+        public DelayAnimation(TimeSpan delay)
+        {
+            this.delay = delay;
+        }
+
         // Methods
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace ixraRa
 {
-	internal sealed class ResourceManager
+	internal sealed partial class ResourceManager
 	{
 		private int _Font_IsSegoeUI;
 

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-using Reason.mpEngine.FileScanManager;
+using static Reason.mpEngine.FileScanManager;
 
 namespace ixraRa
 {
@@ -173,6 +173,20 @@ namespace ixraRa
                 {
                 }
             }
+        }
+
+        /// <summary>The bar's value, in percent.</summary>
+        public int Percent
+        {
+            get { return Value; }
+            set { Value = value; }
+        }
+
+        public int Minimum { get; set; }
+
+        internal void SetStage(stageBulkScan stage)
+        {
+            currentStageBulkScan = stage;
         }
 
         private void invalidateStage()

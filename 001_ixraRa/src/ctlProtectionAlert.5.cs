@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Reason;
+using mpEngine = Reason.mpEngine;
 
 namespace ixraRa
 {

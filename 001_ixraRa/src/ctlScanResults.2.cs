@@ -160,7 +160,7 @@ namespace ixraRa
 			this.panelRemovingProgressInner.Name = "panelRemovingProgressInner";
 			this.panelRemovingProgressInner.Size = new Size(414, 127);
 			this.panelRemovingProgressInner.TabIndex = 11;
-			this.pictureBox1.Image = global::ixraRa.Resources.bt_image;
+			this.pictureBox1.Image = global::ixraRa.Properties.Resources.bt_image;
 			this.pictureBox1.Location = new Point(97, 81);
 			this.pictureBox1.Name = "pictureBox1";
 			this.pictureBox1.Size = new Size(220, 20);

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using ixraRa.BaseControls;
 using Reason.mpEngine;
-using Reason.mpEngine.ScanObject;
+using static Reason.mpEngine.ScanObject;
 
 namespace ixraRa
 {
@@ -72,7 +72,7 @@ namespace ixraRa
 					}
 					catch (Exception ex)
 					{
-						herdFile.LogErrorMessage(string.Empty, "ctlScanResults", "formatControls:for(2)", string.Empty, ex);
+						LogManager.logError(string.Empty, "ctlScanResults", "formatControls:for(2)", string.Empty, ex);
 					}
 				}
 				// If any group remains, the side menu is left as it is.
@@ -90,7 +90,7 @@ namespace ixraRa
 			}
 			catch (Exception ex2)
 			{
-				herdFile.LogErrorMessage(string.Empty, "ctlScanResults", "formatControls", string.Empty, ex2);
+				LogManager.logError(string.Empty, "ctlScanResults", "formatControls", string.Empty, ex2);
 			}
 		}
 
@@ -122,13 +122,13 @@ namespace ixraRa
 				}
 				catch (Exception ex)
 				{
-					herdFile.LogErrorMessage(string.Empty, "ctlScanResults", "cmdShowRepair_MouseClick.for", string.Empty, ex);
+					LogManager.logError(string.Empty, "ctlScanResults", "cmdShowRepair_MouseClick.for", string.Empty, ex);
 				}
 				flowPanelDeletections.ResumeLayout();
 			}
 			catch (Exception ex2)
 			{
-				herdFile.LogErrorMessage(string.Empty, "ctlScanResults", "cmdShowRepair_MouseClick", string.Empty, ex2);
+				LogManager.logError(string.Empty, "ctlScanResults", "cmdShowRepair_MouseClick", string.Empty, ex2);
 				flowPanelDeletections.ResumeLayout();
 			}
 		}
@@ -159,13 +159,13 @@ namespace ixraRa
 				{
 					Directory.CreateDirectory(text);
 				}
-				herdFile.writeTextFile(Path.Combine(text, value), oResultsBulkScan.ToString(), false);
+				Reason.mpEngine.Utilities.FileSystemUtils.writeFile(Path.Combine(text, value), oResultsBulkScan.ToString(), false);
 				// Opens the file with whatever program the shell associates with .txt.
 				Process.Start(Path.Combine(text, value), "");
 			}
 			catch (Exception ex)
 			{
-				herdFile.LogErrorMessage(string.Empty, "ctlScanResults", "LinkLabel4_LinkClicked", string.Empty, ex);
+				LogManager.logError(string.Empty, "ctlScanResults", "LinkLabel4_LinkClicked", string.Empty, ex);
 			}
 		}
 
@@ -178,7 +178,7 @@ namespace ixraRa
 			}
 			catch (Exception ex)
 			{
-				herdFile.LogErrorMessage(string.Empty, "ctlScanResults", "LinkLabel1_LinkClicked", string.Empty, ex);
+				LogManager.logError(string.Empty, "ctlScanResults", "LinkLabel1_LinkClicked", string.Empty, ex);
 			}
 		}
 
@@ -234,7 +234,7 @@ namespace ixraRa
 			}
 			catch (Exception ex)
 			{
-				herdFile.LogErrorMessage(string.Empty, "ctlScanResults", "disableClose", string.Empty, ex);
+				LogManager.logError(string.Empty, "ctlScanResults", "disableClose", string.Empty, ex);
 			}
 		}
 

@@ -1,7 +1,4 @@
 using Reason.mpEngine;
-using Reason.mpEngine.Connection;
-using Reason.mpEngine.Engine;
-using Reason.mpEngine.FileSystem;
 using Reason.mpEngine.Utilities;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,7 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
 
-using Reason.mpEngine.FileScanManager;
+using static Reason.mpEngine.FileScanManager;
 
 namespace ixraRa
 {

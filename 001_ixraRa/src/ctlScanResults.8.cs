@@ -14,11 +14,6 @@ namespace ixraRa
 {
     internal partial class ctlScanResults : UserControl
     {
-        public ctlScanResults()
-        {
-            MyTmpInitializeComponent();
-        }
-
         /// <summary>
         /// InitializeComponent must run first because everything below uses the controls it
         /// creates. flpBottom is in the list that gets a white background, so its transparent
@@ -27,7 +22,7 @@ namespace ixraRa
         /// </summary>
         private void MyTmpInitializeComponent()
         {
-            InitializeComponent();
+            InitializeStatsComponent();
             this.BackColor = GetTransparentColor();
 
             this.lnkDetails.LinkVisited = false;

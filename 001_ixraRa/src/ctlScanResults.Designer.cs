@@ -1,4 +1,4 @@
-using Reason.mpEngine.FileScanManager;
+using static Reason.mpEngine.FileScanManager;
 using System;
 using System.Drawing;
 using System.Runtime.CompilerServices;

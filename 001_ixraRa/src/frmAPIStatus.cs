@@ -34,6 +34,11 @@ namespace ixraRa
         private System.Windows.Forms.PictureBox imgCheckDNS;
         private System.Windows.Forms.PictureBox imgCheckAPI;
 
+        internal frmAPIStatus()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Releases the designer container and the custom tooltip. The tooltip field is set to null
         /// so a repeated Dispose call skips it. Exceptions are logged rather than rethrown.

@@ -109,6 +109,18 @@ namespace ixraRa
 			}
 		}
 
+		internal bool FormAllowDragging
+		{
+			get
+			{
+				return AllowMove;
+			}
+			set
+			{
+				AllowMove = value;
+			}
+		}
+
 		internal bool AllowResize
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]

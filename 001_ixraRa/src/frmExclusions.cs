@@ -26,6 +26,13 @@ namespace ixraRa
 
 		private ToolStripMenuItem menuItemRemoveExclusion;
 
+		internal frmExclusions()
+		{
+			InitializeComponent();
+			this.contextMenuExclusions.Opening += new CancelEventHandler(this.contextMenuExclusions_Opening);
+			loadExclusions();
+		}
+
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>

@@ -142,12 +142,6 @@ namespace ixraRa
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool IsControlDisposed(object d)
-		{
-			return ((Control)d).IsDisposed;
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static DateTime GetSettingDateTime(object d)
 		{
 			return Settings.getSettingDateTime((string)d);
@@ -367,12 +361,6 @@ namespace ixraRa
 		internal static void SetPixelOffsetMode(object d, PixelOffsetMode e)
 		{
 			((Graphics)d).PixelOffsetMode = e;
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int GetControlHeight(object d)
-		{
-			return ((Control)d).Height;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

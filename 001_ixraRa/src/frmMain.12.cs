@@ -20,7 +20,8 @@ namespace ixraRa
         {
             Normal = 0,
             Connecting = 1,
-            Error = 2
+            Error = 2,
+            TurnedOff = 3
         }
 
         #endregion

@@ -5,7 +5,6 @@ using System.Threading;
 using System.Windows.Forms;
 
 using Reason;
-using Reason.SystemProcess;
 using Reason.mpEngine;
 
 namespace ixraRa

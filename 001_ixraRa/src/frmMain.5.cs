@@ -7,6 +7,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 using Reason.mpEngine;
+using Reason.mpEngine.Utilities;
 using stageBulkScan = Reason.mpEngine.FileScanManager.stageBulkScan;
 
 namespace ixraRa
@@ -234,7 +235,7 @@ namespace ixraRa
             {
                 // The status text is the connecting message followed directly by the full file
                 // path.
-                cloudStatusChanged(CloudStatuses.Connecting, String.Concat(jsKeys.StatusConnecting, fileObject.FilePath));
+                cloudStatusChanged(CloudStatuses.Connecting, String.Concat(Program.oResourceManager.GetString("StatusConnecting"), fileObject.FilePath));
 
                 // Set before the UI calls. If they throw, the catch resets it so that
                 // clearAnalysisArea does not try to hide a panel that never appeared.
@@ -316,10 +317,10 @@ namespace ixraRa
                     setControlVisible(lnkHeaderQuarantine, false);
                 else
                 {
-                    setControlText(lnkHeaderQuarantine, HerdAppJS.JSGetValueByKey(jsKeys.HeaderQuarantine, quarantineCount.ToString(), jsKeys.StringCheckPlus));
+                    setControlText(lnkHeaderQuarantine, string.Format(Program.oResourceManager.GetString("HeaderQuarantine"), quarantineCount));
                     setControlVisible(lnkHeaderQuarantine, true);
                     // The plural suffix is omitted when exactly one item is quarantined.
-                    setControlToolTip(ctlToolTip1, lnkHeaderQuarantine, HerdAppJS.JSGetValueByKey(jsKeys.QuarantineLinkToolTip, quarantineCount.ToString(), jsKeys.LiteralOne, quarantineCount == 1 ? "" : jsKeys.StringSPlus));
+                    setControlToolTip(ctlToolTip1, lnkHeaderQuarantine, string.Format(Program.oResourceManager.GetString("QuarantineLinkToolTip"), quarantineCount, quarantineCount == 1 ? "" : "s"));
                 }
             }
             catch 

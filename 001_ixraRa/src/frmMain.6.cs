@@ -5,6 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using Reason.mpEngine.Utilities;
 
 namespace ixraRa {
     internal partial class frmMain : frmBase {

@@ -35,7 +35,7 @@ namespace ixraRa
                     // BeginModal and EndModal bracket each dialog so the form knows a modal window
                     // is open over it.
                     BeginModal();
-                    var result = ShowMessageBox(this,
+                    var result = ShowMessage(this,
                         "Cloud status indicates an error. Connecting the cloud may not function.",
                         "Connect to the cloud?", MessageBoxButtons.YesNoCancel,
                         MessageBoxDefaultButton.Button2, MessageBoxIcon.Question);

@@ -9,14 +9,14 @@ namespace ixraRa
 				try
 				{
                     components.Dispose();
-					Reason.mpEngine.FileScanManager.BulkScanProgress -= new Reason.mpEngine.FileScanManager.BulkScanProgressEventHandler(this.FileScanManager_BulkScanProgress);
-					Reason.mpEngine.FileScanManager.BulkScanCompleted -= new Reason.mpEngine.FileScanManager.BulkScanCompletedEventHandler(this.FileScanManager_BulkScanCompleted);
+					Reason.mpEngine.FileScanManager.BulkScanProgressEvent -= new Reason.mpEngine.FileScanManager.BulkScanProgressEventHandler(this.FileScanManager_BulkScanProgress);
+					Reason.mpEngine.FileScanManager.BulkScanCompletedEvent -= new Reason.mpEngine.FileScanManager.BulkScanCompletedEventHandler(this.FileScanManager_BulkScanCompleted);
 					Reason.mpEngine.FileScanManager.BulkScanDetection -= new Reason.mpEngine.FileScanManager.BulkScanDetectionEventHandler(this.FileScanManager_BulkScanDetection);
-					Reason.mpEngine.FileScanManager.BulkScanStage -= new Reason.mpEngine.FileScanManager.BulkScanStageEventHandler(this.FileScanManager_BulkScanStage);
-					Reason.mpEngine.FileScanManager.BulkScanFile -= new Reason.mpEngine.FileScanManager.BulkScanFileEventHandler(this.FileScanManager_BulkScanFile);
-					Reason.mpEngine.APIManager.CloudConectStart -= new Reason.mpEngine.APIManager.CloudConectStartEventHandler(this.APIManager_CloudConectStart);
-					Reason.mpEngine.APIManager.CloudConectEnd -= new Reason.mpEngine.APIManager.CloudConectEndEventHandler(this.APIManager_CloudConectEnd);
-					Reason.mpEngine.APIManager.CloudConectError -= new Reason.mpEngine.APIManager.CloudConectErrorEventHandler(this.APIManager_CloudConectError);
+					Reason.mpEngine.FileScanManager.BulkScanStageEvent -= new Reason.mpEngine.FileScanManager.BulkScanStageEventHandler(this.FileScanManager_BulkScanStage);
+					Reason.mpEngine.FileScanManager.BulkScanFileEvent -= new Reason.mpEngine.FileScanManager.BulkScanFileEventHandler(this.FileScanManager_BulkScanFile);
+					Reason.mpEngine.APIManager.CloudConectStartEvent -= new Reason.mpEngine.APIManager.CloudConectStartEventHandler(this.APIManager_CloudConectStart);
+					Reason.mpEngine.APIManager.CloudConectEndEvent -= new Reason.mpEngine.APIManager.CloudConectEndEventHandler(this.APIManager_CloudConectEnd);
+					Reason.mpEngine.APIManager.CloudConectErrorEvent -= new Reason.mpEngine.APIManager.CloudConectErrorEventHandler(this.APIManager_CloudConectError);
 					this.panelMain.Paint -= new System.Windows.Forms.PaintEventHandler(this.panelMain_Paint);
 					this.panelScanWelcome.Paint -= new System.Windows.Forms.PaintEventHandler(this.panelScanWelcome_Paint);
 					this.panelLoadStatusTwoError.Paint -= new System.Windows.Forms.PaintEventHandler(this.panelLoadStatusTwoError_Paint);
@@ -89,7 +89,7 @@ namespace ixraRa
 						this.menuItemTools_FileDetails.MouseLeave -= new System.EventHandler(this.menuItemTools_MouseLeave);
 						this.menuItemTools_FileDetails.Dispose();
 					}
-					if (this.menuItemTools_FileDetails != null)
+					if (this.menuItemTools_ProcessDetails != null)
 					{
 						this.menuItemTools_ProcessDetails.Click -= new System.EventHandler(this.menuItemTools_ProcessDetails_Click);
 						this.menuItemTools_ProcessDetails.MouseEnter -= new System.EventHandler(this.menuItemTools_MouseEnter);

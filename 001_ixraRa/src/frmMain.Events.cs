@@ -1,8 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Reason.herdProtect;
 using Reason.mpEngine;
+using ixraRa.Extensions;
 
 namespace ixraRa
 {
@@ -30,7 +30,7 @@ namespace ixraRa
                 }
                 // A non-empty path is still checked for existence, because the file may be gone by
                 // the time the dialog closes.
-                if (path.Length > 0 && File.Instance.Exists(path))
+                if (path.Length > 0 && System.IO.File.Exists(path))
                 {
                     using (frmFileDetails diag2 = new frmFileDetails(new Reason.mpEngine.FileObject(path), true))
                     {
@@ -79,7 +79,7 @@ namespace ixraRa
                     }
                     diag.Dispose();
                 }
-                if (text.Length > 0 && File.Instance.Exists(text))
+                if (text.Length > 0 && System.IO.File.Exists(text))
                 {
                     using (frmFileDetails diag2 = new frmFileDetails(new Reason.mpEngine.FileObject(text), true))
                     {
@@ -154,7 +154,7 @@ namespace ixraRa
         {
             if (Program.IsWorking)
             {
-                MessageBox.Show(HPLP2.cMessageBoxCault, HPLP2.cMessageBoxDemo, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1, MessageBoxIcon.Asterisk, false);
+                ShowMessageBox(HPLP2.cMessageBoxCault, HPLP2.cMessageBoxDemo, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1, MessageBoxIcon.Asterisk, false);
                 return;
             }
             this.imgMenuHome.Image = Properties.Resources.Dashboard_Menu_Home_Hover;
@@ -175,7 +175,7 @@ namespace ixraRa
                     {
                         // Both No and Cancel keep the window open; only Yes lets the close
                         // continue during a scan.
-                        if (MessageBox.Show(this.cUserClosing + Environment.NewLine + Environment.NewLine + this.cClosing, this.cWindowTitle, MessageBoxButtons.YesNoCancel, MessageBoxDefaultButton.Button2, MessageBoxIcon.Question, false) != DialogResult.Yes)
+                        if (ShowMessageBox(this.cUserClosing + Environment.NewLine + Environment.NewLine + this.cClosing, this.cWindowTitle, MessageBoxButtons.YesNoCancel, MessageBoxDefaultButton.Button2, MessageBoxIcon.Question, false) != DialogResult.Yes)
                         {
                             e.Cancel = true;
                             return;
@@ -211,7 +211,7 @@ namespace ixraRa
                     Program.ofrmProtectionTray.notifyIconMain.ShowBalloonTip(2000, HPLP2.cTitle, HPLP2.cDashboard_SetUserMode_YourPCMayBeAtRisk, ToolTipIcon.None);
                 }
                 // Trims the process's working set once the window is hidden.
-                EmptyWorkingSet(System.Diagnostics.Process.GetCurrentProcess().Handle);
+                TrimWorkingSet(System.Diagnostics.Process.GetCurrentProcess().Handle);
             }
             catch (Exception ex)
             {
@@ -242,7 +242,7 @@ namespace ixraRa
 				this.BringToFront();
 				// Activate alone may not take the foreground from another process, so the native
 				// call is also made.
-				SetForegroundWindow(this.Handle);
+				BringToForeground(this.Handle);
 			}
 			catch
 			{

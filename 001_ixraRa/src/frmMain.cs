@@ -1,24 +1,13 @@
 #region using
 
-using herdProtect;
-using herdProtectEICAR;
 using Microsoft.Win32.TaskScheduler;
-using Mp.Pattern.Interface;
-using Reason.herdProtect;
-using Reason.mpDevCon;
-using Reason.mpEngine.COMODO;
-using Reason.mpEngine.Detections;
-using Reason.mpEngine.FileScanManager;
+using static Reason.mpEngine.FileScanManager;
 using Reason.mpEngine.Utilities;
-using Reason.mpEngine.Utilities.AntiMalwareProductUtils;
-using Reason.mpEngine.Utilities.AntiMalwareProductUtils.Izenda;
-using Reason.mpEngine.Utilities.AntiMalwareProductUtils.Symantec;
 using System;
 using System.Resources;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Principal;
 using System.Windows.Forms;
-using thisAssembly = Reason.mpEngine.thisAssembly;
 
 #endregion
 

@@ -31,6 +31,63 @@ namespace ixraRa
         private DialogResult Button2;
         private DialogResult Button3;
 
+        /// <summary>Shows the box over the owner's screen rather than centred on an owner that can't be seen.</summary>
+        internal bool AboveOwner
+        {
+            get { return TopMost; }
+            set
+            {
+                TopMost = value;
+                StartPosition = value ? FormStartPosition.CenterScreen : FormStartPosition.CenterParent;
+            }
+        }
+
+        /// <summary>
+        /// A message box in the program's style: the buttons of the set fill from the right (Button1 is the
+        /// rightmost, so the set's last answer), and the default is counted from the left as MessageBox does.
+        /// </summary>
+        internal frmMessageBox(string text, string caption, MessageBoxButtons buttons, MessageBoxDefaultButton defaultButton, MessageBoxIcon icon)
+        {
+            InitializeComponent();
+            Text = caption;
+            labelMain.Text = text;
+            DialogResult[] answers;
+            switch (buttons)
+            {
+                case MessageBoxButtons.OKCancel: answers = new[] { DialogResult.OK, DialogResult.Cancel }; break;
+                case MessageBoxButtons.AbortRetryIgnore: answers = new[] { DialogResult.Abort, DialogResult.Retry, DialogResult.Ignore }; break;
+                case MessageBoxButtons.YesNoCancel: answers = new[] { DialogResult.Yes, DialogResult.No, DialogResult.Cancel }; break;
+                case MessageBoxButtons.YesNo: answers = new[] { DialogResult.Yes, DialogResult.No }; break;
+                case MessageBoxButtons.RetryCancel: answers = new[] { DialogResult.Retry, DialogResult.Cancel }; break;
+                default: answers = new[] { DialogResult.OK }; break;
+            }
+            ctlButton[] controls = { ctlButton1, ctlButton2, ctlButton3 };
+            DialogResult[] results = new DialogResult[3];
+            for (int i = 0; i < 3; i++)
+            {
+                controls[i].Visible = i < answers.Length;
+                if (i < answers.Length)
+                {
+                    results[i] = answers[answers.Length - 1 - i];
+                    controls[i].Text = results[i].ToString();
+                }
+            }
+            Button1 = results[0];
+            Button2 = results[1];
+            Button3 = results[2];
+            int first = answers.Length - 1 - Math.Min((int)defaultButton / 0x100, answers.Length - 1);
+            AcceptButton = controls[first];
+            ActiveControl = controls[first];
+            CancelButton = controls[0];
+            switch (icon)
+            {
+                case MessageBoxIcon.Error: imgIcon.Image = SystemIcons.Error.ToBitmap(); break;
+                case MessageBoxIcon.Question: imgIcon.Image = SystemIcons.Question.ToBitmap(); break;
+                case MessageBoxIcon.Warning: imgIcon.Image = SystemIcons.Warning.ToBitmap(); break;
+                case MessageBoxIcon.Information: imgIcon.Image = SystemIcons.Information.ToBitmap(); break;
+            }
+        }
+
 
         /// <summary>
         /// Clean up any resources being used.
@@ -172,17 +229,17 @@ namespace ixraRa
         {
             // Routed to the base handler so pressing on the text drags the window like the title
             // area.
-            frmBase_MouseDown(sender, e);
+            FrmBase_MouseDown(sender, e);
         }
 
         private void panelBottom_MouseDown(Object sender, MouseEventArgs e)
         {
-            frmBase_MouseDown(sender, e);
+            FrmBase_MouseDown(sender, e);
         }
 
         private void imgIcon_MouseDown(Object sender, MouseEventArgs e)
         {
-            frmBase_MouseDown(sender, e);
+            FrmBase_MouseDown(sender, e);
         }
 
 

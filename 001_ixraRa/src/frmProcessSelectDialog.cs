@@ -22,6 +22,29 @@ namespace ixraRa
         }
         #endregion
 
+        /// <summary>The process picked, or null when none was.</summary>
+        public Process selectedProcess
+        {
+            get { return this._SelectedPID > 0 ? Process.GetProcessById(this._SelectedPID) : null; }
+        }
+
+        internal string GetSelectedProcessPath()
+        {
+            return SelectedFilePath;
+        }
+
+        internal int GetSelectedProcessId()
+        {
+            return SelectedPID;
+        }
+
+        internal frmProcessSelectDialog()
+        {
+            InitializeComponent();
+            this.lvProcesses.ColumnClick += new ColumnClickEventHandler(this.lvProcesses_ColumnClick);
+            this.lvProcesses.MouseDoubleClick += new MouseEventHandler(this.lvProcesses_MouseDoubleClick);
+        }
+
         #region | Private Variables |
         string _SelectedFilePath;
         int _SelectedPID;

@@ -1,5 +1,6 @@
 using ixraRa.Utilities;
 using Reason;
+using mpEngine = Reason.mpEngine;
 using System;
 using System.Windows.Forms;
 
@@ -18,6 +19,13 @@ namespace ixraRa
         private System.Windows.Forms.ColumnHeader columnHeader2;
 
         #endregion
+
+        internal frmQuarantine()
+        {
+            InitializeComponent();
+            PopulateList();
+        }
+
         #region "Intialiaze Control Methods"
 
         private void InitializeComponent()

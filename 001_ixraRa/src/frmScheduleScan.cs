@@ -26,6 +26,29 @@ namespace ixraRa
         private CheckBox ckRunOnlyIfIdle;
         private CheckBox ckWakeToRun;
         private CheckBox ckUpdate;
+
+        /// <summary>Shows the scheduled scan as it is saved, with the Save button.</summary>
+        internal frmScheduleScan()
+        {
+            InitializeComponent();
+            btnSave = new ctlButton();
+            btnSave.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            btnSave.Size = new Size(100, 30);
+            btnSave.Location = new Point(ClientSize.Width - 120, ClientSize.Height - 45);
+            btnSave.Text = "Save";
+            btnSave.Click += new EventHandler(btnSave_Click);
+            Controls.Add(btnSave);
+
+            Microsoft.Win32.TaskScheduler.TaskDefinition task = Common.getSch();
+            ckRunScheduledScan.Checked = task != null;
+            cmbWhen.SelectedIndex = task == null ? 0 : (int)task.Trigger;
+            cmbTime.SelectedIndex = task == null ? 0 : task.Hour;
+            ckRunOnlyIfIdle.Checked = task != null && task.RunOnlyIfIdle;
+            ckWakeToRun.Checked = task != null && task.WakeToRun;
+            ckUpdate.Checked = Settings.getSettingBool("scheduleScanUpdate");
+            setTime(ckRunScheduledScan.Checked);
+            didLoad = true;
+        }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 
         protected override void Dispose(bool disposing)

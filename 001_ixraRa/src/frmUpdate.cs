@@ -20,6 +20,11 @@ namespace ixraRa
         internal string DownloadFilePath;
         internal bool isdownloading;
         internal bool cancelled;
+
+        internal frmUpdate()
+        {
+            InitializeComponent();
+        }
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Label lblHeader;
         private System.Windows.Forms.Label lblProgress;

@@ -10,6 +10,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
+using System.Xml.Linq;
 
 namespace Reason.Cloud
 {
@@ -17,7 +18,7 @@ namespace Reason.Cloud
     {
         private readonly HttpListener listener = new HttpListener();
         private readonly string dataFolder;
-        private readonly ILookup<string, string> hashes;
+        private readonly string[][] hashes;
 
         public CloudServer(string address, string dataFolder)
         {
@@ -25,8 +26,7 @@ namespace Reason.Cloud
             Directory.CreateDirectory(dataFolder);
             listener.Prefixes.Add(address.EndsWith("/") ? address : address + "/");
             hashes = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Cloud", "hashes.tsv"))
-                .Where(l => l.Length > 0 && !l.StartsWith("#")).Select(l => l.Split('\t'))
-                .ToLookup(f => f[0].ToLowerInvariant(), f => string.Join("\t", f[0], f[2], f[3], f[4], f[5]));
+                .Where(l => l.Length > 0 && !l.StartsWith("#")).Select(l => l.Split('\t')).ToArray();
         }
 
         public static void Main(string[] args)
@@ -65,6 +65,7 @@ namespace Reason.Cloud
         private void answer(HttpListenerContext context)
         {
             string path = context.Request.Url.AbsolutePath.Trim('/');
+            bool scan = context.Request.QueryString["scan"] == "1";
             string body;
             using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
             {
@@ -74,7 +75,7 @@ namespace Reason.Cloud
             byte[] reply;
             try
             {
-                reply = Encoding.UTF8.GetBytes(text(path, body) ?? "");
+                reply = Encoding.UTF8.GetBytes(text(path, body, scan) ?? "");
             }
             catch (Exception ex)
             {
@@ -85,7 +86,14 @@ namespace Reason.Cloud
             context.Response.Close();
         }
 
-        private string text(string path, string body)
+        /// <summary>The known rows (sha1, md5, engine, engine name, detection, determination) of a SHA1 or MD5.</summary>
+        private IEnumerable<string[]> rows(string hash)
+        {
+            hash = hash.Trim().ToLowerInvariant();
+            return hashes.Where(f => f[0] == hash || f[1] == hash);
+        }
+
+        private string text(string path, string body, bool scan)
         {
             if (path == "ping")
             {
@@ -93,7 +101,19 @@ namespace Reason.Cloud
             }
             if (path == "lookup")
             {
-                return string.Join("\n", body.Split('\n').SelectMany(h => hashes[h.Trim().ToLowerInvariant()]));
+                return string.Join("\n", body.Split('\n').SelectMany(h => rows(h)).Select(f => string.Join("\t", f[0], f[2], f[3], f[4], f[5])));
+            }
+            if (path.StartsWith("file/"))
+            {
+                // The details of one file: complete="true" for a scan, "" for a lookup of a known hash.
+                XElement result = new XElement("fileResult", new XAttribute("complete", scan ? "true" : ""), new XAttribute("hash", path.Substring(5)));
+                foreach (string[] f in rows(path.Substring(5)))
+                {
+                    result.SetAttributeValue("sha1", f[0]);
+                    result.SetAttributeValue("md5", f[1]);
+                    result.Add(new XElement("detection", new XAttribute("engine", f[2]), new XAttribute("engineName", f[3]), new XAttribute("name", f[4]), new XAttribute("determination", f[5])));
+                }
+                return result.ToString();
             }
             if (path.StartsWith("submit/"))
             {

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Text;
+using Reason.mpEngine.Utilities;
 
 namespace Reason.mpEngine
 {
@@ -21,6 +22,22 @@ namespace Reason.mpEngine
             UnexpectedAnswer
         }
 
+        public enum ProxyTypes
+        {
+            None,
+            IEProxy,
+            Manual,
+            DefaultCredentials
+        }
+
+        public delegate void CloudConectStartEventHandler();
+        public delegate void CloudConectEndEventHandler();
+        public delegate void CloudConectErrorEventHandler(string message);
+
+        public static event CloudConectStartEventHandler CloudConectStartEvent;
+        public static event CloudConectEndEventHandler CloudConectEndEvent;
+        public static event CloudConectErrorEventHandler CloudConectErrorEvent;
+
         private static bool? connected;
         private static canConnectToAPI_Errors connectError;
 
@@ -33,24 +50,119 @@ namespace Reason.mpEngine
             }
         }
 
+        /// <summary>The cloud server's host and port, from the "CloudServer" setting.</summary>
+        public static string APIHost_Primary
+        {
+            get { return API_URL.Length == 0 ? "" : new Uri(API_URL).Authority; }
+        }
+
+        /// <summary>There is one cloud server setting, so the fallback host is the same server.</summary>
+        public static string APIHost_Secondary
+        {
+            get { return APIHost_Primary; }
+        }
+
+        /// <summary>Where the cloud serves the latest version's installer.</summary>
+        public static string API_UpdateURL
+        {
+            get { return API_URL + "update"; }
+        }
+
+        /// <summary>Reads the address again from the setting, forgetting the last connection check.</summary>
+        public static void resetAPI_URL()
+        {
+            clearCanConnectToAPI();
+        }
+
+        /// <summary>The "ProxyType" setting (None, IEProxy for the system's proxy, Manual, DefaultCredentials).</summary>
+        public static ProxyTypes getCurrentProxyType()
+        {
+            ProxyTypes type;
+            return Enum.TryParse(Settings.getSettingString("ProxyType"), true, out type) ? type : ProxyTypes.IEProxy;
+        }
+
+        /// <summary>The proxy of the "ManualProxy" setting (host:port), or null when none is set.</summary>
+        public static WebProxy getManualProxy()
+        {
+            string proxy = Settings.getSettingString("ManualProxy");
+            return proxy.Length == 0 ? null : new WebProxy("http://" + proxy + "/");
+        }
+
+        internal static IWebProxy proxy()
+        {
+            switch (getCurrentProxyType())
+            {
+                case ProxyTypes.Manual:
+                    return getManualProxy();
+                case ProxyTypes.IEProxy:
+                    return NetUtils.getWebProxy();
+                case ProxyTypes.DefaultCredentials:
+                    IWebProxy system = NetUtils.getWebProxy();
+                    if (system != null)
+                    {
+                        system.Credentials = CredentialCache.DefaultCredentials;
+                    }
+                    return system;
+                default:
+                    return null;
+            }
+        }
+
         /// <summary>Sends a GET (body null) or POST to the cloud; returns its answer, or null when it can't be had.</summary>
         internal static string Request(string path, string body)
         {
+            if (CloudConectStartEvent != null)
+            {
+                CloudConectStartEvent();
+            }
             try
             {
                 using (WebClient client = new WebClient())
                 {
-                    client.Proxy = null;
+                    client.Proxy = proxy();
                     client.Encoding = Encoding.UTF8;
                     client.Headers.Add("X-Client-UUID", Manager.UUID);
-                    return body == null ? client.DownloadString(API_URL + path) : client.UploadString(API_URL + path, body);
+                    string answer = body == null ? client.DownloadString(API_URL + path) : client.UploadString(API_URL + path, body);
+                    if (CloudConectEndEvent != null)
+                    {
+                        CloudConectEndEvent();
+                    }
+                    return answer;
                 }
             }
             catch (Exception ex)
             {
                 Manager.logError("APIManager", "Request", path, API_URL, ex);
+                if (CloudConectErrorEvent != null)
+                {
+                    CloudConectErrorEvent(ex.Message);
+                }
                 return null;
             }
+        }
+
+        /// <summary>The cloud's token for this client, or "" when the cloud can't be asked.</summary>
+        public static string getToken()
+        {
+            return Request("token", null) ?? "";
+        }
+
+        /// <summary>Asks again for a token, through the proxy the settings name.</summary>
+        public static string getToken(bool retry)
+        {
+            return getToken();
+        }
+
+        /// <summary>The newest client version the cloud offers, or "" when it can't be asked.</summary>
+        public static string getClientVersion()
+        {
+            return Request("version", null) ?? "";
+        }
+
+        /// <summary>Tells the cloud which detected files (by SHA1) were removed, or could not be.</summary>
+        public static bool sendRemovalResultsMulti(List<string> sha1s, bool removed)
+        {
+            return submit(removed ? "removed" : "notremoved", sha1s);
         }
 
         public static void clearCanConnectToAPI()

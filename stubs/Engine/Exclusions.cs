@@ -17,5 +17,24 @@ namespace Reason.mpEngine
         {
             return File.Exists(file) ? File.ReadAllLines(file).Where(l => l.Trim().Length > 0).ToList() : new List<string>();
         }
+
+        public static bool addExclusion(string path)
+        {
+            List<string> exclusions = getExclusions();
+            if (!exclusions.Contains(path))
+            {
+                exclusions.Add(path);
+                File.WriteAllLines(file, exclusions);
+            }
+            return true;
+        }
+
+        public static bool removeExclusion(string path)
+        {
+            List<string> exclusions = getExclusions();
+            bool removed = exclusions.Remove(path);
+            File.WriteAllLines(file, exclusions);
+            return removed;
+        }
     }
 }

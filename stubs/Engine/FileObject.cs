@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Xml;
 
 namespace Reason.mpEngine
 {
@@ -17,10 +18,87 @@ namespace Reason.mpEngine
         public int PID;
         public ScanObject ScanObject;
 
+        public string FileSize = "0";
+        public string DisplayPath;
+        public string ScanSource = "";
+        public string FilePublisher = "";
+        public string ServerFileID = "";
+        public bool IsTrusted;
+        private readonly string serverUrl;
+
         public FileObject(string path)
         {
             FilePath = path;
             FileName = Path.GetFileName(path);
+            DisplayPath = path;
+            if (File.Exists(path))
+            {
+                FileSize = new FileInfo(path).Length.ToString();
+            }
+        }
+
+        /// <summary>A client of the cloud's file details service at the address given.</summary>
+        public FileObject(string serverUrl, string applicationHeader, bool useCache)
+        {
+            this.serverUrl = serverUrl;
+        }
+
+        public string MD5FileHash
+        {
+            get { return MD5; }
+        }
+
+        public string ScanObjectSHA1
+        {
+            get { return ScanObject == null ? SHA1 : ScanObject.SHA1; }
+        }
+
+        public bool IsLowRisk
+        {
+            get { return ScanObject != null && ScanObject.ScanDetermination == ScanObject.ScanDeterminations.Worrisome; }
+        }
+
+        /// <summary>A low-risk file, or one nothing flagged.</summary>
+        public bool IsProbablyIgnorable()
+        {
+            return IsLowRisk || ScanObject == null || ScanObject.ScanDetermination <= ScanObject.ScanDeterminations.Clean;
+        }
+
+        public string DefaultSearchURL
+        {
+            get { return serverUrl + "file/"; }
+        }
+
+        public string GetAllProtectSiteLinkFor(string fileId)
+        {
+            return serverUrl + "file/" + fileId;
+        }
+
+        /// <summary>The cloud's report on the file with this MD5 or SHA1 (a fileResult element), with the determination its verdicts give.</summary>
+        public XmlDocument GetFileDetailsByHash(string hash)
+        {
+            return details("file/" + hash);
+        }
+
+        /// <summary>Hashes the file and asks the cloud to scan it; the report carries the file's name.</summary>
+        public XmlDocument ScanFile(FileObject file, bool useCache, object options)
+        {
+            file.SHA1 = file.SHA1 ?? Utilities.FileSystemUtils.fileSHA1(file.FilePath);
+            file.MD5 = file.MD5 ?? Utilities.FileSystemUtils.fileMD5(file.FilePath);
+            XmlDocument document = details("file/" + file.SHA1 + "?scan=1");
+            document.DocumentElement.SetAttribute("name", file.FileName);
+            file.ServerFileID = file.SHA1;
+            return document;
+        }
+
+        private static XmlDocument details(string request)
+        {
+            XmlDocument document = new XmlDocument();
+            document.LoadXml(APIManager.Request(request, null));
+            ScanObject verdict = new ScanObject(null);
+            verdict.setVerdicts(document.SelectNodes("//detection").Cast<XmlElement>().Select(d => new string[] { "", d.GetAttribute("engine"), d.GetAttribute("engineName"), d.GetAttribute("name"), d.GetAttribute("determination") }));
+            document.DocumentElement.SetAttribute("determination", verdict.ScanDetermination.ToString());
+            return document;
         }
     }
 
@@ -64,6 +142,11 @@ namespace Reason.mpEngine
         public int FalsePositive;
         public ScanDeterminations ScanDetermination = ScanDeterminations.Unknown;
         public List<ScanDetection> ScanDetections = new List<ScanDetection>();
+
+        public bool IsSafe
+        {
+            get { return ScanDetermination == ScanDeterminations.Clean; }
+        }
 
         /// <summary>Takes the verdict for this hash from the engine's cache, when an earlier cloud answer is kept there.</summary>
         public ScanObject(string sha1)

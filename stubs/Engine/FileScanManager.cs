@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text;
+using System.Xml;
 using Microsoft.Win32;
 using Reason.mpEngine.Utilities;
 
@@ -81,6 +83,29 @@ namespace Reason.mpEngine
             return results;
         }
 
+        public static resultsBulkScan runBulkScan(bool silent, bool processes, bool deep, bool deeper, bool deepest, bool modules, bool aseps, bool downloads, bool cloudLookup)
+        {
+            return new resultsBulkScan(silent, processes, deep, deeper, deepest, modules, aseps, downloads, cloudLookup);
+        }
+
+        /// <summary>Files waiting for a second look; every verdict here comes at scan time, so none wait.</summary>
+        public static IEnumerable<FileObject> getRescanQueue()
+        {
+            return new List<FileObject>();
+        }
+
+        public static List<FileObject> readyRescanQueue()
+        {
+            return new List<FileObject>();
+        }
+
+        /// <summary>Whether the proxy configuration file is one the cloud flags.</summary>
+        public static bool isProxyFileDetected(string path, bool useCache)
+        {
+            FileObject file = path.Length > 0 && File.Exists(path) ? scanFile(path, useCache) : null;
+            return file != null && file.ScanObject.ScanDetermination > ScanObject.ScanDeterminations.Clean;
+        }
+
         /// <summary>Autostart entries: the Run keys of the (Mono) registry and the desktop autostart folders, each as location and command.</summary>
         internal static List<KeyValuePair<string, string>> getASEPs()
         {
@@ -142,9 +167,108 @@ namespace Reason.mpEngine
             public int statSendReportsCount;
             public int statSendFilesCount;
             public DateTime statTimeStart = DateTime.Now;
+            public int errorCritical;
+            public string scanResultPath = "";
+            public Exception scanResultError;
 
             public resultsBulkScan()
             {
+            }
+
+            /// <summary>Runs a bulk scan with these flags (the last two of the long form: no files sent, a report sent).</summary>
+            public resultsBulkScan(bool silent, bool processes, bool deep, bool deeper, bool deepest, bool modules, bool aseps, bool downloads, bool cloudLookup)
+            {
+                run(processes, deep, deeper, deepest, modules, aseps, downloads, cloudLookup, false, true);
+            }
+
+            public Dictionary<ScanObject.ScanDeterminations, List<FileObject>> detectedFileObjects_byScanDetermination
+            {
+                get { return detectedFileObjects.GroupBy(f => f.ScanObject.ScanDetermination).ToDictionary(g => g.Key, g => g.ToList()); }
+            }
+
+            public int statDetectionsCountbyScanDetermination(ScanObject.ScanDeterminations determination)
+            {
+                return detectedFileObjects.Count(f => f.ScanObject.ScanDetermination == determination);
+            }
+
+            private static readonly string[] stats = { "statFilesCount", "statProcessesCount", "statModulesCount", "statASEPsCount", "statDownloadsCount", "statSendReportsCount", "statSendFilesCount", "errorCritical" };
+
+            /// <summary>The results as XML, as the last scan is kept.</summary>
+            public XmlDocument toXML()
+            {
+                XmlDocument document = new XmlDocument();
+                XmlElement root = document.CreateElement("resultsBulkScan");
+                document.AppendChild(root);
+                root.SetAttribute("statTimeStart", statTimeStart.ToString("o"));
+                foreach (string stat in stats)
+                {
+                    root.SetAttribute(stat, GetType().GetField(stat).GetValue(this).ToString());
+                }
+                foreach (FileObject file in detectedFileObjects)
+                {
+                    XmlElement item = document.CreateElement("file");
+                    item.SetAttribute("path", file.FilePath);
+                    item.SetAttribute("md5", file.MD5);
+                    item.SetAttribute("sha1", file.SHA1);
+                    item.SetAttribute("source", file.ScanSource);
+                    foreach (ScanDetection detection in file.ScanObject.ScanDetections)
+                    {
+                        XmlElement verdict = document.CreateElement("detection");
+                        verdict.SetAttribute("engine", detection.Engine);
+                        verdict.SetAttribute("engineName", detection.EngineName);
+                        verdict.SetAttribute("name", detection.DetectionName);
+                        verdict.SetAttribute("determination", detection.Determination.ToString());
+                        item.AppendChild(verdict);
+                    }
+                    root.AppendChild(item);
+                }
+                return document;
+            }
+
+            public static resultsBulkScan fromXML(XmlDocument document)
+            {
+                resultsBulkScan results = new resultsBulkScan();
+                XmlElement root = document.DocumentElement;
+                results.statTimeStart = DateTime.Parse(root.GetAttribute("statTimeStart"), null, System.Globalization.DateTimeStyles.RoundtripKind);
+                foreach (string stat in stats)
+                {
+                    typeof(resultsBulkScan).GetField(stat).SetValue(results, int.Parse(root.GetAttribute(stat)));
+                }
+                foreach (XmlElement item in root.SelectNodes("file"))
+                {
+                    FileObject file = new FileObject(item.GetAttribute("path")) { MD5 = item.GetAttribute("md5"), SHA1 = item.GetAttribute("sha1"), ScanSource = item.GetAttribute("source") };
+                    file.ScanObject = new ScanObject(file.SHA1);
+                    file.ScanObject.setVerdicts(item.SelectNodes("detection").Cast<XmlElement>().Select(d => new string[] { file.SHA1, d.GetAttribute("engine"), d.GetAttribute("engineName"), d.GetAttribute("name"), d.GetAttribute("determination") }));
+                    results.detectedFileObjects.Add(file);
+                }
+                return results;
+            }
+
+            public static string toString(resultsBulkScan results)
+            {
+                return results.ToString();
+            }
+
+            /// <summary>The results as the text of a scan log.</summary>
+            public override string ToString()
+            {
+                StringBuilder text = new StringBuilder();
+                text.AppendLine("Scan started: " + statTimeStart);
+                foreach (string stat in stats)
+                {
+                    text.AppendLine(stat + ": " + GetType().GetField(stat).GetValue(this));
+                }
+                text.AppendLine("Detections: " + detectedFileObjects.Count);
+                foreach (FileObject file in detectedFileObjects)
+                {
+                    text.AppendLine();
+                    text.AppendLine(file.FilePath + "  [" + file.ScanObject.ScanDetermination + "]  SHA1 " + file.SHA1);
+                    foreach (ScanDetection detection in file.ScanObject.ScanDetections)
+                    {
+                        text.AppendLine("  [" + detection.EngineName + "] " + detection.DetectionName + " (" + detection.Determination + ")");
+                    }
+                }
+                return text.ToString();
             }
 
             private void stage(stageBulkScan stage)
@@ -264,6 +388,7 @@ namespace Reason.mpEngine
                         try
                         {
                             FileObject file = hashFile(path);
+                            file.ScanSource = files[path];
                             scanned.Add(file);
                             statFilesCount++;
                             if (BulkScanFileEvent != null)
@@ -273,6 +398,7 @@ namespace Reason.mpEngine
                         }
                         catch (Exception ex)
                         {
+                            errorCritical++;
                             error(ex);
                         }
                         if (BulkScanProgressEvent != null)
@@ -323,6 +449,12 @@ namespace Reason.mpEngine
                     {
                         BulkScanProgressEvent(100, "");
                     }
+
+                    // The last scan is kept for the window's "last scan" link.
+                    scanResultPath = Path.Combine(Manager.DataFolder, "LastScan.xml");
+                    toXML().Save(scanResultPath);
+                    Settings.setSetting("LastBulkScanDate", DateTime.Now.ToString("o"));
+                    Settings.setSetting("LastScanPath", scanResultPath);
                 }
                 finally
                 {

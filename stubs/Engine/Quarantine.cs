@@ -16,8 +16,26 @@ namespace Reason.mpEngine
         public string SHA1;
     }
 
+    public class QuarantineDetailEventArgs : EventArgs
+    {
+        public string FilePath;
+        public string Message;
+    }
+
     public static class Quarantine
     {
+        public delegate void QuarantineProgressEventHandler(object sender, QuarantineDetailEventArgs e);
+
+        public static event QuarantineProgressEventHandler onQuarantineProgressEvent;
+
+        private static void progress(string path, string message)
+        {
+            if (onQuarantineProgressEvent != null)
+            {
+                onQuarantineProgressEvent(null, new QuarantineDetailEventArgs { FilePath = path, Message = message });
+            }
+        }
+
         private static string folder
         {
             get { return Path.Combine(Manager.DataFolder, "Quarantine"); }
@@ -35,12 +53,14 @@ namespace Reason.mpEngine
             string itemFolder = Path.Combine(folder, guid);
             try
             {
+                progress(file.FilePath, "Quarantining");
                 string sha1 = file.SHA1 ?? FileSystemUtils.fileSHA1(file.FilePath);
                 Directory.CreateDirectory(itemFolder);
                 File.Move(file.FilePath, Path.Combine(itemFolder, "file"));
                 File.WriteAllLines(Path.Combine(itemFolder, "record.txt"), new string[] { Path.GetFullPath(file.FilePath), DateTime.Now.ToString(), file.FileName, sha1 });
                 rebootNeeded = false;
                 safeModeRequired = false;
+                progress(file.FilePath, "Quarantined");
                 return guid;
             }
             catch (Exception ex)

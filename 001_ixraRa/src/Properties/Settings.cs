@@ -19,6 +19,22 @@ namespace ixraRa.Properties
             }
         }
         
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("QuickScan")]
+        public global::Reason.mpEngine.Scanner.sScanMode ScanMode
+        {
+            get { return ((global::Reason.mpEngine.Scanner.sScanMode)(this["ScanMode"])); }
+            set { this["ScanMode"] = value; }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string LastScanPath
+        {
+            get { return ((string)(this["LastScanPath"])); }
+            set { this["LastScanPath"] = value; }
+        }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Settings()
         {
