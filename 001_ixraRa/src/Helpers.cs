@@ -196,9 +196,9 @@ namespace ixraRa
 
     internal static class UIMessage
     {
-        internal static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, bool centerDesktop)
+        internal static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxDefaultButton defaultButton, MessageBoxIcon icon, bool centerDesktop)
         {
-            return Program.ofrmMain.ShowMessageBox(text, caption, buttons, MessageBoxDefaultButton.Button1, icon, centerDesktop);
+            return Program.ofrmMain.ShowMessageBox(text, caption, buttons, defaultButton, icon, centerDesktop);
         }
     }
 }

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using quarantine = Reason.mpEngine.Quarantine;
 
 
 

@@ -75,7 +75,7 @@ namespace Reason.Cloud
             byte[] reply;
             try
             {
-                reply = Encoding.UTF8.GetBytes(text(path, body, scan) ?? "");
+                reply = path == "update" ? File.ReadAllBytes(Path.Combine(dataFolder, release()[1])) : Encoding.UTF8.GetBytes(text(path, body, scan) ?? "");
             }
             catch (Exception ex)
             {
@@ -84,6 +84,13 @@ namespace Reason.Cloud
             }
             context.Response.OutputStream.Write(reply, 0, reply.Length);
             context.Response.Close();
+        }
+
+        /// <summary>The latest release: the version and the update file's name, the lines of version.txt in the data folder; none when it is missing.</summary>
+        private string[] release()
+        {
+            string file = Path.Combine(dataFolder, "version.txt");
+            return File.Exists(file) ? File.ReadAllLines(file) : new string[] { "", "" };
         }
 
         /// <summary>The known rows (sha1, md5, engine, engine name, detection, determination) of a SHA1 or MD5.</summary>
@@ -121,6 +128,14 @@ namespace Reason.Cloud
                 Directory.CreateDirectory(folder);
                 File.WriteAllText(Path.Combine(folder, path.Substring(7) + "_" + DateTime.Now.Ticks + ".txt"), body);
                 return "OK";
+            }
+            if (path == "token")
+            {
+                return Guid.NewGuid().ToString("N");
+            }
+            if (path == "version")
+            {
+                return release()[0];
             }
             throw new InvalidOperationException("Unknown request: " + path);
         }

@@ -28,6 +28,11 @@ namespace Reason.mpEngine
 
         public static event QuarantineProgressEventHandler onQuarantineProgressEvent;
 
+        public delegate void SHA1forDetectionLogEventHandler(string sha1);
+
+        /// <summary>Raised with the SHA1 of each file quarantined, for the detection log.</summary>
+        public static event SHA1forDetectionLogEventHandler SHA1forDetectionLog;
+
         private static void progress(string path, string message)
         {
             if (onQuarantineProgressEvent != null)
@@ -61,6 +66,10 @@ namespace Reason.mpEngine
                 rebootNeeded = false;
                 safeModeRequired = false;
                 progress(file.FilePath, "Quarantined");
+                if (SHA1forDetectionLog != null)
+                {
+                    SHA1forDetectionLog(sha1);
+                }
                 return guid;
             }
             catch (Exception ex)

@@ -285,6 +285,12 @@ namespace Reason.mpEngine.Utilities
             {
                 control.Size = new Size(width, height);
             }
+            // The window goes below the one it is placed after: that one is raised above it.
+            Control above = Control.FromHandle(insertAfter);
+            if (above != null)
+            {
+                above.BringToFront();
+            }
             return true;
         }
 

@@ -1,0 +1,88 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ixraRa.Tests
+{
+    /// <summary>Runs the window program's Main on a thread of its own and works with its forms on their thread.</summary>
+    internal sealed class Window : IDisposable
+    {
+        private readonly Thread thread;
+        internal readonly frmMain Main;
+
+        internal Window(params string[] args)
+        {
+            Program.ofrmMain = null;
+            thread = new Thread(() => Program.Main(args));
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            Until(() => Program.ofrmMain != null && Program.ofrmMain.IsHandleCreated, false);
+            Main = Program.ofrmMain;
+        }
+
+        /// <summary>Runs the function on the window's thread.</summary>
+        internal T Get<T>(Func<T> function)
+        {
+            return (T)Main.Invoke(function);
+        }
+
+        internal void Do(Action action)
+        {
+            Main.Invoke(action);
+        }
+
+        /// <summary>Waits up to a minute for the condition, read on the window's thread unless onThread is false.</summary>
+        internal void Until(Func<bool> condition, bool onThread = true)
+        {
+            DateTime end = DateTime.Now.AddSeconds(60);
+            while (!(onThread ? Get(condition) : condition()))
+            {
+                Assert.True(DateTime.Now < end, "Timed out waiting for the window.");
+                Thread.Sleep(100);
+            }
+        }
+
+        /// <summary>The first open form of this type, once it is shown.</summary>
+        internal T Open<T>() where T : Form
+        {
+            T form = null;
+            Until(() => (form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)) != null);
+            return form;
+        }
+
+        /// <summary>Answers the message box that is open with the button that gives this result.</summary>
+        internal string Answer(DialogResult answer)
+        {
+            frmMessageBox box = Open<frmMessageBox>();
+            string text = Get(() => Field<Label>(box, "labelMain").Text);
+            Do(() => box.DialogResult = answer);
+            return text;
+        }
+
+        internal static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        internal static object Call(object owner, string name, params object[] arguments)
+        {
+            return owner.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).First(m => m.Name == name && m.GetParameters().Length == arguments.Length).Invoke(owner, arguments);
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                Main.BeginInvoke(new MethodInvoker(Application.ExitThread));
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            thread.Join(10000);
+        }
+    }
+}
