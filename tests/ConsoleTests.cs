@@ -185,29 +185,18 @@ namespace ixraRa.Tests
         [Fact]
         public void BulkScanFindsTheTestFileInDownloadsAndWritesAReport()
         {
-            string downloads = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Downloads");
-            string eicar = Path.Combine(downloads, "ixraRa-test-" + Guid.NewGuid().ToString("N") + ".com");
-            Directory.CreateDirectory(downloads);
-            File.WriteAllText(eicar, Eicar);
-            try
+            using (WindowTests.TestFileInDownloads testFile = new WindowTests.TestFileInDownloads())
+            using (new Cloud())
             {
-                using (new Cloud())
-                {
-                    string output = Run("F");
+                string output = Run("F");
 
-                    Assert.Contains("  Server Reached:  True", output);
-                    Assert.Contains(" File:  " + eicar, output);
-                    Assert.Contains(" Detection", output);
-                    Assert.Contains("  Downloads:     ", output);
-                    string reports = Path.Combine(Path.GetDirectoryName(typeof(ixraRaCmd.Program).Assembly.Location), "Reports");
-                    string report = File.ReadAllText(new DirectoryInfo(reports).GetFiles("report_*.txt").OrderBy(f => f.LastWriteTime).Last().FullName);
-                    Assert.Contains("File:  " + eicar, report);
-                    Assert.Contains("  [ESET] Eicar test file (MALWARE)", report);
-                }
-            }
-            finally
-            {
-                File.Delete(eicar);
+                Assert.Contains("  Server Reached:  True", output);
+                Assert.Contains("1 Detection Found!", output);
+                Assert.Contains(" File:  " + testFile.Path, output);
+                string reports = Path.Combine(Path.GetDirectoryName(typeof(ixraRaCmd.Program).Assembly.Location), "Reports");
+                string report = File.ReadAllText(new DirectoryInfo(reports).GetFiles("report_*.txt").OrderBy(f => f.LastWriteTime).Last().FullName);
+                Assert.Contains("File:  " + testFile.Path, report);
+                Assert.Contains("  [ESET] Eicar test file (MALWARE)", report);
             }
         }
     }

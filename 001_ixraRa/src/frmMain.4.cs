@@ -105,7 +105,7 @@ namespace ixraRa
                         // The line about detected behaviours is added only when
                         // detectedFileObjects is above zero.
                         ShowMessageBox(Program.oResourceManager.GetString("lblScanCompleteFileScansFoundMalicious") +
-                            (Convert.ToInt32(oResultsBulkScan.detectedFileObjects) > 0 ? Environment.NewLine + Environment.NewLine + Program.oResourceManager.GetString("lblScanCompleteFileScansBehaviorsDetected") : ""),
+                            (oResultsBulkScan.detectedFileObjects.Count > 0 ? Environment.NewLine + Environment.NewLine + Program.oResourceManager.GetString("lblScanCompleteFileScansBehaviorsDetected") : ""),
                             Program.oResourceManager.GetString("lblScanCompleteFileScansFoundMaliciousTitle"), MessageBoxButtons.OK, MessageBoxDefaultButton.Button1, MessageBoxIcon.Asterisk, false);
                         Program.WriteSetting("ScanResultsMessageShown", "1");
                     }

@@ -295,11 +295,12 @@ namespace Reason.mpEngine
                 statTimeStart = DateTime.Now;
                 try
                 {
-                    // Path and where it was found, in the order found; a file found twice is scanned once.
+                    // Path and where it was found, in the order found; a file found twice is scanned once. Empty
+                    // files are left out, and with them pipes and sockets, which would block the read.
                     Dictionary<string, string> files = new Dictionary<string, string>();
                     Action<string, string> add = (path, source) =>
                     {
-                        if (path.Length > 0 && !files.ContainsKey(path) && File.Exists(path))
+                        if (path.Length > 0 && !files.ContainsKey(path) && File.Exists(path) && new FileInfo(path).Length > 0)
                         {
                             files[path] = source;
                         }
@@ -346,16 +347,17 @@ namespace Reason.mpEngine
                     }
                     if (deep)
                     {
-                        folders.Add(new KeyValuePair<string, SearchOption>(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), SearchOption.TopDirectoryOnly));
-                        folders.Add(new KeyValuePair<string, SearchOption>(Path.GetTempPath(), SearchOption.TopDirectoryOnly));
+                        folders.Add(new KeyValuePair<string, SearchOption>(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), SearchOption.AllDirectories));
+                        folders.Add(new KeyValuePair<string, SearchOption>(Path.Combine(home, "Documents"), SearchOption.AllDirectories));
                     }
                     if (deeper)
                     {
-                        folders.Add(new KeyValuePair<string, SearchOption>(home, SearchOption.AllDirectories));
+                        folders.Add(new KeyValuePair<string, SearchOption>(Path.GetTempPath(), SearchOption.TopDirectoryOnly));
+                        folders.Add(new KeyValuePair<string, SearchOption>("/usr/local/bin", SearchOption.AllDirectories));
                     }
                     if (deepest)
                     {
-                        folders.Add(new KeyValuePair<string, SearchOption>("/usr/local/bin", SearchOption.AllDirectories));
+                        folders.Add(new KeyValuePair<string, SearchOption>(home, SearchOption.AllDirectories));
                         folders.Add(new KeyValuePair<string, SearchOption>("/opt", SearchOption.AllDirectories));
                     }
                     foreach (KeyValuePair<string, SearchOption> folder in folders)

@@ -55,12 +55,25 @@ namespace Reason.mpEngine
             }
         }
 
-        /// <summary>A setting of the program's App.config, read from the file each time so a changed setting takes effect.</summary>
+        private static readonly object configLock = new object();
+        private static Configuration config;
+        private static DateTime configTime;
+
+        /// <summary>A setting of the program's App.config, read again whenever the file changes so a changed setting takes effect.</summary>
         internal static string Setting(string key, string defaultValue)
         {
-            Configuration config = ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile }, ConfigurationUserLevel.None);
-            KeyValueConfigurationElement value = config.AppSettings.Settings[key];
-            return value == null || value.Value.Length == 0 ? defaultValue : value.Value;
+            string file = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            DateTime time = File.Exists(file) ? File.GetLastWriteTimeUtc(file) : DateTime.MinValue;
+            lock (configLock)
+            {
+                if (config == null || time != configTime)
+                {
+                    config = ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = file }, ConfigurationUserLevel.None);
+                    configTime = time;
+                }
+                KeyValueConfigurationElement value = config.AppSettings.Settings[key];
+                return value == null || value.Value.Length == 0 ? defaultValue : value.Value;
+            }
         }
 
         public static bool initialize(string clientId, Products product)
