@@ -35,6 +35,12 @@ namespace ixraRa.Tests
             Main.Invoke(action);
         }
 
+        /// <summary>Queues the action on the window's thread without waiting, for one that opens a modal window.</summary>
+        internal void Post(Action action)
+        {
+            Main.BeginInvoke(action);
+        }
+
         /// <summary>Waits up to a minute for the condition, read on the window's thread unless onThread is false.</summary>
         internal void Until(Func<bool> condition, bool onThread = true)
         {
@@ -66,6 +72,17 @@ namespace ixraRa.Tests
         internal static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        internal static void SetField(object owner, string name, object value)
+        {
+            owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(owner, value);
+        }
+
+        /// <summary>Waits for the home view at the end of the load sequence.</summary>
+        internal void UntilHome()
+        {
+            Until(() => Field<Button>(Main, "cmdScan").Visible && !Field<Panel>(Main, "panelLoad").Visible);
         }
 
         internal static object Call(object owner, string name, params object[] arguments)

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Reason.mpEngine;
 using Xunit;
 
 namespace ixraRa.Tests
@@ -49,14 +50,77 @@ namespace ixraRa.Tests
             using (new Cloud())
             using (Window window = new Window())
             {
-                window.Until(() => Window.Field<Button>(window.Main, "cmdScan").Visible && !Window.Field<Panel>(window.Main, "panelLoad").Visible);
+                window.UntilHome();
 
                 window.Do(() => Window.Field<Button>(window.Main, "cmdScan").PerformClick());
                 window.Until(() => window.Main.octlScanResults != null);
+                Assert.Contains("Threats were found", window.Answer(DialogResult.OK));
 
                 ctlScanResults_Item[] items = window.Get(() => Window.Field<Control>(window.Main.octlScanResults, "flowPanelDeletections").Controls.OfType<ctlScanResults_Item>().ToArray());
                 Assert.Equal(eicar.Path, items.Single().detectedFileObject.FilePath);
                 Assert.Equal("1 Threats", window.Get(() => Window.Field<Label>(window.Main, "lblStatusDetection").Text));
+            }
+        }
+    
+        /// <summary>Scan results holding the EICAR test file, as the cloud judges it.</summary>
+        internal static FileScanManager.resultsBulkScan ResultsWithTestFile(Cloud cloud, out string path)
+        {
+            path = Path.GetFullPath(ConsoleTests.MakeFile(cloud, "EICAR.COM", ConsoleTests.Eicar));
+            FileScanManager.resultsBulkScan results = new FileScanManager.resultsBulkScan();
+            results.detectedFileObjects.Add(FileScanManager.scanFile(path, false));
+            Settings.setSetting("ScanResultsMessageShown", "1");
+            return results;
+        }
+
+        [Fact]
+        public void QuarantineMovesTheSelectedFilesAndCountsThemInTheHeader()
+        {
+            using (Cloud cloud = new Cloud())
+            {
+                string path;
+                FileScanManager.resultsBulkScan results = ResultsWithTestFile(cloud, out path);
+                using (Window window = new Window())
+                {
+                    window.UntilHome();
+                    window.Do(() =>
+                    {
+                        Window.SetField(window.Main, "oResultsBulkScan", results);
+                        Window.Call(window.Main, "scanComplete");
+                    });
+
+                    window.Post(() => window.Main.octlScanResults.cmdQuarantine.PerformClick());
+                    window.Answer(DialogResult.Yes);
+
+                    window.Until(() => Window.Field<LinkLabel>(window.Main, "lnkHeaderQuarantine").Text == "1 item(s) in quarantine");
+                    Assert.False(File.Exists(path));
+                    Assert.Equal(path, Quarantine.getQuarantineASEPObject(Quarantine.getQuarantinedGUIDs().Single()).FilePath);
+                    window.Until(() => Directory.GetFiles(Path.Combine(cloud.DataFolder, "submissions"), "removed_*").Length == 1, false);
+                }
+            }
+        }
+
+        [Fact]
+        public void LastScanLinkReopensTheSavedResults()
+        {
+            using (Cloud cloud = new Cloud())
+            {
+                string path;
+                string saved = Path.Combine(cloud.Folder, "LastScan.xml");
+                ResultsWithTestFile(cloud, out path).toXML().Save(saved);
+                Settings.setSetting("LastScanPath", saved);
+                Settings.setSetting("LastBulkScanDate", DateTime.Now.ToString("o"));
+                using (Window window = new Window())
+                {
+                    window.UntilHome();
+                    window.Until(() => Window.Field<LinkLabel>(window.Main, "lnkInfoLastScan").Visible);
+
+                    window.Do(() => Window.Call(window.Main, "lnkInfoLastScan_LinkClicked", null, null));
+                    window.Until(() => window.Main.octlScanResults != null);
+
+                    ctlScanResults_Item item = window.Get(() => Window.Field<Control>(window.Main.octlScanResults, "flowPanelDeletections").Controls.OfType<ctlScanResults_Item>().Single());
+                    Assert.Equal(path, item.detectedFileObject.FilePath);
+                    Assert.Equal(3, item.detectedFileObject.ScanObject.ScanDetections.Count);
+                }
             }
         }
     }

@@ -183,8 +183,10 @@ namespace ixraRa
 
     internal static class VBFileUtils
     {
+        /// <summary>Appends the text to the file, making its folder when there is none.</summary>
         internal static void appendToFile(string path, string text, bool newLine)
         {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.AppendAllText(path, newLine ? text + Environment.NewLine : text);
         }
 

@@ -43,9 +43,11 @@ namespace ixraRa
             Application.Run(ofrmMain);
         }
 
+        /// <summary>The setting's text, or null when it was never set.</summary>
         internal static string ReadSetting(string name)
         {
-            return Settings.getSettingString(name);
+            string value = Settings.getSettingString(name);
+            return value.Length == 0 ? null : value;
         }
 
         internal static void WriteSetting(string name, string value)

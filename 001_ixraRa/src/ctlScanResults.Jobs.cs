@@ -155,7 +155,6 @@ namespace ixraRa
 
         private void logit(string text)
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(logFile));
             VBFileUtils.appendToFile(logFile, text, true);
         }
 

@@ -23,6 +23,11 @@ namespace ixraRa
         {
             InitializeComponent();
             Text = cWindowTitle;
+            lblStageScan.Text = "Scanning files";
+            lblStageScanASEPs.Text = "Startup items";
+            lblStageConnect.Text = "Connecting";
+            lblStageAnalysis.Text = "Cloud lookup";
+            lblStagePost.Text = "Processing";
 
             panelOverlay = new ctlDblBufferPictureBox { Visible = false, BackColor = Color.Black };
             panelOverlay.MouseDown += panelOverlay_MouseDown;
