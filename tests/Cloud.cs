@@ -18,14 +18,15 @@ namespace ixraRa.Tests
     {
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "ixraRaTests", Guid.NewGuid().ToString("N"));
         public readonly string DataFolder;
-        private readonly CloudServer server;
+        private readonly string address;
+        private CloudServer server;
 
         public Cloud(bool up = true)
         {
             DataFolder = Path.Combine(Folder, "cloud");
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
-            string address = "http://localhost:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            address = "http://localhost:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
             probe.Stop();
 
             Configuration config = ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile }, ConfigurationUserLevel.None);
@@ -38,16 +39,27 @@ namespace ixraRa.Tests
 
             if (up)
             {
-                server = new CloudServer(address, DataFolder);
-                server.Start();
+                Start();
             }
+        }
+
+        internal void Start()
+        {
+            server = new CloudServer(address, DataFolder);
+            server.Start();
+        }
+
+        internal void Stop()
+        {
+            server.Stop();
+            server = null;
         }
 
         public void Dispose()
         {
             if (server != null)
             {
-                server.Stop();
+                Stop();
             }
             Environment.CurrentDirectory = Path.GetTempPath();
             Directory.Delete(Folder, true);

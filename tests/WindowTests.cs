@@ -123,5 +123,107 @@ namespace ixraRa.Tests
                 }
             }
         }
+    
+        [Fact]
+        public void CloudDownShowsTheErrorAndRetryLoadsOnceItIsUp()
+        {
+            using (Cloud cloud = new Cloud(up: false))
+            using (Window window = new Window())
+            {
+                window.Until(() => Window.Field<Button>(window.Main, "cmdLoadRefreshTwo").Visible);
+                Assert.Equal(frmMain.CloudStatuses.Error, window.Get(() => window.Main.currentCloudStatus));
+                Assert.True(window.Get(() => Window.Field<Panel>(window.Main, "panelLoadStatusTwoError").Visible));
+
+                cloud.Start();
+                window.Do(() => Window.Field<Button>(window.Main, "cmdLoadRefreshTwo").PerformClick());
+                window.UntilHome();
+                window.Until(() => window.Main.currentCloudStatus == frmMain.CloudStatuses.Normal);
+                Assert.StartsWith("Cloud is on.", window.Get(() => Window.Field<ToolTip>(window.Main, "ctlToolTip1").GetToolTip(Window.Field<Control>(window.Main, "imgCloud"))));
+            }
+        }
+
+        /// <summary>Opens the API status window from the cloud icon and returns its labels once its checks end.</summary>
+        private static frmAPIStatus CheckApiStatus(Window window, bool confirm)
+        {
+            window.Post(() => Window.Call(window.Main, "imgCloud_Click", null, EventArgs.Empty));
+            if (confirm)
+            {
+                window.Answer(DialogResult.Yes);
+            }
+            frmAPIStatus status = window.Open<frmAPIStatus>();
+            window.Until(() => Window.Field<Label>(status, "lblIcons").Visible);
+            return status;
+        }
+
+        [Fact]
+        public void ApiStatusWindowChecksTheCloudAndReportsWhatFails()
+        {
+            using (Cloud cloud = new Cloud())
+            using (Window window = new Window())
+            {
+                window.UntilHome();
+                frmAPIStatus status = CheckApiStatus(window, false);
+                Assert.Equal(Messages.guiConnectionDnsOk, window.Get(() => Window.Field<Label>(status, "lblCheckDNS").Text));
+                window.Do(status.Close);
+
+                cloud.Stop();
+                window.Do(() => window.Main.setCloudStatus(frmMain.CloudStatuses.Error));
+                Reason.mpEngine.APIManager.clearCanConnectToAPI();
+                status = CheckApiStatus(window, true);
+                Assert.Contains(window.Get(() => Window.Field<Label>(status, "lblCheckInternet").Text), new[] { Messages.guiConnectionErrorInternetOk, Messages.guiConnectionErrorInternet });
+                Assert.True(window.Get(() => Window.Field<Label>(status, "lblRecommendadtion").Visible));
+                window.Do(status.Close);
+            }
+        }
+    
+        [Fact]
+        public void QuarantineLinkCountsAndListsTheQuarantinedFiles()
+        {
+            using (Cloud cloud = new Cloud())
+            {
+                string path = Path.GetFullPath(ConsoleTests.MakeFile(cloud, "EICAR.COM", ConsoleTests.Eicar));
+                string messages = "";
+                bool reboot = false, safeMode = false;
+                Quarantine.quarantineFileObject(new FileObject(path), false, ref messages, ref reboot, ref safeMode, false);
+                using (Window window = new Window())
+                {
+                    window.UntilHome();
+                    Assert.Equal("1 item(s) in quarantine", window.Get(() => Window.Field<LinkLabel>(window.Main, "lnkHeaderQuarantine").Text));
+
+                    window.Post(() => Window.Call(window.Main, "lnkHeaderQuarantine_LinkClicked", null, null));
+                    frmQuarantine list = window.Open<frmQuarantine>();
+                    Assert.Equal("EICAR.COM", window.Get(() => Window.Field<ListView>(list, "listViewQurantined").Items[0].Text));
+                    window.Do(list.Close);
+                }
+            }
+        }
+
+        [Fact]
+        public void ExclusionsListAndRemoveWhatTheEngineSkips()
+        {
+            using (Cloud cloud = new Cloud())
+            {
+                string path = Path.GetFullPath(ConsoleTests.MakeFile(cloud, "TRUSTED.EXE", "trusted"));
+                Exclusions.addExclusion(path);
+                using (Window window = new Window())
+                {
+                    window.UntilHome();
+                    window.Post(() => Window.Call(window.Main, "menuItemTools_Exclusions_Click", null, EventArgs.Empty));
+                    frmExclusions form = window.Open<frmExclusions>();
+                    ListView list = Window.Field<ListView>(form, "listViewExclusions");
+                    Assert.Equal(path, window.Get(() => (string)list.Items[0].Tag));
+
+                    window.Post(() =>
+                    {
+                        list.Items[0].Selected = true;
+                        Window.Call(form, "menuItemRemoveExclusion_Click", null, EventArgs.Empty);
+                    });
+                    Assert.Contains("TRUSTED.EXE", window.Answer(DialogResult.Yes));
+                    window.Until(() => list.Items.Count == 0);
+                    Assert.Empty(Exclusions.getExclusions());
+                    window.Do(form.Close);
+                }
+            }
+        }
     }
 }

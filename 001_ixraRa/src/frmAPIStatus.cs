@@ -298,7 +298,7 @@ namespace ixraRa
                                 // The second request passes true to getToken, and its result alone
                                 // decides the API row for this branch.
                                 token = APIManager.getToken(true);
-                                if (token.Length > 2)
+                                if (token.Length <= 2)
                                 {
                                     isError = true;
                                     lblCheckAPI.Invoke(new MethodInvoker(delegate { lblCheckAPI.Text = ""; }));

@@ -28,9 +28,9 @@ namespace ixraRa
         {
             try
             {
-                // The confirmation is only asked when the status is not Error, even though its
-                // text speaks of an error; in the Error state the status dialog opens directly.
-                if (currentCloudStatus != CloudStatuses.Error)
+                // In the Error state the user confirms first; otherwise the status dialog opens
+                // directly.
+                if (currentCloudStatus == CloudStatuses.Error)
                 {
                     // BeginModal and EndModal bracket each dialog so the form knows a modal window
                     // is open over it.
