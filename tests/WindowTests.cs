@@ -225,5 +225,115 @@ namespace ixraRa.Tests
                 }
             }
         }
+    
+        private static frmScheduleScan OpenSchedule(Window window)
+        {
+            window.Post(() => Window.Call(window.Main, "menuItemTools_ScheduleScan_Click", null, EventArgs.Empty));
+            return window.Open<frmScheduleScan>();
+        }
+
+        [Fact]
+        public void ScheduledScanIsSavedReopenedAndDeleted()
+        {
+            using (new Cloud())
+            using (Window window = new Window())
+            {
+                window.UntilHome();
+                frmScheduleScan schedule = OpenSchedule(window);
+                window.Do(() =>
+                {
+                    Window.Field<CheckBox>(schedule, "ckRunScheduledScan").Checked = true;
+                    Window.Field<ComboBox>(schedule, "cmbWhen").SelectedIndex = 3;
+                    Window.Field<ComboBox>(schedule, "cmbTime").SelectedIndex = 15;
+                    Window.Field<Button>(schedule, "btnSave").PerformClick();
+                });
+                Assert.Equal(Microsoft.Win32.TaskScheduler.TriggerKind.Weekly, Utilities.Common.getSch().Trigger);
+                Assert.Equal(15, Utilities.Common.getSch().Hour);
+
+                schedule = OpenSchedule(window);
+                Assert.Equal("3 pm", window.Get(() => Window.Field<ComboBox>(schedule, "cmbTime").Text));
+                Assert.Equal("Weekly", window.Get(() => Window.Field<ComboBox>(schedule, "cmbWhen").Text));
+                window.Do(() =>
+                {
+                    Window.Field<CheckBox>(schedule, "ckRunScheduledScan").Checked = false;
+                    Window.Field<Button>(schedule, "btnSave").PerformClick();
+                });
+                Assert.Null(Utilities.Common.getSch());
+            }
+        }
+
+        [Fact]
+        public void ProxySavedInSettingsIsTheOneTheCloudClientUses()
+        {
+            using (new Cloud())
+            using (Window window = new Window())
+            {
+                window.UntilHome();
+                window.Post(() => Window.Call(window.Main, "menuItemTools_Settings_Click", null, EventArgs.Empty));
+                frmSettings settings = window.Open<frmSettings>();
+                window.Do(() =>
+                {
+                    settings.cmbProxyType.SelectedItem = "Manual";
+                    settings.txtManualProxy.Text = "proxy.invalid:3128";
+                    settings.btnSave.PerformClick();
+                });
+
+                Assert.Equal(APIManager.ProxyTypes.Manual, APIManager.getCurrentProxyType());
+                Assert.Equal(new Uri("http://proxy.invalid:3128/"), APIManager.getManualProxy().Address);
+            }
+        }
+    
+        [Fact]
+        public void FileDetailsShowTheCloudsReportOnTheFile()
+        {
+            using (Cloud cloud = new Cloud())
+            using (Window window = new Window())
+            {
+                string path = Path.GetFullPath(ConsoleTests.MakeFile(cloud, "EICAR.COM", ConsoleTests.Eicar));
+                window.UntilHome();
+                window.Post(() =>
+                {
+                    using (frmFileDetails details = new frmFileDetails(new FileObject(path), true))
+                    {
+                        details.ShowDialog(window.Main);
+                    }
+                });
+                frmFileDetails shown = window.Open<frmFileDetails>();
+                window.Until(() => Window.Field<Panel>(shown, "panelDetailsOuter").Visible);
+
+                string html = window.Get(() => Window.Field<System.Text.StringBuilder>(shown, "sbHTML").ToString());
+                Assert.Contains("EICAR.COM", html);
+                Assert.Contains("Eicar-Test-Signature", html);
+                Assert.Contains("Detected", html);
+                window.Do(shown.Close);
+            }
+        }
+    
+        [Fact]
+        public void ProcessPickedFromTheListIsScannedIntoTheDetails()
+        {
+            using (new Cloud())
+            using (System.Diagnostics.Process sleeper = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("sleep", "60") { UseShellExecute = false }))
+            using (Window window = new Window())
+            {
+                window.UntilHome();
+                window.Post(() => Window.Call(window.Main, "menuItemTools_ProcessDetails_Click", null, EventArgs.Empty));
+                frmProcessSelectDialog dialog = window.Open<frmProcessSelectDialog>();
+                ListView list = Window.Field<ListView>(dialog, "lvProcesses");
+                window.Until(() => list.Items.ContainsKey("BXnI3DFnn" + sleeper.Id));
+
+                window.Do(() =>
+                {
+                    list.Items["BXnI3DFnn" + sleeper.Id].Selected = true;
+                    Window.Field<Button>(dialog, "cmdOK").PerformClick();
+                });
+                frmFileDetails details = window.Open<frmFileDetails>();
+                window.Until(() => Window.Field<Panel>(details, "panelDetailsOuter").Visible);
+                Assert.Contains("No engine flags this file.", window.Get(() => Window.Field<System.Text.StringBuilder>(details, "sbHTML").ToString()));
+                window.Do(details.Close);
+                window.Until(() => window.Main.Visible);
+                sleeper.Kill();
+            }
+        }
     }
 }

@@ -112,7 +112,7 @@ namespace ixraRa
                                 // can return it without reading the subitems.
                                 lvItem.Tag = filePath;
                             //|Process ID                                   || PID |
-                            lvItem.Text = "BXnI3DFnn" + process.Id.ToString();
+                            lvItem.Text = process.Id.ToString();
                             //|Details                                      || DETAILS |
                             lvItem.SubItems.Add(Common.ToLowerString(filePath));
                             //|File Name                                    || FILENAME |
@@ -322,7 +322,7 @@ namespace ixraRa
                     if (col == 0)
                     {
                         int xValue = Convert.ToInt32((((ListViewItem)x).Name).ToString().Replace("BXnI3DFnn", ""));
-                        int yValue = Convert.ToInt32((((ListViewItem)y).SubItems[col].Name).ToString().Replace("BXnI3DFnn", ""));
+                        int yValue = Convert.ToInt32((((ListViewItem)y).Name).ToString().Replace("BXnI3DFnn", ""));
 
                         returnVal = xValue.CompareTo(yValue);
                     }
