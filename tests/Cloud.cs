@@ -62,7 +62,14 @@ namespace ixraRa.Tests
                 Stop();
             }
             Environment.CurrentDirectory = Path.GetTempPath();
-            Directory.Delete(Folder, true);
+            try
+            {
+                Directory.Delete(Folder, true);
+            }
+            catch (IOException)
+            {
+                // A scan or submission may still be writing there; the folder is in the temp folder.
+            }
         }
     }
 }

@@ -41,10 +41,10 @@ namespace ixraRa.Tests
             Main.BeginInvoke(action);
         }
 
-        /// <summary>Waits up to a minute for the condition, read on the window's thread unless onThread is false.</summary>
-        internal void Until(Func<bool> condition, bool onThread = true)
+        /// <summary>Waits for the condition (a minute unless told), read on the window's thread unless onThread is false.</summary>
+        internal void Until(Func<bool> condition, bool onThread = true, int seconds = 60)
         {
-            DateTime end = DateTime.Now.AddSeconds(60);
+            DateTime end = DateTime.Now.AddSeconds(seconds);
             while (!(onThread ? Get(condition) : condition()))
             {
                 Assert.True(DateTime.Now < end, "Timed out waiting for the window.");
@@ -94,7 +94,18 @@ namespace ixraRa.Tests
         {
             try
             {
-                Main.BeginInvoke(new MethodInvoker(Application.ExitThread));
+                Main.BeginInvoke(new MethodInvoker(delegate
+                {
+                    if (Program.ofrmProtectionTray != null)
+                    {
+                        Program.ofrmProtectionTray.Dispose();
+                        Program.ofrmProtectionTray = null;
+                    }
+                    // Closing ends the window's message loop and unhooks it from the engine's events, which would
+                    // else call a thread that is gone; outside protection mode it is not kept in the tray.
+                    Program.ProtectionMode = false;
+                    Main.Close();
+                }));
             }
             catch (InvalidOperationException)
             {

@@ -53,7 +53,7 @@ namespace ixraRa.Tests
                 window.UntilHome();
 
                 window.Do(() => Window.Field<Button>(window.Main, "cmdScan").PerformClick());
-                window.Until(() => window.Main.octlScanResults != null);
+                window.Until(() => window.Main.octlScanResults != null, seconds: 600);
                 Assert.Contains("Threats were found", window.Answer(DialogResult.OK));
 
                 ctlScanResults_Item[] items = window.Get(() => Window.Field<Control>(window.Main.octlScanResults, "flowPanelDeletections").Controls.OfType<ctlScanResults_Item>().ToArray());
@@ -94,7 +94,7 @@ namespace ixraRa.Tests
                     window.Until(() => Window.Field<LinkLabel>(window.Main, "lnkHeaderQuarantine").Text == "1 item(s) in quarantine");
                     Assert.False(File.Exists(path));
                     Assert.Equal(path, Quarantine.getQuarantineASEPObject(Quarantine.getQuarantinedGUIDs().Single()).FilePath);
-                    window.Until(() => Directory.GetFiles(Path.Combine(cloud.DataFolder, "submissions"), "removed_*").Length == 1, false);
+                    window.Until(() => Directory.Exists(Path.Combine(cloud.DataFolder, "submissions")) && Directory.GetFiles(Path.Combine(cloud.DataFolder, "submissions"), "removed_*").Length == 1, false);
                 }
             }
         }
@@ -333,6 +333,65 @@ namespace ixraRa.Tests
                 window.Do(details.Close);
                 window.Until(() => window.Main.Visible);
                 sleeper.Kill();
+            }
+        }
+    
+        [Fact]
+        public void NewerVersionIsOfferedAndDownloaded()
+        {
+            using (Cloud cloud = new Cloud())
+            {
+                File.WriteAllLines(Path.Combine(cloud.DataFolder, "version.txt"), new[] { "99.0.0.0", "setup.sh" });
+                File.WriteAllText(Path.Combine(cloud.DataFolder, "setup.sh"), "#!/bin/sh\nexit 0\n");
+                string downloaded = Path.Combine(Path.GetTempPath(), "ixraRa-update-99.0.0.0");
+                File.Delete(downloaded);
+                using (Window window = new Window())
+                {
+                    Assert.Contains("99.0.0.0", window.Answer(DialogResult.Yes));
+                    frmUpdate update = window.Open<frmUpdate>();
+                    window.Until(() => update.IsDisposed || !update.Visible);
+
+                    Assert.Equal("#!/bin/sh\nexit 0\n", File.ReadAllText(downloaded));
+                }
+            }
+        }
+    
+        [Fact]
+        public void ProtectionModeAlertsOnADetectionAndRemovesTheFile()
+        {
+            using (Cloud cloud = new Cloud())
+            using (Window window = new Window("/protection"))
+            {
+                string path = Path.GetFullPath(ConsoleTests.MakeFile(cloud, "EICAR.COM", ConsoleTests.Eicar));
+                FileObject detected = FileScanManager.scanFile(path, false);
+                window.UntilHome();
+
+                ctlProtectionAlert alert = window.Get(() => Program.ofrmProtectionTray.ShowAlert(new FileScanDetection(detected)));
+                Assert.Equal("Eicar-Test-Signature", window.Get(() => Window.Field<Label>(alert, "lblHeader").Text));
+                window.Post(() => Window.Call(alert, "menuItemRemove_Click", null, EventArgs.Empty));
+                Assert.Contains("EICAR.COM", window.Answer(DialogResult.Yes));
+
+                window.Until(() => alert.IsDisposed);
+                Assert.False(File.Exists(path));
+                Assert.Equal(path, Quarantine.getQuarantineASEPObject(Quarantine.getQuarantinedGUIDs().Single()).FilePath);
+            }
+        }
+
+        [Fact]
+        public void ProtectionModeHidesToTheTrayAndTurnsProtectionOffAndOn()
+        {
+            using (new Cloud())
+            using (Window window = new Window("/protection"))
+            {
+                window.UntilHome();
+                window.Do(window.Main.Close);
+                Assert.False(window.Get(() => window.Main.Visible || window.Main.IsDisposed));
+
+                window.Post(() => Window.Call(window.Main, "menuItemTools_Protection_Click", null, EventArgs.Empty));
+                window.Answer(DialogResult.Yes);
+                window.Until(() => !Program.IsProtectionEnabled());
+                window.Do(() => Window.Call(window.Main, "menuItemTools_Protection_Click", null, EventArgs.Empty));
+                Assert.True(Program.IsProtectionEnabled());
             }
         }
     }

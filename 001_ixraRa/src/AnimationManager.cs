@@ -80,15 +80,23 @@ namespace ixraRa
             }
         }
 
+        /// <summary>Runs the action on the creating thread; once that thread's window is gone there is nothing to animate.</summary>
         private void post(Action action)
         {
-            if (context == null)
+            try
             {
-                action();
+                if (context == null)
+                {
+                    action();
+                }
+                else
+                {
+                    context.Post(delegate { action(); }, null);
+                }
             }
-            else
+            catch (Exception)
             {
-                context.Post(delegate { action(); }, null);
+                Clear();
             }
         }
 

@@ -37,7 +37,7 @@ namespace ixraRa
 
         private void engineDetection(object fileObject)
         {
-            if (Program.IsProtectionEnabled())
+            if (Program.IsProtectionEnabled() && IsHandleCreated && !IsDisposed)
             {
                 BeginInvoke(new MethodInvoker(delegate { ShowAlert(new FileScanDetection((FileObject)fileObject)); }));
             }
@@ -77,9 +77,12 @@ namespace ixraRa
         internal DialogResult AlertMessages(string text, string caption, MessageBoxButtons buttons, MessageBoxDefaultButton defaultButton, MessageBoxIcon icon)
         {
             displayTimeout.Stop();
-            DialogResult answer = MessageBox.Show(this, text, caption, buttons, icon, defaultButton);
-            ReCoincileCurrentMessageDisplayTimeout();
-            return answer;
+            using (frmMessageBox box = new frmMessageBox(text, caption, buttons, defaultButton, icon) { AboveOwner = true })
+            {
+                DialogResult answer = box.ShowDialog(this);
+                ReCoincileCurrentMessageDisplayTimeout();
+                return answer;
+            }
         }
 
         internal DialogResult ShowMessageBox(string text, string caption, MessageBoxButtons buttons, MessageBoxDefaultButton defaultButton, MessageBoxIcon icon)

@@ -68,12 +68,27 @@ namespace Reason.mpEngine
             }
         }
 
+        /// <summary>The MD5 and SHA1 of each file hashed, by path, size and time written, so an unchanged file is hashed once.</summary>
+        private static readonly Dictionary<string, string[]> hashes = new Dictionary<string, string[]>();
+
         private static FileObject hashFile(string path)
         {
-            FileObject file = new FileObject(path);
-            file.SHA1 = FileSystemUtils.fileSHA1(path);
-            file.MD5 = FileSystemUtils.fileMD5(path);
-            return file;
+            FileInfo info = new FileInfo(path);
+            string key = info.FullName + "|" + info.Length + "|" + info.LastWriteTimeUtc.Ticks;
+            string[] known;
+            lock (hashes)
+            {
+                hashes.TryGetValue(key, out known);
+            }
+            if (known == null)
+            {
+                known = new string[] { FileSystemUtils.fileMD5(path), FileSystemUtils.fileSHA1(path) };
+                lock (hashes)
+                {
+                    hashes[key] = known;
+                }
+            }
+            return new FileObject(path) { MD5 = known[0], SHA1 = known[1] };
         }
 
         public static resultsBulkScan runBulkScan(bool silent, bool processes, bool deep, bool deeper, bool deepest, bool modules, bool aseps, bool downloads, bool cloudLookup, bool sendFiles, bool sendReports)
