@@ -199,5 +199,20 @@ namespace ixraRa.Tests
                 Assert.Contains("  [ESET] Eicar test file (MALWARE)", report);
             }
         }
+    
+        [Fact]
+        public void BulkScanSkipsExcludedFiles()
+        {
+            using (WindowTests.TestFileInDownloads testFile = new WindowTests.TestFileInDownloads())
+            using (new Cloud())
+            {
+                Reason.mpEngine.Exclusions.addExclusion(testFile.Path);
+
+                string output = Run("F");
+
+                Assert.Contains("CLEAN!", output);
+                Assert.DoesNotContain(testFile.Path, output);
+            }
+        }
     }
 }

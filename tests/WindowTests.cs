@@ -84,6 +84,7 @@ namespace ixraRa.Tests
                     window.UntilHome();
                     window.Do(() =>
                     {
+                        FileScanManager.cancelBulkScan = false;
                         Window.SetField(window.Main, "oResultsBulkScan", results);
                         Window.Call(window.Main, "scanComplete");
                     });
@@ -392,6 +393,23 @@ namespace ixraRa.Tests
                 window.Until(() => !Program.IsProtectionEnabled());
                 window.Do(() => Window.Call(window.Main, "menuItemTools_Protection_Click", null, EventArgs.Empty));
                 Assert.True(Program.IsProtectionEnabled());
+            }
+        }
+    
+        [Fact]
+        public void ClosingDuringAScanAsksAndNoStopsTheScan()
+        {
+            using (new Cloud())
+            using (Window window = new Window())
+            {
+                window.UntilHome();
+                window.Do(() => Window.Field<Button>(window.Main, "cmdScan").PerformClick());
+                window.Until(() => Program.IsWorking);
+
+                window.Post(window.Main.Close);
+                Assert.Contains("A scan is running.", window.Answer(DialogResult.No));
+                window.Until(() => Window.Field<Label>(window.Main, "lblScanWelcome").Text == "Scan cancelled.", seconds: 600);
+                Assert.True(window.Get(() => window.Main.Visible && window.Main.octlScanResults == null));
             }
         }
     }

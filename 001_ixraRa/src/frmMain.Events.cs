@@ -174,8 +174,10 @@ namespace ixraRa
                     if (Program.IsWorking)
                     {
                         // Both No and Cancel keep the window open; only Yes lets the close
-                        // continue during a scan.
-                        if (ShowMessageBox(this.cUserClosing + Environment.NewLine + Environment.NewLine + this.cClosing, this.cWindowTitle, MessageBoxButtons.YesNoCancel, MessageBoxDefaultButton.Button2, MessageBoxIcon.Question, false) != DialogResult.Yes)
+                        // continue during a scan. Yes and No stop the scan.
+                        DialogResult answer = ShowMessageBox(this.cUserClosing + Environment.NewLine + Environment.NewLine + this.cClosing, this.cWindowTitle, MessageBoxButtons.YesNoCancel, MessageBoxDefaultButton.Button2, MessageBoxIcon.Question, false);
+                        FileScanManager.cancelBulkScan = answer != DialogResult.Cancel;
+                        if (answer != DialogResult.Yes)
                         {
                             e.Cancel = true;
                             return;

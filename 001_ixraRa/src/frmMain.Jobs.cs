@@ -16,7 +16,7 @@ namespace ixraRa
     internal partial class frmMain : frmBase
     {
         private readonly string cUserClosing = "A scan is running.";
-        private readonly string cClosing = "Stop the scan and close ixraRa?";
+        private readonly string cClosing = "Yes stops the scan and closes ixraRa, No stops the scan, Cancel goes on scanning.";
         private readonly string cWindowTitle = "ixraRa";
 
         internal frmMain()
@@ -201,8 +201,10 @@ namespace ixraRa
             get { return Settings.getSettingString("LastScanPath"); }
         }
 
+        /// <summary>Opens the last scan's results; they are shown as results even when the scan before was cancelled.</summary>
         private void lnkInfoLastScan_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
+            FileScanManager.cancelBulkScan = false;
             ResultsLoadState state = new ResultsLoadState { form = this, filepath = lastScanPath };
             ThreadPool.QueueUserWorkItem(state.LoadResults);
         }

@@ -42,8 +42,14 @@ namespace mpse
             return string.Concat(parts);
         }
 
+        /// <summary>Starts the command; Explorer's "/select,file" is the nearest here as opening the file's folder.</summary>
         public static void ExecuteCommandAsync(string program, string arguments, ProcessWindowStyle style)
         {
+            if (program.Equals("explorer.exe", StringComparison.OrdinalIgnoreCase) && arguments.StartsWith("/select,"))
+            {
+                program = "xdg-open";
+                arguments = "\"" + System.IO.Path.GetDirectoryName(arguments.Substring(8).Trim('"')) + "\"";
+            }
             ThreadPool.QueueUserWorkItem(_ => ProcessesUtils.executeProcessElevated(program, arguments, style));
         }
     }
