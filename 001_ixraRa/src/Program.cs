@@ -27,7 +27,10 @@ namespace ixraRa
         internal static LanguageTools.LanguageCodes CurrentLanguage = LanguageTools.LanguageCodes.en;
         internal static readonly Languages Languages = new Languages();
 
-        /// <summary>Starts the main window; "/protection" starts it in protection mode, with the tray icon.</summary>
+        /// <summary>
+        /// Starts the main window; "/protection" starts it in protection mode, with the tray icon, and "/scan"
+        /// (the scheduled scan's command) starts a scan once it has loaded.
+        /// </summary>
         [STAThread]
         internal static void Main(string[] args)
         {
@@ -35,7 +38,7 @@ namespace ixraRa
             Application.SetCompatibleTextRenderingDefault(false);
             oResourceManager = new ResourceManager();
             ProtectionMode = Array.Exists(args, a => a.Equals("/protection", StringComparison.OrdinalIgnoreCase));
-            ofrmMain = new frmMain();
+            ofrmMain = new frmMain(Array.Exists(args, a => a.Equals("/scan", StringComparison.OrdinalIgnoreCase)));
             if (ProtectionMode)
             {
                 ofrmProtectionTray = new frmProtectionTray();

@@ -19,8 +19,9 @@ namespace ixraRa
         private readonly string cClosing = "Yes stops the scan and closes ixraRa, No stops the scan, Cancel goes on scanning.";
         private readonly string cWindowTitle = "ixraRa";
 
-        internal frmMain()
+        internal frmMain(bool scanOnLoad)
         {
+            startScanOnLoad = scanOnLoad;
             InitializeComponent();
             Text = cWindowTitle;
             lblStageScan.Text = "Scanning files";
@@ -29,7 +30,7 @@ namespace ixraRa
             lblStageAnalysis.Text = "Cloud lookup";
             lblStagePost.Text = "Processing";
 
-            panelOverlay = new ctlDblBufferPictureBox { Visible = false, BackColor = Color.Black };
+            panelOverlay = new ctlDblBufferPictureBox { Visible = false, BackColor = Color.White };
             panelOverlay.MouseDown += panelOverlay_MouseDown;
 
             imgMenuHome = new ctlDblBufferPictureBox { Location = new Point(210, 17), Size = new Size(26, 26), Image = Properties.Resources.Dashboard_Menu_Home, Visible = false, Cursor = Cursors.Hand };
