@@ -483,6 +483,7 @@ namespace Reason.mpEngine
                 }
             }
 
+            /// <summary>The folder's files; when a subfolder can't be read, the folder's own files only.</summary>
             private IEnumerable<string> listFiles(string folder, SearchOption option)
             {
                 try
@@ -492,7 +493,7 @@ namespace Reason.mpEngine
                 catch (Exception ex)
                 {
                     error(ex);
-                    return Directory.GetFiles(folder);
+                    return option == SearchOption.AllDirectories ? listFiles(folder, SearchOption.TopDirectoryOnly) : new string[0];
                 }
             }
         }
