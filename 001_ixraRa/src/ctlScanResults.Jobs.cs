@@ -149,8 +149,8 @@ namespace ixraRa
 
         private void setProgress(string header, string subHeader)
         {
-            setProgressHeader(header);
-            setProgressSubHeader(subHeader);
+            updateRemoveProgress(header);
+            updateRemoveProgressSubHeader(subHeader);
         }
 
         private void logit(string text)

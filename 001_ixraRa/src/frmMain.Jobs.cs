@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Reason.mpEngine;
 using Reason.mpEngine.Utilities;
+using ixraRa.Extensions;
 
 namespace ixraRa
 {
@@ -631,14 +632,7 @@ namespace ixraRa
 
         private static void invokeControlFromThread(Control control, MethodInvoker method)
         {
-            if (control.InvokeRequired)
-            {
-                control.Invoke(method);
-            }
-            else
-            {
-                method();
-            }
+            control.IDMInvoke(method);
         }
 
         private static void setControlVisible(Control control, bool visible)

@@ -147,7 +147,7 @@ namespace Reason.mpEngine
             return Request("token", null) ?? "";
         }
 
-        /// <summary>Asks again for a token, through the proxy the settings name.</summary>
+        /// <summary>Asks the cloud again for a token.</summary>
         public static string getToken(bool retry)
         {
             return getToken();
