@@ -142,7 +142,7 @@ namespace ixraRa
 			this.lblRemovingProgressHeader.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			this.lblRemovingProgressHeader.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ctlProtectionAlert_MouseDown);
 			//pictureBox2
-			this.pictureBox2.Image = Resources.herd360status;
+			this.pictureBox2.Image = Resources.protectionStatus;
 			this.pictureBox2.Location = new System.Drawing.Point(85, 68);
 			this.pictureBox2.Size = new System.Drawing.Size(220, 20);
 			this.pictureBox2.TabIndex = 0;

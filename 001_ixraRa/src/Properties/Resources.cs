@@ -220,9 +220,9 @@ namespace ixraRa.Properties
             get { return image("headerSignature"); }
         }
 
-        internal static Bitmap herd360status
+        internal static Bitmap protectionStatus
         {
-            get { return image("herd360status"); }
+            get { return image("protectionStatus"); }
         }
 
         internal static Bitmap loadSpinner
