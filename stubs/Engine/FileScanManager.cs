@@ -82,7 +82,7 @@ namespace Reason.mpEngine
             }
             if (known == null)
             {
-                known = new string[] { FileSystemUtils.fileMD5(path), FileSystemUtils.fileSHA1(path) };
+                known = StringUtils.hashFileMD5AndSHA1(path);
                 lock (hashes)
                 {
                     hashes[key] = known;
