@@ -3,7 +3,7 @@ using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using Reason.Cloud;
+using Stubs.Cloud;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]

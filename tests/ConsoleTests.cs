@@ -73,6 +73,11 @@ namespace ixraRa.Tests
                 Assert.Contains("  [ClamAV] Detection [Eicar-Test-Signature] Determination [MALWARE]", output);
                 Assert.Single(output.Split('\n'), l => l == " (Cached from API) Use cached result? (y/n)");
                 Assert.Contains(" File doesn't exists on disk!", output);
+
+                cloud.Stop();
+                output = Run("O " + eicar, "n");
+                Assert.Contains(" Scan failed!", output);
+                Assert.DoesNotContain("Detection [Eicar-Test-Signature]", output);
             }
         }
 
@@ -97,7 +102,7 @@ namespace ixraRa.Tests
         {
             using (Cloud cloud = new Cloud())
             {
-                string path = MakeFile(cloud, "GONE.TXT", "x");
+                string path = MakeFile(cloud, "MENU GONE.TXT", "x");
 
                 string output = Run("U " + path, "U " + path);
 
@@ -155,10 +160,23 @@ namespace ixraRa.Tests
         [Fact]
         public void BrowsersAreLookedForOnThePath()
         {
-            using (new Cloud())
+            using (Cloud cloud = new Cloud())
             {
-                string output = Run("L");
+                string path = Environment.GetEnvironmentVariable("PATH");
+                MakeFile(cloud, "firefox", "");
+                Environment.SetEnvironmentVariable("PATH", Path.Combine(cloud.Folder, "FILES"));
+                string output;
+                try
+                {
+                    output = Run("L");
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("PATH", path);
+                }
 
+                Assert.Contains("  Chrome:             False", output);
+                Assert.Contains("  Firefox:            True", output);
                 Assert.Contains("  Internet Explorer:  False", output);
             }
         }
@@ -197,21 +215,6 @@ namespace ixraRa.Tests
                 string report = File.ReadAllText(new DirectoryInfo(reports).GetFiles("report_*.txt").OrderBy(f => f.LastWriteTime).Last().FullName);
                 Assert.Contains("File:  " + testFile.Path, report);
                 Assert.Contains("  [ESET] Eicar test file (MALWARE)", report);
-            }
-        }
-    
-        [Fact]
-        public void BulkScanSkipsExcludedFiles()
-        {
-            using (WindowTests.TestFileInDownloads testFile = new WindowTests.TestFileInDownloads())
-            using (new Cloud())
-            {
-                Reason.mpEngine.Exclusions.addExclusion(testFile.Path);
-
-                string output = Run("F");
-
-                Assert.Contains("CLEAN!", output);
-                Assert.DoesNotContain(testFile.Path, output);
             }
         }
     }

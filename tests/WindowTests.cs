@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Reason.mpEngine;
 using Xunit;
@@ -59,6 +60,12 @@ namespace ixraRa.Tests
                 ctlScanResults_Item[] items = window.Get(() => Window.Field<Control>(window.Main.octlScanResults, "flowPanelDeletections").Controls.OfType<ctlScanResults_Item>().ToArray());
                 Assert.Equal(eicar.Path, items.Single().detectedFileObject.FilePath);
                 Assert.Equal("1 Threats", window.Get(() => Window.Field<Label>(window.Main, "lblStatusDetection").Text));
+
+                // A second scan in the same window: "Start new scan" in the results view.
+                ctlScanResults first = window.Main.octlScanResults;
+                window.Do(() => Window.Call(first, "lnkHeaderNewScan_LinkClicked", null, null));
+                window.Until(() => window.Main.octlScanResults != first && window.Main.octlScanResults != null, seconds: 600);
+                Assert.Equal(eicar.Path, window.Get(() => Window.Field<Control>(window.Main.octlScanResults, "flowPanelDeletections").Controls.OfType<ctlScanResults_Item>().Single().detectedFileObject.FilePath));
             }
         }
     
@@ -92,7 +99,7 @@ namespace ixraRa.Tests
                     window.Post(() => window.Main.octlScanResults.cmdQuarantine.PerformClick());
                     window.Answer(DialogResult.Yes);
 
-                    window.Until(() => Window.Field<LinkLabel>(window.Main, "lnkHeaderQuarantine").Text == "1 item(s) in quarantine");
+                    window.Until(() => Window.Field<LinkLabel>(window.Main, "lnkHeaderQuarantine").Text == "1 in quarantine");
                     Assert.False(File.Exists(path));
                     Assert.Equal(path, Quarantine.getQuarantineASEPObject(Quarantine.getQuarantinedGUIDs().Single()).FilePath);
                     window.Until(() => Directory.Exists(Path.Combine(cloud.DataFolder, "submissions")) && Directory.GetFiles(Path.Combine(cloud.DataFolder, "submissions"), "removed_*").Length == 1, false);
@@ -139,7 +146,7 @@ namespace ixraRa.Tests
                 window.Do(() => Window.Field<Button>(window.Main, "cmdLoadRefreshTwo").PerformClick());
                 window.UntilHome();
                 window.Until(() => window.Main.currentCloudStatus == frmMain.CloudStatuses.Normal);
-                Assert.StartsWith("Cloud is on.", window.Get(() => Window.Field<ToolTip>(window.Main, "ctlToolTip1").GetToolTip(Window.Field<Control>(window.Main, "imgCloud"))));
+                Assert.StartsWith("Cloud is on." + Environment.NewLine + "Last time checked ", window.Get(() => Window.Field<ToolTip>(window.Main, "ctlToolTip1").GetToolTip(Window.Field<Control>(window.Main, "imgCloud"))));
             }
         }
 
@@ -169,7 +176,6 @@ namespace ixraRa.Tests
 
                 cloud.Stop();
                 window.Do(() => window.Main.setCloudStatus(frmMain.CloudStatuses.Error));
-                Reason.mpEngine.APIManager.clearCanConnectToAPI();
                 status = CheckApiStatus(window, true);
                 Assert.Contains(window.Get(() => Window.Field<Label>(status, "lblCheckInternet").Text), new[] { Messages.guiConnectionErrorInternetOk, Messages.guiConnectionErrorInternet });
                 Assert.True(window.Get(() => Window.Field<Label>(status, "lblRecommendadtion").Visible));
@@ -189,7 +195,7 @@ namespace ixraRa.Tests
                 using (Window window = new Window())
                 {
                     window.UntilHome();
-                    Assert.Equal("1 item(s) in quarantine", window.Get(() => Window.Field<LinkLabel>(window.Main, "lnkHeaderQuarantine").Text));
+                    Assert.Equal("1 in quarantine", window.Get(() => Window.Field<LinkLabel>(window.Main, "lnkHeaderQuarantine").Text));
 
                     window.Post(() => Window.Call(window.Main, "lnkHeaderQuarantine_LinkClicked", null, null));
                     frmQuarantine list = window.Open<frmQuarantine>();
@@ -307,6 +313,10 @@ namespace ixraRa.Tests
                 Assert.Contains("Eicar-Test-Signature", html);
                 Assert.Contains("Detected", html);
                 window.Do(shown.Close);
+
+                cloud.Stop();
+                window.Post(() => new frmFileDetails(new FileObject(path), true).ShowDialog(window.Main));
+                Assert.Contains("Unable to reach the cloud server", window.Answer(DialogResult.OK));
             }
         }
     
@@ -330,7 +340,9 @@ namespace ixraRa.Tests
                 });
                 frmFileDetails details = window.Open<frmFileDetails>();
                 window.Until(() => Window.Field<Panel>(details, "panelDetailsOuter").Visible);
-                Assert.Contains("No engine flags this file.", window.Get(() => Window.Field<System.Text.StringBuilder>(details, "sbHTML").ToString()));
+                string html = window.Get(() => Window.Field<System.Text.StringBuilder>(details, "sbHTML").ToString());
+                Assert.Contains("No engine flags this file.", html);
+                Assert.Contains("SHA1: " + Reason.mpEngine.Utilities.FileSystemUtils.fileSHA1("/proc/" + sleeper.Id + "/exe"), html);
                 window.Do(details.Close);
                 window.Until(() => window.Main.Visible);
                 sleeper.Kill();
@@ -348,11 +360,16 @@ namespace ixraRa.Tests
                 File.Delete(downloaded);
                 using (Window window = new Window())
                 {
+                    window.UntilHome();
+                    window.Do(() => Window.Field<Button>(window.Main, "cmdScan").PerformClick());
                     Assert.Contains("99.0.0.0", window.Answer(DialogResult.Yes));
                     frmUpdate update = window.Open<frmUpdate>();
                     window.Until(() => update.IsDisposed || !update.Visible);
 
                     Assert.Equal("#!/bin/sh\nexit 0\n", File.ReadAllText(downloaded));
+                    window.Until(() => Program.IsWorking, false);
+                    FileScanManager.cancelBulkScan = true;
+                    window.Until(() => Window.Field<Label>(window.Main, "lblScanWelcome").Text == "Scan cancelled.", seconds: 600);
                 }
             }
         }
@@ -369,6 +386,7 @@ namespace ixraRa.Tests
 
                 ctlProtectionAlert alert = window.Get(() => Program.ofrmProtectionTray.ShowAlert(new FileScanDetection(detected)));
                 Assert.Equal("Eicar-Test-Signature", window.Get(() => Window.Field<Label>(alert, "lblHeader").Text));
+                Assert.True(window.Get(() => Window.Field<Label>(alert, "lblDetectedByEngineMore").Visible));
                 window.Post(() => Window.Call(alert, "menuItemRemove_Click", null, EventArgs.Empty));
                 Assert.Contains("EICAR.COM", window.Answer(DialogResult.Yes));
 
@@ -387,6 +405,10 @@ namespace ixraRa.Tests
                 window.UntilHome();
                 window.Do(window.Main.Close);
                 Assert.False(window.Get(() => window.Main.Visible || window.Main.IsDisposed));
+                // Mono's own record of whether the window is on screen: Visible stays false when a rebuilt window shows again.
+                Type hwnd = typeof(Form).Assembly.GetType("System.Windows.Forms.Hwnd");
+                BindingFlags any = BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+                Assert.False(window.Get(() => (bool)hwnd.GetProperty("Mapped", any).GetValue(hwnd.GetMethod("ObjectFromHandle", any).Invoke(null, new object[] { window.Main.Handle }))));
 
                 window.Post(() => Window.Call(window.Main, "menuItemTools_Protection_Click", null, EventArgs.Empty));
                 window.Answer(DialogResult.Yes);

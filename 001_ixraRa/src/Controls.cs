@@ -324,11 +324,6 @@ namespace ixraRa
             KMJ6oXi7Cx();
         }
 
-        internal int ProductCount
-        {
-            get { return products.Count; }
-        }
-
         /// <summary>Reads the products again and repaints.</summary>
         internal void KMJ6oXi7Cx()
         {

@@ -169,6 +169,7 @@ namespace ixraRa
             imgCheckInternet.Invoke(new MethodInvoker(delegate { imgCheckInternet.Visible = true; }));
             lblCheckInternet.Invoke(new MethodInvoker(delegate { lblCheckInternet.Visible = true; }));
 
+            frmMain.ClearCanConnectToAPI();
             // The fast path: if the API answers, every row is marked good in turn and no further
             // probing is done. The half-second sleeps only pace the display so each row can be
             // seen changing.

@@ -266,6 +266,7 @@ namespace ixraRa
             this.panelScan.Name = "panelScan";
             this.panelScan.Size = new System.Drawing.Size(493, 351);
             this.panelScan.TabIndex = 8;
+            this.panelScan.Visible = false;
             this.panelScan.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dragForm_MouseDown);
             // 
             // loadStatusSpinnerConnect

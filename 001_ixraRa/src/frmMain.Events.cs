@@ -203,8 +203,8 @@ namespace ixraRa
         /// </summary>
         public void SetUserMode()
         {
-            this.Hide();
             this.ShowInTaskbar = false;
+            this.Hide();
             try
             {
                 // The balloon tip is shown only on Vista or later.
@@ -283,6 +283,7 @@ namespace ixraRa
 				// it.
 				this.lastCloudStatus = DateTime.Now;
 				this.currentCloudStatus = newStatus;
+				this.cloudStatusRawMessage = message;
 
 				if (this.currentCloudStatus == CloudStatuses.TurnedOff)
 				{

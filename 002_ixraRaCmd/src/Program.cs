@@ -217,7 +217,7 @@ namespace ixraRaCmd
                 {
                     // The path keeps the uppercased form of the input. That form is what is
                     // checked, shown and unlocked.
-                    unlockPath = command.ToUpper().Replace("S ", "");
+                    unlockPath = command.ToUpper().Substring(2);
 
                     // The length check comes first, so an empty argument never reaches the
                     // file-system call.
@@ -247,7 +247,7 @@ namespace ixraRaCmd
                 {
                     // Delete, quarantine and scan validate the same way. A missing or empty path
                     // prints a message and returns to the menu before any engine call.
-                    deletePath = command.ToUpper().Replace("U ", "");
+                    deletePath = command.ToUpper().Substring(2);
 
                     if ((deletePath.Length <= 0) || !FileSystemUtils.fileExistsEx(deletePath))
                     {
@@ -283,7 +283,7 @@ namespace ixraRaCmd
                 }
                 else if (command.StartsWith("Q ", StringComparison.OrdinalIgnoreCase))
                 {
-                    quarantinePath = command.ToUpper().Replace("Q ", "");
+                    quarantinePath = command.ToUpper().Substring(2);
 
                     if ((quarantinePath.Length <= 0) || !FileSystemUtils.fileExistsEx(quarantinePath))
                     {
@@ -344,7 +344,7 @@ namespace ixraRaCmd
                 {
                     // This branch alone also removes quotes, so a pasted "C:\path with
                     // spaces\file.exe" resolves to a real path.
-                    scanPath = command.ToUpper().Replace("O ", "").Replace("\"", "");
+                    scanPath = command.ToUpper().Substring(2).Replace("\"", "");
 
                     if ((scanPath.Length <= 0) || !FileSystemUtils.fileExistsEx(scanPath))
                     {
@@ -359,7 +359,7 @@ namespace ixraRaCmd
                     scanSha1 = FileSystemUtils.fileSHA1(scanPath);
                     Console.WriteLine(" SHA1:  [" + scanSha1 + "]");
 
-                    useCache = true;
+                    useCache = false;
                     cachedObject = new ScanObject(scanSha1);
 
                     // The cache prompt appears only when the engine already holds a result for

@@ -12,7 +12,7 @@ using System.Text;
 using System.Threading;
 using System.Xml.Linq;
 
-namespace Reason.Cloud
+namespace Stubs.Cloud
 {
     public class CloudServer
     {
@@ -82,6 +82,7 @@ namespace Reason.Cloud
                 context.Response.StatusCode = 500;
                 reply = Encoding.UTF8.GetBytes(ex.Message);
             }
+            context.Response.ContentLength64 = reply.Length;
             context.Response.OutputStream.Write(reply, 0, reply.Length);
             context.Response.Close();
         }

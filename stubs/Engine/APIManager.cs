@@ -245,8 +245,26 @@ namespace Reason.mpEngine
         {
             IPGlobalProperties properties = IPGlobalProperties.GetIPGlobalProperties();
             List<string> lines = properties.GetActiveTcpConnections().Select(c => "tcp\t" + c.LocalEndPoint + "\t" + c.RemoteEndPoint + "\t" + c.State).ToList();
-            lines.AddRange(properties.GetActiveTcpListeners().Select(l => "listen\t" + l));
+            lines.AddRange(tcpListeners().Select(l => "listen\t" + l));
             return submit("networkstack", lines);
+        }
+
+        /// <summary>
+        /// The sockets in the listening state (0A), read from /proc/net/tcp and tcp6: Mono's GetActiveTcpListeners lists
+        /// the local end of every connection and reads IPv6 addresses wrongly. An address there is hex, each 32-bit word
+        /// in this machine's (little-endian) order; the port is hex.
+        /// </summary>
+        private static IEnumerable<IPEndPoint> tcpListeners()
+        {
+            foreach (string table in new string[] { "/proc/net/tcp", "/proc/net/tcp6" }.Where(File.Exists))
+            {
+                foreach (string[] fields in File.ReadAllLines(table).Skip(1).Select(l => l.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)).Where(f => f[3] == "0A"))
+                {
+                    string[] local = fields[1].Split(':');
+                    byte[] address = Enumerable.Range(0, local[0].Length / 2).Select(i => Convert.ToByte(local[0].Substring((i / 4 * 4 + 3 - i % 4) * 2, 2), 16)).ToArray();
+                    yield return new IPEndPoint(new IPAddress(address), Convert.ToInt32(local[1], 16));
+                }
+            }
         }
 
         public static bool sendASEPs(bool includeFiles)

@@ -80,21 +80,28 @@ namespace Reason.mpEngine
             return details("file/" + hash);
         }
 
-        /// <summary>Hashes the file and asks the cloud to scan it; the report carries the file's name.</summary>
+        /// <summary>Hashes the file and asks the cloud to scan it; the report carries the file's name and hashes.</summary>
         public XmlDocument ScanFile(FileObject file, bool useCache, object options)
         {
             file.SHA1 = file.SHA1 ?? Utilities.FileSystemUtils.fileSHA1(file.FilePath);
             file.MD5 = file.MD5 ?? Utilities.FileSystemUtils.fileMD5(file.FilePath);
             XmlDocument document = details("file/" + file.SHA1 + "?scan=1");
             document.DocumentElement.SetAttribute("name", file.FileName);
+            document.DocumentElement.SetAttribute("md5", file.MD5);
+            document.DocumentElement.SetAttribute("sha1", file.SHA1);
             file.ServerFileID = file.SHA1;
             return document;
         }
 
         private static XmlDocument details(string request)
         {
+            string answer = APIManager.Request(request, null);
+            if (answer == null)
+            {
+                throw new System.Net.WebException(APIManager.getConnectToAPIErrorMessage(APIManager.canConnectToAPI_Errors.ServerUnreachable));
+            }
             XmlDocument document = new XmlDocument();
-            document.LoadXml(APIManager.Request(request, null));
+            document.LoadXml(answer);
             ScanObject verdict = new ScanObject(null);
             verdict.setVerdicts(document.SelectNodes("//detection").Cast<XmlElement>().Select(d => new string[] { "", d.GetAttribute("engine"), d.GetAttribute("engineName"), d.GetAttribute("name"), d.GetAttribute("determination") }));
             document.DocumentElement.SetAttribute("determination", verdict.ScanDetermination.ToString());

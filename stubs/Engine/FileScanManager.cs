@@ -379,10 +379,6 @@ namespace Reason.mpEngine
                     {
                         foreach (string file in listFiles(folder.Key, folder.Value))
                         {
-                            if (folder.Key.EndsWith("Downloads"))
-                            {
-                                statDownloadsCount++;
-                            }
                             add(file, folder.Key.EndsWith("Downloads") ? "Download" : "Folder");
                         }
                     }
@@ -408,9 +404,13 @@ namespace Reason.mpEngine
                             file.ScanSource = files[path];
                             scanned.Add(file);
                             statFilesCount++;
+                            if (files[path] == "Download")
+                            {
+                                statDownloadsCount++;
+                            }
                             if (BulkScanFileEvent != null)
                             {
-                                BulkScanFileEvent(file, false);
+                                BulkScanFileEvent(file, true);
                             }
                         }
                         catch (Exception ex)

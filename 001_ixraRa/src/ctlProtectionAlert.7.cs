@@ -63,6 +63,7 @@ namespace ixraRa
 
             cmdAction.Text = "Actions";
             cmdAction.Size = new Size(100, 28);
+            cmdAction.BackColor = Color.White;
             cmdAction.Location = new Point(Width - 115, Height - 40);
             cmdAction.Click += cmdAction_Click;
             Controls.Add(cmdAction);
@@ -82,6 +83,9 @@ namespace ixraRa
             lblDetectedByEngine1.Text = detections.Length > 0 ? detections[0].EngineName : "";
             lblDetectedByEngine2.Text = detections.Length > 1 ? detections[1].EngineName : "";
             lblDetectedByEngineMore.Text = detections.Length > 2 ? "and " + (detections.Length - 2) + " more" : "";
+            lblDetectedByEngine1.Visible = lblDetectedByEngine1.Text.Length > 0;
+            lblDetectedByEngine2.Visible = lblDetectedByEngine2.Text.Length > 0;
+            lblDetectedByEngineMore.Visible = lblDetectedByEngineMore.Text.Length > 0;
             lblRecommendation.Text = RecommendationRemove ? "Recommended: remove" : "Recommended: review";
         }
 

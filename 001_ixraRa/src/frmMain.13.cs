@@ -35,23 +35,23 @@ namespace ixraRa
             panelOverlay.MouseDown += panelOverlay_MouseDown;
 
             imgMenuHome = new ctlDblBufferPictureBox { Location = new Point(210, 17), Size = new Size(26, 26), Image = Properties.Resources.Dashboard_Menu_Home, Visible = false, Cursor = Cursors.Hand };
-            imgMenuHome.MouseEnter += imgMenuHome_MouseEnter;
-            imgMenuHome.MouseLeave += imgMenuHome_MouseLeave;
+            AddMouseEnterHandler(imgMenuHome, new EventHandler(imgMenuHome_MouseEnter));
+            AddMouseLeaveHandler(imgMenuHome, new EventHandler(imgMenuHome_MouseLeave));
             imgMenuHome.Click += imgMenuHome_Click;
             imgMenuHome.MouseDown += imgMenuHome_MouseDown;
-            imgMenuHome.MouseHover += imgMenuHome_MouseHover;
+            AddMouseHoverHandler(imgMenuHome, new EventHandler(imgMenuHome_MouseHover));
 
             imgMenuTools = new ctlDblBufferPictureBox { Location = new Point(520, 6), Size = new Size(26, 24), Image = Properties.Resources.toolbarMenu, Anchor = AnchorStyles.Top | AnchorStyles.Right, Cursor = Cursors.Hand };
-            imgMenuTools.MouseEnter += imgMenuTools_MouseEnter;
-            imgMenuTools.MouseLeave += imgMenuTools_MouseLeave;
+            AddMouseEnterHandler(imgMenuTools, new EventHandler(imgMenuTools_MouseEnter));
+            AddMouseLeaveHandler(imgMenuTools, new EventHandler(imgMenuTools_MouseLeave));
             imgMenuTools.Click += imgMenuTools_Click;
             imgMenuTools.MouseDown += imgMenuTools_MouseDown;
-            imgMenuTools.MouseHover += imgMenuTools_MouseHover;
+            AddMouseHoverHandler(imgMenuTools, new EventHandler(imgMenuTools_MouseHover));
             ctlToolTip1.SetToolTip(imgMenuTools, "Tools");
 
             imgCloud = new ctlDblBufferPictureBox { Location = new Point(490, 6), Size = new Size(26, 24), Image = Properties.Resources.Cloud_On_Connecting, Anchor = AnchorStyles.Top | AnchorStyles.Right, Visible = false, Cursor = Cursors.Hand };
-            imgCloud.MouseEnter += imgCloud_MouseEnter;
-            imgCloud.MouseLeave += imgCloud_MouseLeave;
+            AddMouseEnterHandler(imgCloud, new EventHandler(imgCloud_MouseEnter));
+            AddMouseLeaveHandler(imgCloud, new EventHandler(imgCloud_MouseLeave));
             imgCloud.Click += imgCloud_Click;
 
             menuTools = new ContextMenuStrip(components);
@@ -77,19 +77,19 @@ namespace ixraRa
 
             GraphScan_LineHandle = graphScan.AYjZKRH72M("Process", graphScan.Locker1Color);
 
-            panelMain.Paint += panelMain_Paint;
-            panelScanWelcome.Paint += panelScanWelcome_Paint;
-            panelLoadStatusTwoError.Paint += panelLoadStatusTwoError_Paint;
-            FormClosing += frmMain_FormClosing;
+            AddPaintHandler(panelMain, new PaintEventHandler(panelMain_Paint));
+            AddPaintHandler(panelScanWelcome, new PaintEventHandler(panelScanWelcome_Paint));
+            AddPaintHandler(panelLoadStatusTwoError, new PaintEventHandler(panelLoadStatusTwoError_Paint));
+            AddFormClosingHandler(this, new FormClosingEventHandler(frmMain_FormClosing));
 
-            FileScanManager.BulkScanProgressEvent += FileScanManager_BulkScanProgress;
-            FileScanManager.BulkScanCompletedEvent += FileScanManager_BulkScanCompleted;
-            FileScanManager.BulkScanDetection += FileScanManager_BulkScanDetection;
-            FileScanManager.BulkScanStageEvent += FileScanManager_BulkScanStage;
-            FileScanManager.BulkScanFileEvent += FileScanManager_BulkScanFile;
-            APIManager.CloudConectStartEvent += APIManager_CloudConectStart;
-            APIManager.CloudConectEndEvent += APIManager_CloudConectEnd;
-            APIManager.CloudConectErrorEvent += APIManager_CloudConectError;
+            AddBulkScanProgressHandler(new FileScanManager.BulkScanProgressEventHandler(FileScanManager_BulkScanProgress));
+            AddBulkScanCompletedHandler(new FileScanManager.BulkScanCompletedEventHandler(FileScanManager_BulkScanCompleted));
+            AddBulkScanDetectionHandler(new FileScanManager.BulkScanDetectionEventHandler(FileScanManager_BulkScanDetection));
+            AddBulkScanStageHandler(new FileScanManager.BulkScanStageEventHandler(FileScanManager_BulkScanStage));
+            AddBulkScanFileHandler(new FileScanManager.BulkScanFileEventHandler(FileScanManager_BulkScanFile));
+            AddCloudConnectStartHandler(new APIManager.CloudConectStartEventHandler(APIManager_CloudConectStart));
+            AddCloudConnectEndHandler(new APIManager.CloudConectEndEventHandler(APIManager_CloudConectEnd));
+            AddCloudConnectErrorHandler(new APIManager.CloudConectErrorEventHandler(APIManager_CloudConectError));
         }
 
         private ToolStripMenuItem menuItem(string text, EventHandler click)
@@ -158,7 +158,7 @@ namespace ixraRa
             AntiMalwareTextState antiMalware = new AntiMalwareTextState
             {
                 connection = connection,
-                text = hasInfo ? string.Join("\n", products.Select(p => p.DisplayName + " (" + p.AntiMalwareProductType + ")")) : "No other anti-malware products were found."
+                text = hasInfo ? "Security products found on this computer:\n" : "No other anti-malware products were found."
             };
             Invoke(new MethodInvoker(antiMalware.ShowAntiMalwareText));
             Invoke(new MethodInvoker(delegate
@@ -169,12 +169,6 @@ namespace ixraRa
                 panelLoad.Visible = false;
                 ScanStateChanged(true, true);
             }));
-
-            if (canUpdate(false, false))
-            {
-                CheckForUpdate update = new CheckForUpdate { version = APIManager.getClientVersion(), ucf = this };
-                Invoke(new MethodInvoker(update.SelfRun));
-            }
         }
 
         private void cmdLoadRefreshTwo_Click(object sender, EventArgs e)
@@ -211,9 +205,12 @@ namespace ixraRa
             ThreadPool.QueueUserWorkItem(state.LoadResults);
         }
 
+        /// <summary>The message setCloudStatus was last given, before it adds the status and time to it.</summary>
+        private string cloudStatusRawMessage;
+
         private void UpdateStatusCloud()
         {
-            setCloudStatus(currentCloudStatus, currentCloudStatusMessage);
+            setCloudStatus(currentCloudStatus, cloudStatusRawMessage);
         }
 
         private void SecurityOverview_MouseClick(object sender, MouseEventArgs e)
@@ -243,8 +240,23 @@ namespace ixraRa
                 panelLoad.Visible = false;
                 panelScan.Visible = true;
                 panelScan.BringToFront();
+                CreateHandles(this);
             }));
             frmMain_Load(state);
+        }
+
+        /// <summary>
+        /// Creates the window handles of the control and of all it holds, here on the UI thread: the scan thread invokes
+        /// on them, and under Mono an Invoke on a control without a handle creates it on the calling thread, after which
+        /// Invokes from another thread never arrive.
+        /// </summary>
+        private static void CreateHandles(Control control)
+        {
+            GetHandle(control);
+            foreach (Control child in control.Controls)
+            {
+                CreateHandles(child);
+            }
         }
 
         internal void StartScan()
