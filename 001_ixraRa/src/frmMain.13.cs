@@ -77,6 +77,12 @@ namespace ixraRa
 
             GraphScan_LineHandle = graphScan.AYjZKRH72M("Process", graphScan.Locker1Color);
 
+            // Mono's LinkLabel shows a right-aligned text only where a left-aligned one would stand: the quarantine
+            // link takes its text's width instead, its right edge kept where the designer puts it.
+            int quarantineLinkMargin = ClientSize.Width - lnkHeaderQuarantine.Right;
+            lnkHeaderQuarantine.AutoSize = true;
+            lnkHeaderQuarantine.SizeChanged += delegate { lnkHeaderQuarantine.Left = ClientSize.Width - quarantineLinkMargin - lnkHeaderQuarantine.Width; };
+
             AddPaintHandler(panelMain, new PaintEventHandler(panelMain_Paint));
             AddPaintHandler(panelScanWelcome, new PaintEventHandler(panelScanWelcome_Paint));
             AddPaintHandler(panelLoadStatusTwoError, new PaintEventHandler(panelLoadStatusTwoError_Paint));
