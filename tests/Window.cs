@@ -13,6 +13,13 @@ namespace ixraRa.Tests
         private readonly Thread thread;
         internal readonly frmMain Main;
 
+        static Window()
+        {
+            // Mono's X input method support crashes now and then (a SIGSEGV in XFilterEvent) as the tests open and
+            // close windows on one thread after another; the tests type nothing that needs it.
+            Environment.SetEnvironmentVariable("MONO_WINFORMS_XIM_STYLE", "disabled");
+        }
+
         internal Window(params string[] args)
         {
             Program.ofrmMain = null;
