@@ -13,6 +13,10 @@ namespace ixraRa.Tests
         private readonly Thread thread;
         internal readonly frmMain Main;
 
+        /// <summary>The last exception no code caught while the window ran: the test host ends only that thread, where the program would end.</summary>
+        internal Exception Unhandled;
+        private readonly UnhandledExceptionEventHandler recordUnhandled;
+
         static Window()
         {
             // Mono's X input method support crashes now and then (a SIGSEGV in XFilterEvent) as the tests open and
@@ -22,6 +26,8 @@ namespace ixraRa.Tests
 
         internal Window(params string[] args)
         {
+            recordUnhandled = (sender, e) => Unhandled = (Exception)e.ExceptionObject;
+            AppDomain.CurrentDomain.UnhandledException += recordUnhandled;
             Program.ofrmMain = null;
             thread = new Thread(() => Program.Main(args));
             thread.SetApartmentState(ApartmentState.STA);
@@ -118,6 +124,7 @@ namespace ixraRa.Tests
             {
             }
             thread.Join(10000);
+            AppDomain.CurrentDomain.UnhandledException -= recordUnhandled;
         }
     }
 }

@@ -79,6 +79,17 @@ namespace ixraRa.Tests
             return results;
         }
 
+        /// <summary>Opens the results view on these results, as the end of a scan does.</summary>
+        private static void ShowResults(Window window, FileScanManager.resultsBulkScan results)
+        {
+            window.Do(() =>
+            {
+                FileScanManager.cancelBulkScan = false;
+                Window.SetField(window.Main, "oResultsBulkScan", results);
+                Window.Call(window.Main, "scanComplete");
+            });
+        }
+
         [Fact]
         public void QuarantineMovesTheSelectedFilesAndCountsThemInTheHeader()
         {
@@ -89,12 +100,7 @@ namespace ixraRa.Tests
                 using (Window window = new Window())
                 {
                     window.UntilHome();
-                    window.Do(() =>
-                    {
-                        FileScanManager.cancelBulkScan = false;
-                        Window.SetField(window.Main, "oResultsBulkScan", results);
-                        Window.Call(window.Main, "scanComplete");
-                    });
+                    ShowResults(window, results);
 
                     window.Post(() => window.Main.octlScanResults.cmdQuarantine.PerformClick());
                     window.Answer(DialogResult.Yes);
@@ -103,6 +109,14 @@ namespace ixraRa.Tests
                     Assert.False(File.Exists(path));
                     Assert.Equal(path, Quarantine.getQuarantineASEPObject(Quarantine.getQuarantinedGUIDs().Single()).FilePath);
                     window.Until(() => Directory.Exists(Path.Combine(cloud.DataFolder, "submissions")) && Directory.GetFiles(Path.Combine(cloud.DataFolder, "submissions"), "removed_*").Length == 1, false);
+
+                    // A file gone by the time it is quarantined is named to the user.
+                    results = ResultsWithTestFile(cloud, out path);
+                    File.Delete(path);
+                    ShowResults(window, results);
+                    window.Post(() => window.Main.octlScanResults.cmdQuarantine.PerformClick());
+                    window.Answer(DialogResult.Yes);
+                    Assert.Contains("could not be removed:" + Environment.NewLine + "EICAR.COM.", window.Answer(DialogResult.OK));
                 }
             }
         }
@@ -128,10 +142,31 @@ namespace ixraRa.Tests
                     ctlScanResults_Item item = window.Get(() => Window.Field<Control>(window.Main.octlScanResults, "flowPanelDeletections").Controls.OfType<ctlScanResults_Item>().Single());
                     Assert.Equal(path, item.detectedFileObject.FilePath);
                     Assert.Equal(3, item.detectedFileObject.ScanObject.ScanDetections.Count);
+
+                    // A damaged results file is logged, and the link and cursor come back.
+                    File.WriteAllText(saved, "not xml");
+                    window.Do(() => Window.Call(window.Main, "lnkInfoLastScan_LinkClicked", null, null));
+                    string log = Path.Combine(cloud.Folder, "engine", "errors.log");
+                    window.Until(() => File.Exists(log) && File.ReadAllText(log).Contains("Could not load the last scan's results"), false);
+                    window.Until(() => Window.Field<LinkLabel>(window.Main, "lnkInfoLastScan").Enabled && window.Main.Cursor == Cursors.Default);
                 }
             }
         }
-    
+
+        [Fact]
+        public void ResultsWithoutDetectionsSayNothingOfAStartNeverRecorded()
+        {
+            using (new Cloud())
+            using (Window window = new Window())
+            {
+                Settings.setSetting("ScanResultsMessageShown", "1");
+                window.UntilHome();
+                ShowResults(window, new FileScanManager.resultsBulkScan { statTimeStart = default(DateTime) });
+                window.Until(() => window.Main.octlScanResults != null);
+                Assert.DoesNotContain("This page has been open", window.Get(() => Window.Field<Label>(window.Main.octlScanResults, "lblNoDetectionsText").Text));
+            }
+        }
+
         [Fact]
         public void CloudDownShowsTheErrorAndRetryLoadsOnceItIsUp()
         {
@@ -180,6 +215,17 @@ namespace ixraRa.Tests
                 Assert.Contains(window.Get(() => Window.Field<Label>(status, "lblCheckInternet").Text), new[] { Messages.guiConnectionErrorInternetOk, Messages.guiConnectionErrorInternet });
                 Assert.True(window.Get(() => Window.Field<Label>(status, "lblRecommendadtion").Visible));
                 window.Do(status.Close);
+
+                // Closed in the middle of its paced checks, the window leaves the program running.
+                cloud.Start();
+                window.Do(() => window.Main.setCloudStatus(frmMain.CloudStatuses.Normal));
+                window.Post(() => Window.Call(window.Main, "imgCloud_Click", null, EventArgs.Empty));
+                status = window.Open<frmAPIStatus>();
+                window.Until(() => Window.Field<PictureBox>(status, "imgCheckProxy").Visible);
+                window.Do(status.Close);
+                // The test host lets a pool thread's uncaught exception pass silently; the program logs it where it would else end.
+                string log = Path.Combine(cloud.Folder, "engine", "errors.log");
+                window.Until(() => File.Exists(log) && File.ReadAllText(log).Contains("frmAPIStatus\tcheckConnection"), false);
             }
         }
     
@@ -317,6 +363,23 @@ namespace ixraRa.Tests
                 cloud.Stop();
                 window.Post(() => new frmFileDetails(new FileObject(path), true).ShowDialog(window.Main));
                 Assert.Contains("Unable to reach the cloud server", window.Answer(DialogResult.OK));
+
+                // Closed before the cloud answers, the window's worker finds it gone and the program runs on.
+                System.Net.Sockets.TcpListener silent = System.Net.Sockets.TcpListener.Create(new Uri("http://" + APIManager.APIHost_Primary).Port);
+                silent.Start();
+                window.Post(() =>
+                {
+                    using (frmFileDetails details = new frmFileDetails(new FileObject(path), true))
+                    {
+                        details.ShowDialog(window.Main);
+                    }
+                });
+                frmFileDetails waiting = window.Open<frmFileDetails>();
+                window.Do(waiting.Close);
+                window.Until(() => waiting.IsDisposed);
+                silent.Stop();
+                System.Threading.Thread.Sleep(2000);
+                Assert.Null(window.Unhandled);
             }
         }
     
@@ -345,7 +408,23 @@ namespace ixraRa.Tests
                 Assert.Contains("SHA1: " + Reason.mpEngine.Utilities.FileSystemUtils.fileSHA1("/proc/" + sleeper.Id + "/exe"), html);
                 window.Do(details.Close);
                 window.Until(() => window.Main.Visible);
+
+                // A process that is gone by the time it is picked: the error shows over the main window again.
+                window.Post(() => Window.Call(window.Main, "menuItemTools_ProcessDetails_Click", null, EventArgs.Empty));
+                dialog = window.Open<frmProcessSelectDialog>();
+                list = Window.Field<ListView>(dialog, "lvProcesses");
+                window.Until(() => list.Items.ContainsKey("BXnI3DFnn" + sleeper.Id));
                 sleeper.Kill();
+                sleeper.WaitForExit();
+                window.Do(() =>
+                {
+                    list.Items["BXnI3DFnn" + sleeper.Id].Selected = true;
+                    Window.Field<Button>(dialog, "cmdOK").PerformClick();
+                });
+                Form error = null;
+                window.Until(() => (error = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null);
+                Assert.True(window.Get(() => window.Main.Visible));
+                window.Do(error.Close);
             }
         }
     
@@ -355,12 +434,18 @@ namespace ixraRa.Tests
             using (Cloud cloud = new Cloud())
             {
                 File.WriteAllLines(Path.Combine(cloud.DataFolder, "version.txt"), new[] { "99.0.0.0", "setup.sh" });
-                File.WriteAllText(Path.Combine(cloud.DataFolder, "setup.sh"), "#!/bin/sh\nexit 0\n");
                 string downloaded = Path.Combine(Path.GetTempPath(), "ixraRa-update-99.0.0.0");
                 File.Delete(downloaded);
                 using (Window window = new Window())
                 {
                     window.UntilHome();
+                    // The cloud fails to serve the update: the user is told, and nothing is run.
+                    window.Post(window.Main.PerformUpdate);
+                    Assert.Contains("99.0.0.0", window.Answer(DialogResult.Yes));
+                    Assert.Contains("unexpected error", window.Answer(DialogResult.OK));
+                    window.Until(() => !Application.OpenForms.OfType<frmUpdate>().Any());
+
+                    File.WriteAllText(Path.Combine(cloud.DataFolder, "setup.sh"), "#!/bin/sh\nexit 0\n");
                     window.Do(() => Window.Field<Button>(window.Main, "cmdScan").PerformClick());
                     Assert.Contains("99.0.0.0", window.Answer(DialogResult.Yes));
                     frmUpdate update = window.Open<frmUpdate>();
@@ -393,6 +478,23 @@ namespace ixraRa.Tests
                 window.Until(() => alert.IsDisposed);
                 Assert.False(File.Exists(path));
                 Assert.Equal(path, Quarantine.getQuarantineASEPObject(Quarantine.getQuarantinedGUIDs().Single()).FilePath);
+
+                // A file that can't be quarantined, or deleted, is reported to the user.
+                string gone = Path.GetFullPath(ConsoleTests.MakeFile(cloud, "GONE.COM", ConsoleTests.Eicar));
+                FileScanDetection missing = new FileScanDetection(FileScanManager.scanFile(gone, false));
+                File.Delete(gone);
+                alert = window.Get(() => Program.ofrmProtectionTray.ShowAlert(missing));
+                window.Post(() => Window.Call(alert, "menuItemRemove_Click", null, EventArgs.Empty));
+                window.Answer(DialogResult.Yes);
+                Assert.Contains("unable to remove this threat", window.Answer(DialogResult.OK));
+
+                FileObject locked = FileScanManager.scanFile(Path.GetFullPath(ConsoleTests.MakeFile(cloud, "LOCKED.COM", ConsoleTests.Eicar)), false);
+                locked.FilePath = "/proc/version";
+                alert = window.Get(() => Program.ofrmProtectionTray.ShowAlert(new FileScanDetection(locked)));
+                window.Post(() => Window.Call(alert, "deleteToolStripMenuItem_Click", null, EventArgs.Empty));
+                window.Answer(DialogResult.Yes);
+                Assert.Contains("unable to delete this file", window.Answer(DialogResult.OK));
+                window.Until(() => alert.IsDisposed || !alert.Visible);
             }
         }
 

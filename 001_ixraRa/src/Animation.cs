@@ -52,6 +52,8 @@ namespace ixraRa
             }
             catch
             {
+                // With no start value to move from, the animation completes and End sets the end value.
+                this.IsComplete = true;
             }
         }
 
@@ -117,7 +119,8 @@ namespace ixraRa
             }
             catch
             {
-                return System.Drawing.Color.FromArgb(10, 10, 10);
+                // A start or end that is no colour can't be blended; the end value stands.
+                return endValue;
             }
         }
     }

@@ -143,6 +143,7 @@ namespace ixraRa
 									break;
 								}
 							}
+							installedFontCollection.Dispose();
 							// With no match, the message box family is used. Its size is 10 points
 							// unless its name matches one more fixed name, in which case the
 							// system size is kept.

@@ -10,7 +10,7 @@ namespace ixraRa.Utilities
         internal const string ScheduledScanTask = "ixraRa Scheduled Scan";
 
         /// <summary>The schedule codes of frmScheduleScan's "When" list, in its order.</summary>
-        private static readonly int[] whenCodes = { 1, 2, 4, 8, 16, 32, 64, 127 };
+        private static readonly int[] whenCodes = { 1, 2, 4, 8, 16, 32, 64, 128 };
 
         /// <summary>
         /// Creates or replaces the scheduled scan: when is the code of the "When" choice, hour the hour of

@@ -186,7 +186,8 @@ namespace ixraRa
             {
                 // A null graphics means the call came from a property or event handler outside a
                 // paint pass, so a surface is created here.
-                if (graphics == null)
+                bool created = graphics == null;
+                if (created)
                     graphics = this.CreateGraphics();
 
                 graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
@@ -201,12 +202,16 @@ namespace ixraRa
                 // The shadow is drawn before the text so the text sits on top. The defaults give a
                 // white shadow at (1, 1).
                 if (_Shadow)
-                    graphics.DrawString(this.Text, this.Font, new SolidBrush(_ShadowColor), ShadowOffsetX, ShadowOffsetY);
+                    using (SolidBrush shadowBrush = new SolidBrush(_ShadowColor))
+                        graphics.DrawString(this.Text, this.Font, shadowBrush, ShadowOffsetX, ShadowOffsetY);
 
-                graphics.DrawString(this.Text, this.Font, new SolidBrush(ForeColor), 0, 0);
+                using (SolidBrush textBrush = new SolidBrush(ForeColor))
+                    graphics.DrawString(this.Text, this.Font, textBrush, 0, 0);
 
-                // This disposes the passed-in e.Graphics as well as one made by CreateGraphics.
-                graphics.Dispose();
+                // Only a surface made by CreateGraphics is disposed; the paint pass's e.Graphics
+                // belongs to the framework.
+                if (created)
+                    graphics.Dispose();
             }
             catch { } // Opacity/Transparency does not always work, better not draw in this case
         }

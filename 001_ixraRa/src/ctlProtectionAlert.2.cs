@@ -102,9 +102,9 @@ namespace ixraRa
             Graphics G = Graphics.FromImage(bmp);
             G.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
             G.DrawImage(srcBitmap, 0, 0, section, GraphicsUnit.Pixel);
-            // The Graphics object is not disposed here, and the returned bitmap belongs to the
-            // caller.
+            // The Graphics object is released here; the returned bitmap belongs to the caller.
             G.Save();
+            G.Dispose();
             return bmp;
         }
 
@@ -238,11 +238,17 @@ namespace ixraRa
             if (Program.ofrmProtectionTray.AlertMessages(RecommendationRemove ? string.Concat("Delete '", malwareDetection.oFileObject.FileName, "' permanently?") : "Delete this file permanently?", "Delete file", MessageBoxButtons.YesNoCancel, MessageBoxDefaultButton.Button2, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 DismissAlert();
-                // If the delete throws, the alert is already dismissed but stays in the tray, and
-                // no balloon is shown.
-                File.Delete(malwareDetection.oFileObject.FilePath);
-                // The balloon uses the name taken from the path rather than FileName.
-                Program.ofrmProtectionTray.notifyIconMain.ShowBalloonTip(10000, "File deleted", string.Concat("'", Path.GetFileName(malwareDetection.oFileObject.FilePath), "' was deleted."), ToolTipIcon.None);
+                try
+                {
+                    File.Delete(malwareDetection.oFileObject.FilePath);
+                    // The balloon uses the name taken from the path rather than FileName.
+                    Program.ofrmProtectionTray.notifyIconMain.ShowBalloonTip(10000, "File deleted", string.Concat("'", Path.GetFileName(malwareDetection.oFileObject.FilePath), "' was deleted."), ToolTipIcon.None);
+                }
+                catch (Exception ex)
+                {
+                    // A locked or protected file stays: the user is told so, and the alert goes all the same.
+                    Program.ofrmProtectionTray.ShowMessageBox("We were unable to delete this file. " + ex.Message, "Error Deleting File", MessageBoxButtons.OK, MessageBoxDefaultButton.Button1, MessageBoxIcon.Hand);
+                }
                 Program.ofrmProtectionTray.RemoveAlert(this);
             }
         }

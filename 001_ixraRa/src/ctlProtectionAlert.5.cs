@@ -70,19 +70,18 @@ namespace ixraRa
                 if (!QuarantinedPath.Equals(""))
                 {
                     // Only reached with a non-empty path. A path longer than 5 characters is
-                    // logged as success.
-                    logQuarantine(malwareDetection.oFileObject.SHA1, QuarantinedPath.Length > 5, QuarantinedPath.Length == 0 && str.Length > 20 ? str : "");
+                    // logged as success, with the quarantine's messages when they say anything.
+                    logQuarantine(malwareDetection.oFileObject.SHA1, QuarantinedPath.Length > 5, str.Length > 20 ? str : "");
                 }
                 panelRemovingProgress.Invoke(new MethodInvoker(ShowRemovingPanel));
                 Program.IsWorking = false;
 
-                // An empty path is logged as an error together with the file path, and no message
-                // is shown to the user.
+                // An empty path is logged as an error together with the file path; the block
+                // below then tells the user that the removal failed.
                 if (QuarantinedPath.Equals(""))
                 {
                     Reason.mpEngine.LogManager.logError("", "", "", "", new Exception(QuarantinedPath + "" + malwareDetection.oFileObject.FilePath));
                 }
-                else
                 {
                     if (QuarantinedPath.Length > 0)
                     {
@@ -138,9 +137,10 @@ namespace ixraRa
             }
             catch (Exception ex4) 
             {
-                // On any exception the working flag is cleared and the tray is still refreshed, so
-                // the UI does not stay in the removing state.
+                // On any exception the working flag is cleared, the progress handler let go and
+                // the tray still refreshed, so the UI does not stay in the removing state.
                 Reason.mpEngine.LogManager.logError("ctlProtectionAlert->onQuarantineFileProgressEvent(object sender, Reason.mpEngine.Quarantine.QuarantineProgressEventEventArgsion)", "", "Quarantine.quarantineFileObject(malwareDetection.oFileObject, false, out str, ref IsSafe, ref IsProbablySafe, false)", "", ex4);
+                Reason.mpEngine.Quarantine.onQuarantineProgressEvent -= this.quarantineFileObject_QuarantineProgressEvent1;
                 Program.IsWorking = false;
                 frmProtectionTray ofrmProtectionTray3 = Program.ofrmProtectionTray;
                 ofrmProtectionTray3.Invoke(new MethodInvoker(UpdateTrayResultsAfterError));

@@ -28,11 +28,10 @@ namespace ixraRa
                     lblHeader.Text = "Threat protection started";
                 }
 
-                // The "###,###,###" format turns a zero count into an empty string, so the label
-                // shows only the leading spaces, not "0".
-                lblFilesScanned.Text = "  " + oResultsBulkScan.statFilesCount.ToString("###,###,###");
-                lblProcessesScanned.Text = "  " + oResultsBulkScan.statProcessesCount.ToString("###,###,###") + " processes, and " + oResultsBulkScan.statModulesCount.ToString("###,###,###") + " process modules";
-                lblStartupsScanned.Text = "  " + oResultsBulkScan.statASEPsCount.ToString("###,###,###");
+                // The "###,###,##0" format groups the thousands and still shows a zero count as "0".
+                lblFilesScanned.Text = "  " + oResultsBulkScan.statFilesCount.ToString("###,###,##0");
+                lblProcessesScanned.Text = "  " + oResultsBulkScan.statProcessesCount.ToString("###,###,##0") + " processes, and " + oResultsBulkScan.statModulesCount.ToString("###,###,##0") + " process modules";
+                lblStartupsScanned.Text = "  " + oResultsBulkScan.statASEPsCount.ToString("###,###,##0");
 
                 countRescansPending = FileScanManager.getRescanQueue().Count();
                 countRescansReady = FileScanManager.readyRescanQueue().Count;
@@ -63,8 +62,7 @@ Threat Protection will do this <b>automatically</b>, but you may <i>start a new 
                 }
                 else if (countRescansPending > 0)
                 {
-                    // The tooltip shows the time 30 minutes from now, for example 2:40 PM when it
-                    // is 2:10 PM.
+                    // The tooltip shows the current time and asks to check back in 30 minutes.
                     lnkHeaderNewScan.Text = "Start &new scan (" + countRescansPending.ToString() + " previously detected file" + (countRescansPending == 1 ? "" : "s") + " will be rescanned soon)";
                     ctlToolTip1.SetToolTip(lnkHeaderNewScan, @"
 <p class=""toolTipHeader"">" + countRescansPending.ToString() + " previously detected file" + (countRescansPending == 1 ? "" : "s") + @":</p>" + Environment.NewLine + @"<p class=""toolTip"">
@@ -72,7 +70,7 @@ Most files reported as previously detected will need to be rescanned in order to
 <br /><br />
 Threat protection will do this automatically, but <b>you may start a new scan immediately</b> if you wish.
 <br /><br />
-It is currently " + DateTime.Now.AddMinutes(30).ToString("h:mm tt") + @". 
+It is currently " + DateTime.Now.ToString("h:mm tt") + @". 
 <br />
 Please check back in 30 minutes for automatic rescan.
 </p>");
@@ -182,14 +180,13 @@ Please check back in 30 minutes for automatic rescan.
                     {
                         lblNoDetectionsHeader.Text = "No new detections found";
                         lblNoDetectionsText.Text = $@"• There {(oResultsBulkScan.statSendFilesCount == 1 ? "is" : "are")} {oResultsBulkScan.statSendFilesCount.ToString()} previously detected file{(oResultsBulkScan.statSendFilesCount == 1 ? "" : "s")} currently being rescanned, to determine if still considered malicious{Environment.NewLine}{Environment.NewLine}
-It is currently {DateTime.Now.AddMinutes(75).ToShortTimeString()}. Please check back in 45 minutes for results of the scan in-processing.{Environment.NewLine}{Environment.NewLine}";
+It is currently {DateTime.Now.ToShortTimeString()}. Please check back in 45 minutes for results of the scan in-processing.{Environment.NewLine}{Environment.NewLine}";
                     }
 
-                    // This is the time since the recorded scan start. A start time that was never
-                    // set yields a very large span, so the three-hour note would report a huge
-                    // number of hours.
+                    // This is the time since the recorded scan start. A start time more than ten
+                    // years back was never recorded, as for the header above, and gets no note.
                     var scanTime = new TimeSpan(DateTime.Now.Ticks - startScanDate.Ticks);
-                    if (scanTime.TotalHours > 3)
+                    if (scanTime.TotalHours > 3 && startScanDate >= obj.AddYears(-10))
                     {
                         lblNoDetectionsText.Text = lblNoDetectionsText.Text + $"{Environment.NewLine}{Environment.NewLine}- Note:  This page has been open for {Math.Round(scanTime.TotalHours, 0).ToString()} hours.  To start a new scan, close this window and click on the herdProtect short-cut icon on the desktop.";
                     }
@@ -273,10 +270,9 @@ It is currently {DateTime.Now.AddMinutes(75).ToShortTimeString()}. Please check 
         {
             try
             {
-                // The header count is the full group size, including null entries and system paths
-                // that the display loop skips, so it can be higher than the number of items listed
-                // under it.
-                ctlScanResults_ItemsHeader oDeterminationHeader = new ctlScanResults_ItemsHeader(determination, oResultsBulkScan.detectedFileObjects_byScanDetermination[determination].Count());
+                // The header counts the items listed under it: the display loop skips null entries
+                // and system paths.
+                ctlScanResults_ItemsHeader oDeterminationHeader = new ctlScanResults_ItemsHeader(determination, oResultsBulkScan.detectedFileObjects_byScanDetermination[determination].Count(f => f != null && !CommonStatic.IsSystemPath(f.FilePath)));
 
                 oDeterminationHeader.Name = "detectionHeaderItem_" + ((int)determination).ToString();
 

@@ -241,18 +241,18 @@ namespace ixraRa
                         {
                             // GUI summary is capped: FailedCounter is tested before it is
                             // incremented, so up to nine failures are looked at. The break comes
-                            // when it was 8, which leaves it at 9; the "more" line appears only
-                            // when 10 < Count, e.g. 12 failures print nine names and " and 4
-                            // more.", while 10 failures print nine names and no extra line.
+                            // when it was 8, which leaves it at 9; the "more" line counts the
+                            // rest, e.g. 12 failures print nine names and " and 3 more.", while
+                            // 9 failures print nine names and no extra line.
                             FailedCounter = 0;
 
                             foreach (string S in quarantineFailures.Keys)
                             {
                                 foreach (Control C in flowPanelDeletections.Controls)
                                 {
-                                    // The ContainsKey check is always true here, since S comes
-                                    // from the dictionary's own keys.
-                                    if ((C is ctlScanResults_Item) && string.Equals(C.Name, S, StringComparison.OrdinalIgnoreCase) && quarantineFailures.ContainsKey(S))
+                                    // Failures are keyed by file path. The ContainsKey check is
+                                    // always true here, since S comes from the dictionary's own keys.
+                                    if ((C is ctlScanResults_Item) && string.Equals(((ctlScanResults_Item)C).detectedFileObject.FilePath, S, StringComparison.OrdinalIgnoreCase) && quarantineFailures.ContainsKey(S))
                                     {
                                         FailedFiles += Environment.NewLine + ((ctlScanResults_Item)C).detectedFileObject.FileName + ".";
                                     }
@@ -260,14 +260,16 @@ namespace ixraRa
 
                                 if (FailedCounter++ >= 8)
                                 {
-                                    if (FailedCounter + 1 < quarantineFailures.Count)
+                                    if (FailedCounter < quarantineFailures.Count)
                                     {
-                                        FailedFiles += Environment.NewLine + ((char)187) + " and " + (quarantineFailures.Count - 8).ToString() + " more.";
+                                        FailedFiles += Environment.NewLine + ((char)187) + " and " + (quarantineFailures.Count - FailedCounter).ToString() + " more.";
                                     }
 
                                     break;
                                 }
                             }
+
+                            UIMessage.Show(Program.ofrmMain, "The following files could not be removed:" + FailedFiles, "Error Removing Files", MessageBoxButtons.OK, MessageBoxDefaultButton.Button1, MessageBoxIcon.Hand, false);
                         }
                         catch (Exception ex)
                         {
@@ -332,7 +334,7 @@ namespace ixraRa
                         }
 
                         UIMessage.Show(Program.ofrmMain, "The files could not be quarantined because they are already running on your system. " +
-                                                    "Please restart into WINDOWS 10 Recovery Mode to remove these files:" +
+                                                    "Please restart into Windows Recovery Mode to remove these files:" +
                                                     (optionalNotifier.Length > 10 ? Environment.NewLine + Environment.NewLine + optionalNotifier :
                                                     "\r\n\r\n1) Hold down the SHIFT key on your keyboard while selecting Restart from the Start menu.\r\n" +
                                                     "2) Select Troubleshoot on the Choose an Option Screen."),

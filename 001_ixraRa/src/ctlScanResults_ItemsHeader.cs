@@ -177,6 +177,7 @@ namespace ixraRa
 
                 //count
                 this.lblHeaderCount.Text = e > 0 ? "(" + e.ToString() + ")" : "";
+                this.lblHeaderCount.Visible = e > 0;
 
                 this.lblHeader.ForeColor = Color.FromArgb(51, 51, 51);
                 this.lblHeaderCount.ForeColor = Color.FromArgb(120, 120, 120);

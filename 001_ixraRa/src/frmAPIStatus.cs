@@ -141,7 +141,9 @@ namespace ixraRa
                     resetStats();
                     imgProgress.Visible = true;
                     WaitCallback callBack = null;
-                    callBack = checkConnection;
+                    // Closing the dialog during the check disposes the controls the worker invokes
+                    // on; the check then ends there instead of taking the process down.
+                    callBack = delegate (object state) { try { checkConnection(state); } catch (Exception ex) { LogManager.logError("frmAPIStatus", "checkConnection", "", "", ex); } };
                     ThreadPool.QueueUserWorkItem(callBack);
                 }
             }

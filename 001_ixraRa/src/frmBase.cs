@@ -505,7 +505,7 @@ namespace ixraRa
 					Size clientSize = base.ClientSize;
 					// The corner checks come before the edge checks so a point inside the 16-pixel
 					// bottom-right square resizes diagonally instead of only sideways or downward.
-					// Mirrored layouts swap left and right hit codes.
+					// Mirrored layouts swap left and right hit codes; top and bottom stay.
 					if (point.X >= clientSize.Width - 16 && point.Y >= clientSize.Height - 16 && clientSize.Height >= 16)
 					{
 						m.Result = (IsMirrored ? new IntPtr(16) : new IntPtr(17));
@@ -525,7 +525,7 @@ namespace ixraRa
 					}
 					if (point.Y >= clientSize.Height - 16)
 					{
-						m.Result = (IsMirrored ? new IntPtr(12) : new IntPtr(15));
+						m.Result = new IntPtr(15);
 						return;
 					}
 					if (point.X <= 16 && point.Y > 28)
@@ -561,7 +561,8 @@ namespace ixraRa
 				{
 					using (Font font = (Font)Program.oResourceManager.GetHeaderFont())
 					{
-						using (SolidBrush solidBrush2 = new SolidBrush(Color.FromArgb(51, 51, 51)))
+						// Light on the dark thick header band, dark on the plain background.
+						using (SolidBrush solidBrush2 = new SolidBrush(showthickheader ? Color.White : Color.FromArgb(51, 51, 51)))
 						{
 							// The title starts at x = 12 + TitleOffsetX, and y is 8 instead of 9
 							// for large fonts so taller text still fits the header.

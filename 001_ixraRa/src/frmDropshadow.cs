@@ -193,7 +193,7 @@ namespace ixraRa
                 if (changed || this.ForceUpdate)
                 {
                     this.Size = new Size(this.parentForm.Width + this.sizeoffset, this.parentForm.Height + this.sizeoffset);
-                    Bitmap bitmap = new Bitmap(this.parentForm.ClientSize.Width + this.sizeoffset, this.parentForm.ClientSize.Height + this.sizeoffset);
+                    Bitmap bitmap = new Bitmap(this.parentForm.Width + this.sizeoffset, this.parentForm.Height + this.sizeoffset);
                     Graphics graphics = Graphics.FromImage(bitmap);
                     try
                     {
@@ -373,7 +373,7 @@ namespace ixraRa
                             }
                         }
                         baseRect.Inflate(-1, -1);
-                        GraphicsPath graphicsPath8 = GraphicUtils.CreateRoundedRectangle(baseRect, 15, GraphicUtils.Corners.All);
+                        GraphicsPath graphicsPath8 = GraphicUtils.CreateRoundedRectangle(baseRect, radius, GraphicUtils.Corners.All);
                         try
                         {
                             Pen pen = new Pen(Color.FromArgb(110, 0, 0, 0), 1f);
@@ -432,13 +432,15 @@ namespace ixraRa
                     // until a delayed show clears HideShadow, 160 is used while the parent is the
                     // foreground window, and 120 while it is not.
                     this.SetBitmap(bitmap, this.HideShadow ? 0 : (this.parentActive ? 160 : 120));
+                    // SetBitmap copies the pixels into a GDI bitmap of its own.
+                    bitmap.Dispose();
                     this.ForceUpdate = false;
                 }
                 // Placed directly behind the parent in z-order and offset by half the margin so
                 // the margin shows evenly on all sides. With a 400x300 parent and an offset of 14,
                 // the shadow sits at Left-7, Top-7. SWP_NOSIZE keeps the size set above, and
                 // SWP_NOACTIVATE keeps focus on the parent.
-                NativeMethods.SetWindowPos(this.Handle, this.parentForm.Handle, this.parentForm.Left - this.sizeoffset / 2, this.parentForm.Top - this.sizeoffset / 2, this.parentForm.ClientSize.Width + this.sizeoffset, this.parentForm.ClientSize.Height + this.sizeoffset, NativeMethods.SetWindowPosFlags.SWP_NOSIZE | NativeMethods.SetWindowPosFlags.SWP_NOACTIVATE);
+                NativeMethods.SetWindowPos(this.Handle, this.parentForm.Handle, this.parentForm.Left - this.sizeoffset / 2, this.parentForm.Top - this.sizeoffset / 2, this.parentForm.Width + this.sizeoffset, this.parentForm.Height + this.sizeoffset, NativeMethods.SetWindowPosFlags.SWP_NOSIZE | NativeMethods.SetWindowPosFlags.SWP_NOACTIVATE);
                 // Visibility always mirrors the parent, so hiding the parent also hides the shadow
                 // even when no redraw happened.
                 if (this.parentForm.Visible)

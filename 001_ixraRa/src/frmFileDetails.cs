@@ -118,13 +118,13 @@ namespace ixraRa
                         sbHTML.Append(@"<html><head><meta http-equiv=""X-UA-Compatible"" content=""IE=edge"" /></head><body>");
                         if (!bTimeOut)
                         {
-                            // The node check depends on the mode: a scan needs complete="true",
-                            // while a plain lookup accepts only complete="" results. Any other
-                            // result falls through to the "not available" message.
+                            // Either mode shows a full result (complete="true") as well as one
+                            // without a full scan, from the cache or a hash lookup (complete="").
+                            // Any other result falls through to the "not available" message.
                             if (scan) {
-                                node = docData.SelectSingleNode(@"//fileResult[@complete=""true""]"); // check if full results are present
+                                node = docData.SelectSingleNode(@"//fileResult[@complete=""true"" or @complete=""""]"); // check if full or cached results are present
                             }
-                            else node = docData.SelectSingleNode(@"//fileResult[@complete=""""]"); // no full results present
+                            else node = docData.SelectSingleNode(@"//fileResult[@complete="""" or @complete=""true""]"); // looked-up or full results present
 
                             if (node != null) {
                                 XSLTransformation.TransformXMLToHTML(docData, sbHTML);
@@ -164,7 +164,9 @@ namespace ixraRa
 
                     };
                 }
-                t = new Thread(st);
+                // The form may be closed while the details are fetched, so an Invoke can find it
+                // disposed; that, or a failed transform, ends the worker here instead of the process.
+                t = new Thread(delegate () { try { st(); } catch (Exception er) { LoggerDelegate("DEBUG", "frmFileDetails.ToggleFileDetails", er.Message, er); } });
                 t.Name = "FileDetails";
                 t.IsBackground = true;
                 t.Start();

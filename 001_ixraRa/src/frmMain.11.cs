@@ -186,18 +186,25 @@ namespace ixraRa
 				// file, so a saved scan is read without network or disk access beyond the file
 				// itself.
 				document.XmlResolver = null;
-				// Throws on a missing file or malformed XML; nothing here catches it, so the link
-				// stays disabled and the wait cursor stays set after a failure.
-				LoadDocument(document, filepath);
-				// The parsed results are assigned on this worker thread before the completion
-				// delegate is queued to the UI thread.
-				form.oResultsBulkScan = (Reason.mpEngine.FileScanManager.resultsBulkScan)ParseBulkScanResults(document);
-				// The completion callback runs only while the form still exists; Invoke on a
-				// disposed form would throw. The link and cursor calls that follow still invoke on
-				// the form and its link.
-				if (!IsControlDisposed(form))
+				// Throws on a missing file or malformed XML; the failure is logged, and the link
+				// and cursor are restored below all the same.
+				try
 				{
-					InvokeOnForm(form, new DelegateScanComplete(form.lF04OmD43v));
+					LoadDocument(document, filepath);
+					// The parsed results are assigned on this worker thread before the completion
+					// delegate is queued to the UI thread.
+					form.oResultsBulkScan = (Reason.mpEngine.FileScanManager.resultsBulkScan)ParseBulkScanResults(document);
+					// The completion callback runs only while the form still exists; Invoke on a
+					// disposed form would throw. The link and cursor calls that follow still invoke on
+					// the form and its link.
+					if (!IsControlDisposed(form))
+					{
+						InvokeOnForm(form, new DelegateScanComplete(form.lF04OmD43v));
+					}
+				}
+				catch (Exception ex)
+				{
+					LogManager.logError("frmMain", "LoadResults", "Could not load the last scan's results", filepath, ex);
 				}
 				// The link is re-enabled but keeps the text set when loading began; the completion
 				// callback or a later update is what restores it.

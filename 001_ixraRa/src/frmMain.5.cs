@@ -247,11 +247,14 @@ namespace ixraRa
                     using(System.Drawing.Icon fileIcon = WinShell.GetIconForFile(fileObject.FilePath, IconSize.Large, IconState.Normal))
                     {
                         // No icon may be available for the path, so the picture is cleared rather
-                        // than left showing the previous file's icon.
+                        // than left showing the previous file's icon, whose bitmap is released.
+                        System.Drawing.Image previousIcon = pictFileScanIcon.Image;
                         if(fileIcon == null)
                             pictFileScanIcon.Image = null;
                         else
                             pictFileScanIcon.Image = fileIcon.ToBitmap();
+                        if(previousIcon != null)
+                            previousIcon.Dispose();
                     }
                 });
                 invokeControlFromThread(panelScanFile, (MethodInvoker)delegate

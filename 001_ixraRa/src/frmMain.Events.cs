@@ -92,6 +92,8 @@ namespace ixraRa
             }
             catch (Exception x)
             {
+                // A process whose main module can't be read throws after the window was hidden.
+                Program.ofrmMain.Show();
                 ErrorReporting.showErrorMessage(string.Concat(new string[]
 				{
 					"98734\n",

@@ -145,10 +145,11 @@ namespace ixraRa
                                     // throws.
                                     int nIconIndex = 0;
                                     // ImageList.Add returns the new image's position, and that
-                                    // position is what ImageIndex needs.
+                                    // position is what ImageIndex needs. The list view paints from
+                                    // the image list, so it is added to on the list view's thread.
                                     Icon iconFile = FileImagingUtils.getFileIconSmall(Common.ResolveFilePath(filePath));
                                     if (iconFile != null)
-                                        nIconIndex = imageList16.Images.Add(iconFile.ToBitmap(), System.Drawing.Color.Transparent);
+                                        nIconIndex = (int)lvProcesses.Invoke(new Func<int>(() => imageList16.Images.Add(iconFile.ToBitmap(), System.Drawing.Color.Transparent)));
                                     lvItem.ImageIndex = nIconIndex;
                                 }
                                 catch (Exception) { }

@@ -175,9 +175,9 @@ namespace ixraRa
                     return;
                 }
 
-                // Each list position maps to a single-bit code, e.g. index 3 (Weekly) gives 8. The
-                // last entry, Shutdown, gives 127, which is all seven lower bits together
-                // (1+2+4+...+64). If the index matches no entry, whenType stays 0.
+                // Each list position maps to a single-bit code, e.g. index 3 (Weekly) gives 8, and
+                // the last entry, Shutdown, gives 128. If the index matches no entry, whenType
+                // stays 0.
                 int whenType = 0;
                 if (cmbWhen.SelectedIndex == 0)
                 {
@@ -209,7 +209,7 @@ namespace ixraRa
                 }
                 else if (cmbWhen.SelectedIndex == 7)
                 {
-                    whenType = 127;
+                    whenType = 128;
                 }
 
                 // The time list runs from 12 am to 11 pm, so its index equals the hour on a

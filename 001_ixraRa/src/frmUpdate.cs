@@ -110,6 +110,17 @@ namespace ixraRa
             catch (Exception ex)
             {
                 LogManager.logError(Constants.FileNames.LOG_FILE, "frmUpdate", "DownloadFile", "Exception", ex);
+                DownloadFailed();
+            }
+        }
+
+        /// <summary>The download failed or never started: the user is told, and the dialog closes without running anything.</summary>
+        private void DownloadFailed()
+        {
+            Program.ofrmMain.ShowCustomMessageBox(Constants.mpMessages.MSG_ExceptionCaption, Constants.mpMessages.MSG_ExceptionMsg, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1, System.Windows.Forms.MessageBoxIcon.Hand, false);
+            if (!this.IsDisposed)
+            {
+                this.BeginInvoke(new MethodInvoker(this.Close));
             }
         }
 
@@ -134,8 +145,13 @@ namespace ixraRa
         {
             try
             {
-                //If the form isn't disposed, lets rock and roll
-                if (!this.IsDisposed)
+                //If the form isn't disposed, lets rock and roll; a failed or cancelled download is not run
+                if (!this.IsDisposed && (e.Error != null || e.Cancelled))
+                {
+                    LogManager.logError(Constants.FileNames.LOG_FILE, "frmUpdate", "oWebClient_DownloadCompleted", "Download failed", e.Error);
+                    DownloadFailed();
+                }
+                else if (!this.IsDisposed)
                 {
                     this.BeginInvoke(new DelegateUpdateEndEvent(EndUpdate));
                 }
