@@ -43,6 +43,13 @@ namespace ixraRa.Tests
             }
         }
 
+        /// <summary>Whether the engine's error log (errors.log in its data folder) holds this text.</summary>
+        internal bool Logged(string text)
+        {
+            string log = Path.Combine(Folder, "engine", "errors.log");
+            return File.Exists(log) && File.ReadAllText(log).Contains(text);
+        }
+
         internal void Start()
         {
             server = new CloudServer(address, DataFolder);

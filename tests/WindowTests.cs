@@ -146,8 +146,7 @@ namespace ixraRa.Tests
                     // A damaged results file is logged, and the link and cursor come back.
                     File.WriteAllText(saved, "not xml");
                     window.Do(() => Window.Call(window.Main, "lnkInfoLastScan_LinkClicked", null, null));
-                    string log = Path.Combine(cloud.Folder, "engine", "errors.log");
-                    window.Until(() => File.Exists(log) && File.ReadAllText(log).Contains("Could not load the last scan's results"), false);
+                    window.Until(() => cloud.Logged("Could not load the last scan's results"), false);
                     window.Until(() => Window.Field<LinkLabel>(window.Main, "lnkInfoLastScan").Enabled && window.Main.Cursor == Cursors.Default);
                 }
             }
@@ -224,8 +223,7 @@ namespace ixraRa.Tests
                 window.Until(() => Window.Field<PictureBox>(status, "imgCheckProxy").Visible);
                 window.Do(status.Close);
                 // The test host lets a pool thread's uncaught exception pass silently; the program logs it where it would else end.
-                string log = Path.Combine(cloud.Folder, "engine", "errors.log");
-                window.Until(() => File.Exists(log) && File.ReadAllText(log).Contains("frmAPIStatus\tcheckConnection"), false);
+                window.Until(() => cloud.Logged("frmAPIStatus\tcheckConnection"), false);
             }
         }
     

@@ -145,15 +145,19 @@ namespace ixraRa
         {
             try
             {
-                //If the form isn't disposed, lets rock and roll; a failed or cancelled download is not run
-                if (!this.IsDisposed && (e.Error != null || e.Cancelled))
+                //If the form isn't disposed, lets rock and roll
+                if (!this.IsDisposed)
                 {
-                    LogManager.logError(Constants.FileNames.LOG_FILE, "frmUpdate", "oWebClient_DownloadCompleted", "Download failed", e.Error);
-                    DownloadFailed();
-                }
-                else if (!this.IsDisposed)
-                {
-                    this.BeginInvoke(new DelegateUpdateEndEvent(EndUpdate));
+                    // A failed or cancelled download is not run.
+                    if (e.Error != null || e.Cancelled)
+                    {
+                        LogManager.logError(Constants.FileNames.LOG_FILE, "frmUpdate", "oWebClient_DownloadCompleted", "Download failed", e.Error);
+                        DownloadFailed();
+                    }
+                    else
+                    {
+                        this.BeginInvoke(new DelegateUpdateEndEvent(EndUpdate));
+                    }
                 }
             }
             catch
