@@ -444,6 +444,7 @@ namespace ixraRa.Tests
                     window.Until(() => !Application.OpenForms.OfType<frmUpdate>().Any());
 
                     File.WriteAllText(Path.Combine(cloud.DataFolder, "setup.sh"), "#!/bin/sh\nexit 0\n");
+                    Settings.setSetting("ScanResultsMessageShown", "1");
                     window.Do(() => Window.Field<Button>(window.Main, "cmdScan").PerformClick());
                     Assert.Contains("99.0.0.0", window.Answer(DialogResult.Yes));
                     frmUpdate update = window.Open<frmUpdate>();
@@ -451,8 +452,9 @@ namespace ixraRa.Tests
 
                     Assert.Equal("#!/bin/sh\nexit 0\n", File.ReadAllText(downloaded));
                     window.Until(() => Program.IsWorking, false);
+                    // The scan that follows is cut short, unless it ends first and opens its results.
                     FileScanManager.cancelBulkScan = true;
-                    window.Until(() => Window.Field<Label>(window.Main, "lblScanWelcome").Text == "Scan cancelled.", seconds: 600);
+                    window.Until(() => Window.Field<Label>(window.Main, "lblScanWelcome").Text == "Scan cancelled." || window.Main.octlScanResults != null, seconds: 600);
                 }
             }
         }
