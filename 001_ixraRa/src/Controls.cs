@@ -34,22 +34,6 @@ namespace ixraRa
             }
         }
 
-        internal ContentAlignment eSRuoJAW6I
-        {
-            get { return ImageAlign; }
-            set { ImageAlign = value; }
-        }
-
-        internal void TYGuYATko5(Image image)
-        {
-            Image = image;
-        }
-
-        internal void cfBueNDSmh(bool value)
-        {
-            fg = value;
-        }
-
         protected override bool ShowFocusCues
         {
             get { return !ForceNoFocus && base.ShowFocusCues; }
@@ -154,16 +138,6 @@ namespace ixraRa
             internal bool Visible = true;
             internal readonly List<int> Values = new List<int>();
 
-            internal void nBCsfCIZ30(uint thickness)
-            {
-                Thickness = thickness;
-            }
-
-            internal void p9esw6Npou(bool visible)
-            {
-                Visible = visible;
-            }
-
             internal void Clear()
             {
                 lock (Values)
@@ -195,22 +169,8 @@ namespace ixraRa
             DoubleBuffered = true;
         }
 
-        internal void jpMsR1l6Hl(bool value) { AutoScale = value; }
-        internal void JKfs6NGfaS(double value) { Smoothing = value; }
-        internal void AriZiXITkC(Color value) { Locker8Color = value; }
-        internal void rMpZQ4L1kv(ushort value) { Refreshes = value; }
-        internal void fK0suoNQ7i(bool value) { ShowGrid = value; }
-        internal void c8xZ1SlUay(ushort value) { GridSize = value; }
-        internal void x4DZcRgJsA(string value) { MaxLabel = value; }
-        internal void aq1Za081yh(int value) { RefreshRate = value; }
-        internal void JSFZldAbt1(string value) { MinLabel = value; }
-        internal void aC3ZSX8q8j(int value) { MinValue = value; }
-        internal void i5FsDdZ5XW(bool value) { HighQuality = value; }
-        internal void lBgsqRAkYb(bool value) { ShowLabels = value; }
-        internal void j2KZntxgie(Color value) { Locker1Color = value; }
-
         /// <summary>Adds a line of this name and colour.</summary>
-        internal LineHandle AYjZKRH72M(string name, Color color)
+        internal LineHandle AddLine(string name, Color color)
         {
             lock (lines)
             {
@@ -227,7 +187,7 @@ namespace ixraRa
             {
                 if (!lines.TryGetValue(lineName, out line))
                 {
-                    line = AYjZKRH72M(lineName, Locker1Color);
+                    line = AddLine(lineName, Locker1Color);
                 }
             }
             lock (line.Values)
@@ -321,11 +281,11 @@ namespace ixraRa
         {
             DoubleBuffered = true;
             BackColor = Color.White;
-            KMJ6oXi7Cx();
+            RefreshProducts();
         }
 
         /// <summary>Reads the products again and repaints.</summary>
-        internal void KMJ6oXi7Cx()
+        internal void RefreshProducts()
         {
             products = AntiMalwareProductUtils.getAntiMalwareProducts();
             Invalidate();

@@ -113,13 +113,8 @@ namespace ixraRa
             return force || !Settings.getSettingString("CheckForUpdates").Equals("False", StringComparison.OrdinalIgnoreCase);
         }
 
-        internal static DialogResult J7nyhPLmQA(object owner, object text, object caption, MessageBoxButtons buttons, MessageBoxDefaultButton defaultButton, MessageBoxIcon icon)
-        {
-            return showMessageBox((IWin32Window)owner, (string)text, (string)caption, buttons, defaultButton, icon);
-        }
-
         /// <summary>Brings the main window back to the front.</summary>
-        internal static void JfNysmU5pI()
+        internal static void ShowMainWindow()
         {
             if (ofrmMain != null)
             {

@@ -49,13 +49,5 @@ namespace ixraRa
         {
             get { return Bitmap_warning12; }
         }
-
-        internal Font tChyA6ccea() { return Font_Default; }
-        internal Font V6kyoQf6DZ() { return Font_Default_Bold; }
-        internal Font Vuly2bvnwd() { return Font_Default_Plus1; }
-        internal Font RZVy3wOVL8() { return Font_Default_Plus2_Bold; }
-        internal Font eE0ylMvPRu() { return Font_Default_Minus1; }
-        internal Font fgHy0mdyfL() { return Font_Default_Plus1_Bold; }
-        internal Font Kvbya8Mk3F() { return Font_Default_Plus4; }
     }
 }

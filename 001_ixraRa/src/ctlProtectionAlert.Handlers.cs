@@ -52,7 +52,7 @@ namespace ixraRa
         private readonly bool RecommendationRemove;
         private readonly bool RecommendationWarning;
         private bool ignoreDropDownOpen;
-        private MethodInvoker dq;
+        private MethodInvoker refreshMainFormInvoker;
 
         /// <summary>The alert for one detection: the file, the engines that flag it, the best detection name and the advice.</summary>
         internal ctlProtectionAlert(FileScanDetection detection)
@@ -215,9 +215,9 @@ namespace ixraRa
             return DateTime.UtcNow;
         }
 
-        private sealed partial class y
+        private sealed partial class RemovingProgressUpdate
         {
-            internal ctlProtectionAlert dr;
+            internal ctlProtectionAlert alert;
             internal string details;
         }
     }

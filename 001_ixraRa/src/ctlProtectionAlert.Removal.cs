@@ -115,13 +115,13 @@ namespace ixraRa
                         try
                         {
                             // The delegate is created once and reused on later removals.
-                            if (dq == null)
+                            if (refreshMainFormInvoker == null)
                             {
-                                dq = new MethodInvoker(RefreshMainForm);
+                                refreshMainFormInvoker = new MethodInvoker(RefreshMainForm);
                             }
                             // Errors while refreshing the main form are ignored so the tray
                             // results still update.
-                            Program.ofrmMain.Invoke(dq);
+                            Program.ofrmMain.Invoke(refreshMainFormInvoker);
                         }
                         catch {}
                     }
@@ -132,8 +132,7 @@ namespace ixraRa
                 }
                 // Unsubscribing here keeps later quarantines from calling back into this control.
                 Reason.mpEngine.Quarantine.onQuarantineProgressEvent -= this.quarantineFileObject_QuarantineProgressEvent1;
-                frmProtectionTray ofrmProtectionTray3 = Program.ofrmProtectionTray;
-                ofrmProtectionTray3.Invoke(new MethodInvoker(UpdateTrayResults));
+                Program.ofrmProtectionTray.Invoke(new MethodInvoker(UpdateTrayResults));
             }
             catch (Exception ex4) 
             {
@@ -142,8 +141,7 @@ namespace ixraRa
                 Reason.mpEngine.LogManager.logError("ctlProtectionAlert->onQuarantineFileProgressEvent(object sender, Reason.mpEngine.Quarantine.QuarantineProgressEventEventArgsion)", "", "Quarantine.quarantineFileObject(malwareDetection.oFileObject, false, out str, ref IsSafe, ref IsProbablySafe, false)", "", ex4);
                 Reason.mpEngine.Quarantine.onQuarantineProgressEvent -= this.quarantineFileObject_QuarantineProgressEvent1;
                 Program.IsWorking = false;
-                frmProtectionTray ofrmProtectionTray3 = Program.ofrmProtectionTray;
-                ofrmProtectionTray3.Invoke(new MethodInvoker(UpdateTrayResultsAfterError));
+                Program.ofrmProtectionTray.Invoke(new MethodInvoker(UpdateTrayResultsAfterError));
             }
         }
 

@@ -4,11 +4,11 @@ namespace ixraRa
 {
     public partial class ctlProtectionAlert : UserControl
     {
-        private sealed partial class y
+        private sealed partial class RemovingProgressUpdate
         {
-            public void dt()
+            public void Show()
             {
-                SetControlText(dr.lblRemovingProgressSubHeader, details);
+                SetControlText(alert.lblRemovingProgressSubHeader, details);
             }
 
             /// <summary>

@@ -20,7 +20,7 @@ namespace ixraRa
         /// colour has to be set after the loop. A scan mode other than the four handled leaves both
         /// status labels at their designer text.
         /// </summary>
-        private void MyTmpInitializeComponent()
+        private void InitializeStatsView()
         {
             InitializeStatsComponent();
             this.BackColor = GetTransparentColor();
@@ -456,29 +456,29 @@ namespace ixraRa
             return Color.Transparent;
         }
 
-        internal static object ReadResourceA(object manager)
+        internal static object GetDefaultMinus1Font(object manager)
         {
-            return ((ResourceManager)manager).eE0ylMvPRu();
+            return ((ResourceManager)manager).Font_Default_Minus1;
         }
 
-        internal static object ReadResourceB(object manager)
+        internal static object GetDefaultFont(object manager)
         {
-            return ((ResourceManager)manager).tChyA6ccea();
+            return ((ResourceManager)manager).Font_Default;
         }
 
-        internal static object ReadResourceC(object manager)
+        internal static object GetDefaultPlus1BoldFont(object manager)
         {
-            return ((ResourceManager)manager).fgHy0mdyfL();
+            return ((ResourceManager)manager).Font_Default_Plus1_Bold;
         }
 
-        internal static object ReadResourceD(object manager)
+        internal static object GetDefaultPlus4Font(object manager)
         {
-            return ((ResourceManager)manager).Kvbya8Mk3F();
+            return ((ResourceManager)manager).Font_Default_Plus4;
         }
 
         internal static void SetButtonFlag(object button, bool value)
         {
-            ((ctlButton)button).cfBueNDSmh(value);
+            ((ctlButton)button).fg = value;
         }
 
         internal static void AddClickHandler(object control, object handler)
@@ -697,9 +697,9 @@ namespace ixraRa
             return ((string)value).Length;
         }
 
-        internal static void InvokeItemAction(object item)
+        internal static void ToggleItemExpanded(object item)
         {
-            ((ctlScanResults_Item)item).HHKs1vTg7j();
+            ((ctlScanResults_Item)item).ToggleExpanded();
         }
 
         internal static object FindControls(object collection, object key, bool searchAllChildren)
@@ -806,9 +806,9 @@ namespace ixraRa
             return ProcessesUtils.executeProcess((string)fileName, (string)arguments);
         }
 
-        internal static void NotifyMainForm(object form)
+        internal static void SetMainFormQuarantineCount(object form)
         {
-            ((frmMain)form).sB54t4gQGd();
+            ((frmMain)form).setQuarantineHeaderCount();
         }
 
         internal static bool IsInvokeRequired(object control)

@@ -46,7 +46,7 @@ namespace ixraRa
 
         private void lnkHeaderSave_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            LinkLabel4_LinkClicked(sender, e);
+            SaveResultsLog_LinkClicked(sender, e);
         }
 
         /// <summary>Back to the home view, and a new scan from there.</summary>
@@ -61,7 +61,7 @@ namespace ixraRa
 
         private void flowPanelDeletections_Resize(object sender, EventArgs e)
         {
-            LinkLabel2_Click(sender, e);
+            ResizeDeletionItems_Click(sender, e);
         }
 
         /// <summary>Collapses every expanded item.</summary>
@@ -113,7 +113,7 @@ namespace ixraRa
         private void QuarantineItems(object ids)
         {
             quarantineThread(ids);
-            NotifyMainForm(Program.ofrmMain);
+            SetMainFormQuarantineCount(Program.ofrmMain);
         }
 
         private void removeThreat(string id)
@@ -217,7 +217,7 @@ namespace ixraRa
 
         private void lnkDetails_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            LinkLabel4_LinkClicked(sender, e);
+            SaveResultsLog_LinkClicked(sender, e);
         }
 
         /// <summary>Shows the statistics of the results the event carries.</summary>

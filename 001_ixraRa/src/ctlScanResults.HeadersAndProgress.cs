@@ -95,7 +95,7 @@ namespace ixraRa
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void LinkLabel2_Click(object sender, EventArgs e)
+		private void ResizeDeletionItems_Click(object sender, EventArgs e)
 		{
 			resizeDeletionItems();
 		}
@@ -134,7 +134,7 @@ namespace ixraRa
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void LinkLabel4_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+		private void SaveResultsLog_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
 			try
 			{
@@ -165,12 +165,12 @@ namespace ixraRa
 			}
 			catch (Exception ex)
 			{
-				LogManager.logError(string.Empty, "ctlScanResults", "LinkLabel4_LinkClicked", string.Empty, ex);
+				LogManager.logError(string.Empty, "ctlScanResults", "SaveResultsLog_LinkClicked", string.Empty, ex);
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void LinkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+		private void CloseMainForm_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
 			try
 			{
@@ -178,7 +178,7 @@ namespace ixraRa
 			}
 			catch (Exception ex)
 			{
-				LogManager.logError(string.Empty, "ctlScanResults", "LinkLabel1_LinkClicked", string.Empty, ex);
+				LogManager.logError(string.Empty, "ctlScanResults", "CloseMainForm_LinkClicked", string.Empty, ex);
 			}
 		}
 

@@ -33,9 +33,9 @@ namespace ixraRa
             Controls.AddRange(new Control[] { lblName, lblPath, lblStatus, lblDetections });
             foreach (Control control in Controls)
             {
-                control.Click += delegate { HHKs1vTg7j(); };
+                control.Click += delegate { ToggleExpanded(); };
             }
-            Click += delegate { HHKs1vTg7j(); };
+            Click += delegate { ToggleExpanded(); };
             Resize += delegate { layout(); };
         }
 
@@ -83,7 +83,7 @@ namespace ixraRa
         }
 
         /// <summary>Shows or hides the engines' detections.</summary>
-        internal void HHKs1vTg7j()
+        internal void ToggleExpanded()
         {
             Height = IsExpanded ? HeighCollapsed : HeighCollapsed + lblDetections.PreferredHeight + 6;
         }

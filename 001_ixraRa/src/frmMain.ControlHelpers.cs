@@ -49,39 +49,39 @@ namespace ixraRa
         /// defined by that control.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetGraphBoolean1(object d, bool e)
+        internal static void SetGraphAutoScale(object d, bool e)
         {
-            ((ctl2DPushGraph)d).jpMsR1l6Hl(e);
+            ((ctl2DPushGraph)d).AutoScale = e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetGraphDouble(object d, double e)
+        internal static void SetGraphSmoothing(object d, double e)
         {
-            ((ctl2DPushGraph)d).JKfs6NGfaS(e);
+            ((ctl2DPushGraph)d).Smoothing = e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetGraphColor1(object d, Color e)
+        internal static void SetGraphLocker8Color(object d, Color e)
         {
-            ((ctl2DPushGraph)d).AriZiXITkC(e);
+            ((ctl2DPushGraph)d).Locker8Color = e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetGraphUShort1(object d, ushort e)
+        internal static void SetGraphRefreshes(object d, ushort e)
         {
-            ((ctl2DPushGraph)d).rMpZQ4L1kv(e);
+            ((ctl2DPushGraph)d).Refreshes = e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetGraphBoolean2(object d, bool e)
+        internal static void SetGraphShowGrid(object d, bool e)
         {
-            ((ctl2DPushGraph)d).fK0suoNQ7i(e);
+            ((ctl2DPushGraph)d).ShowGrid = e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetGraphUShort2(object d, ushort e)
+        internal static void SetGraphGridSize(object d, ushort e)
         {
-            ((ctl2DPushGraph)d).c8xZ1SlUay(e);
+            ((ctl2DPushGraph)d).GridSize = e;
         }
 
         /// <summary>
@@ -89,61 +89,61 @@ namespace ixraRa
         /// non-string value throws.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetGraphText1(object d, object e)
+        internal static void SetGraphMaxLabel(object d, object e)
         {
-            ((ctl2DPushGraph)d).x4DZcRgJsA((string)e);
+            ((ctl2DPushGraph)d).MaxLabel = (string)e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetGraphInt1(object d, int e)
+        internal static void SetGraphRefreshRate(object d, int e)
         {
-            ((ctl2DPushGraph)d).aq1Za081yh(e);
+            ((ctl2DPushGraph)d).RefreshRate = e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetGraphText2(object d, object e)
+        internal static void SetGraphMinLabel(object d, object e)
         {
-            ((ctl2DPushGraph)d).JSFZldAbt1((string)e);
+            ((ctl2DPushGraph)d).MinLabel = (string)e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetGraphInt2(object d, int e)
+        internal static void SetGraphMinValue(object d, int e)
         {
-            ((ctl2DPushGraph)d).aC3ZSX8q8j(e);
+            ((ctl2DPushGraph)d).MinValue = e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetGraphBoolean3(object d, bool e)
+        internal static void SetGraphHighQuality(object d, bool e)
         {
-            ((ctl2DPushGraph)d).i5FsDdZ5XW(e);
+            ((ctl2DPushGraph)d).HighQuality = e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetGraphBoolean4(object d, bool e)
+        internal static void SetGraphShowLabels(object d, bool e)
         {
-            ((ctl2DPushGraph)d).lBgsqRAkYb(e);
+            ((ctl2DPushGraph)d).ShowLabels = e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetGraphColor2(object d, Color e)
+        internal static void SetGraphLocker1Color(object d, Color e)
         {
-            ((ctl2DPushGraph)d).j2KZntxgie(e);
+            ((ctl2DPushGraph)d).Locker1Color = e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetImage3()
+        internal static object GetStepThreeImage()
         {
             return global::ixraRa.Properties.Resources._3;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetImage2()
+        internal static object GetStepTwoImage()
         {
             return global::ixraRa.Properties.Resources._2;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetImage1()
+        internal static object GetStepOneImage()
         {
             return global::ixraRa.Properties.Resources._1;
         }
@@ -390,31 +390,30 @@ namespace ixraRa
 
         /// <summary>
         /// Here ResourceManager is the type from this program's own namespaces, not
-        /// System.Resources.ResourceManager. These four getters just return whatever its members
-        /// return.
+        /// System.Resources.ResourceManager. These four getters return its fonts.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResourceValue1(object d)
+        internal static object GetDefaultFont(object d)
         {
-            return ((ResourceManager)d).tChyA6ccea();
+            return ((ResourceManager)d).Font_Default;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResourceValue2(object d)
+        internal static object GetDefaultBoldFont(object d)
         {
-            return ((ResourceManager)d).V6kyoQf6DZ();
+            return ((ResourceManager)d).Font_Default_Bold;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResourceValue3(object d)
+        internal static object GetDefaultPlus1Font(object d)
         {
-            return ((ResourceManager)d).Vuly2bvnwd();
+            return ((ResourceManager)d).Font_Default_Plus1;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResourceValue4(object d)
+        internal static object GetDefaultPlus2BoldFont(object d)
         {
-            return ((ResourceManager)d).RZVy3wOVL8();
+            return ((ResourceManager)d).Font_Default_Plus2_Bold;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -435,7 +434,7 @@ namespace ixraRa
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetButtonImage(object d, object e)
         {
-            ((ctlButton)d).TYGuYATko5((Image)e);
+            ((ctlButton)d).Image = (Image)e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -445,31 +444,31 @@ namespace ixraRa
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetButtonAlignment(object d, ContentAlignment e)
+        internal static void SetButtonImageAlign(object d, ContentAlignment e)
         {
-            ((ctlButton)d).eSRuoJAW6I = e;
+            ((ctlButton)d).ImageAlign = e;
         }
 
         /// <summary>
-        /// The returned line handle is what SetLineUInt and SetLineBoolean expect as their first
+        /// The returned line handle is what SetLineThickness and SetLineVisible expect as their first
         /// argument.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object AddGraphLine(object d, object e, Color f)
         {
-            return ((ctl2DPushGraph)d).AYjZKRH72M((string)e, f);
+            return ((ctl2DPushGraph)d).AddLine((string)e, f);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetLineUInt(object d, uint e)
+        internal static void SetLineThickness(object d, uint e)
         {
-            ((ctl2DPushGraph.LineHandle)d).nBCsfCIZ30(e);
+            ((ctl2DPushGraph.LineHandle)d).Thickness = e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetLineBoolean(object d, bool e)
+        internal static void SetLineVisible(object d, bool e)
         {
-            ((ctl2DPushGraph.LineHandle)d).p9esw6Npou(e);
+            ((ctl2DPushGraph.LineHandle)d).Visible = e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

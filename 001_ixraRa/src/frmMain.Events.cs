@@ -12,7 +12,7 @@ namespace ixraRa
         /// Lets the user pick any file and opens it in the details view while the main window is
         /// hidden.
         /// </summary>
-        private void imgMenuBack_Click(object sender, EventArgs e)
+        private void ShowFileDetails_Click(object sender, EventArgs e)
         {
             try
             {
@@ -63,7 +63,7 @@ namespace ixraRa
         /// <summary>
         /// Lets the user pick a running process and opens its main module file in the details view.
         /// </summary>
-        private void imgMenuBack_Click_1(object sender, EventArgs e)
+        private void ShowProcessDetails_Click(object sender, EventArgs e)
         {
             try
             {

@@ -73,7 +73,7 @@ namespace ixraRa
             imgMenuTools.BringToFront();
             imgCloud.BringToFront();
 
-            GraphScan_LineHandle = graphScan.AYjZKRH72M("Process", graphScan.Locker1Color);
+            GraphScan_LineHandle = graphScan.AddLine("Process", graphScan.Locker1Color);
 
             // Mono's LinkLabel shows a right-aligned text only where a left-aligned one would stand: the quarantine
             // link takes its text's width instead, its right edge kept where the designer puts it.
@@ -273,11 +273,6 @@ namespace ixraRa
             ScanStateChanged(false, true);
         }
 
-        private void lF04OmD43v()
-        {
-            scanComplete();
-        }
-
         private void FileScanManager_BulkScanProgress(int percent, object item)
         {
             BulkScan_ScanProgressUpdate(percent, (string)item);
@@ -339,11 +334,6 @@ namespace ixraRa
         internal void showScanActiveMenu()
         {
             invokeControlFromThread(imgMenuHome, delegate { imgMenuHome.Visible = true; });
-        }
-
-        internal void sB54t4gQGd()
-        {
-            setQuarantineHeaderCount();
         }
 
         internal void RefreshProShieldStatus()
@@ -474,22 +464,22 @@ namespace ixraRa
 
         private void menuItemTools_FileDetails_Click(object sender, EventArgs e)
         {
-            imgMenuBack_Click(sender, e);
+            ShowFileDetails_Click(sender, e);
         }
 
         private void menuItemTools_ProcessDetails_Click(object sender, EventArgs e)
         {
-            imgMenuBack_Click_1(sender, e);
+            ShowProcessDetails_Click(sender, e);
         }
 
         internal void StartFileScan()
         {
-            imgMenuBack_Click(this, EventArgs.Empty);
+            ShowFileDetails_Click(this, EventArgs.Empty);
         }
 
         internal void StartProcessScan()
         {
-            imgMenuBack_Click_1(this, EventArgs.Empty);
+            ShowProcessDetails_Click(this, EventArgs.Empty);
         }
 
         private void menuItemTools_MouseEnter(object sender, EventArgs e)
@@ -665,19 +655,6 @@ namespace ixraRa
         {
             invokeControlFromThread(control, delegate { toolTip.SetToolTip(control, text); });
         }
-
-        #endregion
-
-        #region The obfuscator's constructor hooks for the nested state classes; they have nothing to do
-
-        private static void ovRE2tHxLbdUxju54IH(object state) { }
-        private static void YpLSdDH5F9lcVFy3NEU(object state) { }
-        private static void dPPXuJHrKglantGbwXj(object state) { }
-        private static void p9DD6GHK0iqi40WmcVn(object state) { }
-        private static void VWFGZgHDv8uykoBF0Ho(object state) { }
-        private static void KcOpG1HtUAEIKIk4TPg(object state) { }
-        private static void xr0E9plFUS87OrXvr1n() { }
-        private static void rFjZZglVbq0pqaUgSQZ(object state) { }
 
         #endregion
     }

@@ -29,7 +29,6 @@ namespace ixraRa
 			public ConnectionState()
 			{
 				InitializeRuntime();
-				ovRE2tHxLbdUxju54IH(this);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -98,7 +97,6 @@ namespace ixraRa
 			public AntiMalwareTextState()
 			{
 				InitializeRuntime();
-				YpLSdDH5F9lcVFy3NEU(this);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -134,7 +132,6 @@ namespace ixraRa
 			public LastScanState()
 			{
 				InitializeRuntime();
-				dPPXuJHrKglantGbwXj(this);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -170,7 +167,6 @@ namespace ixraRa
 			public ResultsLoadState()
 			{
 				InitializeRuntime();
-				p9DD6GHK0iqi40WmcVn(this);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -199,7 +195,7 @@ namespace ixraRa
 					// the form and its link.
 					if (!IsControlDisposed(form))
 					{
-						InvokeOnForm(form, new DelegateScanComplete(form.lF04OmD43v));
+						InvokeOnForm(form, new DelegateScanComplete(form.scanComplete));
 					}
 				}
 				catch (Exception ex)
@@ -318,7 +314,6 @@ namespace ixraRa
 			public SignatureVersionState()
 			{
 				InitializeRuntime();
-				VWFGZgHDv8uykoBF0Ho(this);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -362,7 +357,6 @@ namespace ixraRa
 			public DetectionState()
 			{
 				InitializeRuntime();
-				KcOpG1HtUAEIKIk4TPg(this);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -433,8 +427,6 @@ namespace ixraRa
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public ProgressState()
 			{
-				xr0E9plFUS87OrXvr1n();
-				rFjZZglVbq0pqaUgSQZ(this);
 			}
 		}
 
@@ -549,7 +541,7 @@ namespace ixraRa
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static DialogResult ShowMessage(object owner, object text, object caption, MessageBoxButtons buttons, MessageBoxDefaultButton defaultButton, MessageBoxIcon icon)
 		{
-			return Program.J7nyhPLmQA(owner, text, caption, buttons, defaultButton, icon);
+			return Program.showMessageBox((IWin32Window)owner, (string)text, (string)caption, buttons, defaultButton, icon);
 		}
 
 		/// <summary>
@@ -585,9 +577,9 @@ namespace ixraRa
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void RunProgramRoutine()
+		internal static void ShowMainWindow()
 		{
-			Program.JfNysmU5pI();
+			Program.ShowMainWindow();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -629,7 +621,7 @@ namespace ixraRa
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void UpdateSecurityOverview(object overview)
 		{
-			((ctlSecurityOverview)overview).KMJ6oXi7Cx();
+			((ctlSecurityOverview)overview).RefreshProducts();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
