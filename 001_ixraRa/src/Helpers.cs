@@ -34,14 +34,14 @@ namespace ixraRa
         internal const string activeScanErrorDetermingIfFileWasRemovedFully = "Error checking that the file was removed: ";
         internal const string activeScanFinishedAttemptingToRemoveFile = "Finished removing.";
         internal const string activeScanErrorAttemptingToRemoveFile = "Error removing ";
-        internal const string ProtectMench_Worker_Scan_Page_Header = "Scan complete";
-        internal const string ProtectMench_Worker_Scan_Page_Header_existingDetections = ": earlier findings remain";
-        internal const string ProtectMench_Worker_Scan_Page_Header_noDetections = ": nothing found";
-        internal const string ProtectMench_Worker_Scan_Page_findingsListed = "{0} {1} file{2} sent for analysis{3}.";
-        internal const string ProtectMench_Worker_Scan_Page_isAndThe = "There is";
-        internal const string ProtectMench_Worker_Scan_Page_are = "There are";
-        internal const string ProtectMench_Worker_Scan_Page_Indicators = " with indicators";
-        internal const string ProtectMench_Worker_Scan_Page_NoIndactors = "No indicators of malware were found.";
+        internal const string ScanPage_Header = "Scan complete";
+        internal const string ScanPage_Header_existingDetections = ": earlier findings remain";
+        internal const string ScanPage_Header_noDetections = ": nothing found";
+        internal const string ScanPage_findingsListed = "{0} {1} file{2} sent for analysis{3}.";
+        internal const string ScanPage_isAndThe = "There is";
+        internal const string ScanPage_are = "There are";
+        internal const string ScanPage_Indicators = " with indicators";
+        internal const string ScanPage_NoIndicators = "No indicators of malware were found.";
     }
 
     internal static class IxraRaUIStrings
@@ -59,11 +59,11 @@ namespace ixraRa
         internal const string ScanResultData = "Scan result data: ";
     }
 
-    internal static class HPLP2
+    internal static class DashboardTexts
     {
         internal const string cTitle = "ixraRa";
-        internal const string cMessageBoxCault = "Please wait until the current task has finished.";
-        internal const string cMessageBoxDemo = "ixraRa is busy";
+        internal const string cMessageBoxBusyText = "Please wait until the current task has finished.";
+        internal const string cMessageBoxBusyTitle = "ixraRa is busy";
         internal const string cDashboard_SetUserMode_YourPCMayBeAtRisk = "ixraRa keeps protecting your computer from the tray.";
     }
 
@@ -172,7 +172,7 @@ namespace ixraRa
         internal static void showErrorMessage(string message, string caption, string details, Exception ex)
         {
             LogManager.logError("ixraRa", caption ?? "", message, details ?? "", ex);
-            MessageBox.Show(message, caption ?? HPLP2.cTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBox.Show(message, caption ?? DashboardTexts.cTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         internal static void showErrorMessage(string line1, string line2, string line3, string line4, Exception ex)

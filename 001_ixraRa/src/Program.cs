@@ -84,7 +84,7 @@ namespace ixraRa
             Settings.setSetting("ProtectionEnabled", true);
             if (notify && ofrmProtectionTray != null)
             {
-                ofrmProtectionTray.notifyIconMain.ShowBalloonTip(2000, HPLP2.cTitle, "Protection is on.", ToolTipIcon.Info);
+                ofrmProtectionTray.notifyIconMain.ShowBalloonTip(2000, DashboardTexts.cTitle, "Protection is on.", ToolTipIcon.Info);
             }
         }
 

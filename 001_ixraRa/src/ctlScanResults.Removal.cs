@@ -260,16 +260,16 @@ namespace ixraRa
         {
             // The header suffix and the body text both depend only on statSendFilesCount, where
             // zero means no findings.
-            lblNoDetectionsHeader.Text = Globalization.ProtectMench_Worker_Scan_Page_Header + (oResultsBulkScan.statSendFilesCount > 0 ? Globalization.ProtectMench_Worker_Scan_Page_Header_existingDetections : Globalization.ProtectMench_Worker_Scan_Page_Header_noDetections);
+            lblNoDetectionsHeader.Text = Globalization.ScanPage_Header + (oResultsBulkScan.statSendFilesCount > 0 ? Globalization.ScanPage_Header_existingDetections : Globalization.ScanPage_Header_noDetections);
             if (oResultsBulkScan.statSendFilesCount > 0)
             {
                 // The two singular and plural arguments switch when the count is exactly 1. The
                 // time argument is the current local time plus 75 minutes, so a scan shown at
                 // 10:00 gives 11:15.
-                lblNoDetectionsText.Text = string.Format(Globalization.ProtectMench_Worker_Scan_Page_findingsListed,
-                    oResultsBulkScan.statSendFilesCount == 1 ? Globalization.ProtectMench_Worker_Scan_Page_isAndThe : Globalization.ProtectMench_Worker_Scan_Page_are,
+                lblNoDetectionsText.Text = string.Format(Globalization.ScanPage_findingsListed,
+                    oResultsBulkScan.statSendFilesCount == 1 ? Globalization.ScanPage_isAndThe : Globalization.ScanPage_are,
                     oResultsBulkScan.statSendFilesCount,
-                    oResultsBulkScan.statSendFilesCount == 1 ? "" : Globalization.ProtectMench_Worker_Scan_Page_Indicators,
+                    oResultsBulkScan.statSendFilesCount == 1 ? "" : Globalization.ScanPage_Indicators,
                     Environment.NewLine,
                     Environment.NewLine,
                     DateTime.Now.AddMinutes(75d).ToShortTimeString(),
@@ -277,7 +277,7 @@ namespace ixraRa
             }
             else
             {
-                lblNoDetectionsText.Text = Globalization.ProtectMench_Worker_Scan_Page_NoIndactors;
+                lblNoDetectionsText.Text = Globalization.ScanPage_NoIndicators;
             }
 
             // Whatever the count, this always hides the detections list and the quarantine button

@@ -156,7 +156,7 @@ namespace ixraRa
         {
             if (Program.IsWorking)
             {
-                ShowMessageBox(HPLP2.cMessageBoxCault, HPLP2.cMessageBoxDemo, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1, MessageBoxIcon.Asterisk, false);
+                ShowMessageBox(DashboardTexts.cMessageBoxBusyText, DashboardTexts.cMessageBoxBusyTitle, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1, MessageBoxIcon.Asterisk, false);
                 return;
             }
             this.imgMenuHome.Image = Properties.Resources.Dashboard_Menu_Home_Hover;
@@ -212,7 +212,7 @@ namespace ixraRa
                 // The balloon tip is shown only on Vista or later.
                 if (Program.notifyOnRiskFound() && Program.IsWindowsVersionOrLater(Reason.mpEngine.Utilities.WindowsVersion.Vista))
                 {
-                    Program.ofrmProtectionTray.notifyIconMain.ShowBalloonTip(2000, HPLP2.cTitle, HPLP2.cDashboard_SetUserMode_YourPCMayBeAtRisk, ToolTipIcon.None);
+                    Program.ofrmProtectionTray.notifyIconMain.ShowBalloonTip(2000, DashboardTexts.cTitle, DashboardTexts.cDashboard_SetUserMode_YourPCMayBeAtRisk, ToolTipIcon.None);
                 }
                 // Trims the process's working set once the window is hidden.
                 TrimWorkingSet(System.Diagnostics.Process.GetCurrentProcess().Handle);

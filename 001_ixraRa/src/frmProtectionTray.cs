@@ -25,7 +25,7 @@ namespace ixraRa
             TopMost = true;
             StartPosition = FormStartPosition.Manual;
             BackColor = Color.FromArgb(51, 51, 51);
-            notifyIconMain = new NotifyIcon { Text = HPLP2.cTitle, Icon = SystemIcons.Shield, Visible = true };
+            notifyIconMain = new NotifyIcon { Text = DashboardTexts.cTitle, Icon = SystemIcons.Shield, Visible = true };
             notifyIconMain.ContextMenuStrip = new ContextMenuStrip();
             notifyIconMain.ContextMenuStrip.Items.Add("Open ixraRa", null, delegate { Program.ofrmMain.ShowActivated(); });
             notifyIconMain.ContextMenuStrip.Items.Add("Exit", null, delegate { notifyIconMain.Visible = false; Application.Exit(); });
