@@ -392,11 +392,11 @@ namespace ixraRa.Tests
                 window.Post(() => Window.Call(window.Main, "menuItemTools_ProcessDetails_Click", null, EventArgs.Empty));
                 frmProcessSelectDialog dialog = window.Open<frmProcessSelectDialog>();
                 ListView list = Window.Field<ListView>(dialog, "lvProcesses");
-                window.Until(() => list.Items.ContainsKey("BXnI3DFnn" + sleeper.Id));
+                window.Until(() => list.Items.ContainsKey("pid" + sleeper.Id));
 
                 window.Do(() =>
                 {
-                    list.Items["BXnI3DFnn" + sleeper.Id].Selected = true;
+                    list.Items["pid" + sleeper.Id].Selected = true;
                     Window.Field<Button>(dialog, "cmdOK").PerformClick();
                 });
                 frmFileDetails details = window.Open<frmFileDetails>();
@@ -411,12 +411,12 @@ namespace ixraRa.Tests
                 window.Post(() => Window.Call(window.Main, "menuItemTools_ProcessDetails_Click", null, EventArgs.Empty));
                 dialog = window.Open<frmProcessSelectDialog>();
                 list = Window.Field<ListView>(dialog, "lvProcesses");
-                window.Until(() => list.Items.ContainsKey("BXnI3DFnn" + sleeper.Id));
+                window.Until(() => list.Items.ContainsKey("pid" + sleeper.Id));
                 sleeper.Kill();
                 sleeper.WaitForExit();
                 window.Do(() =>
                 {
-                    list.Items["BXnI3DFnn" + sleeper.Id].Selected = true;
+                    list.Items["pid" + sleeper.Id].Selected = true;
                     Window.Field<Button>(dialog, "cmdOK").PerformClick();
                 });
                 Form error = null;

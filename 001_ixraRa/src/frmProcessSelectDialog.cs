@@ -107,7 +107,7 @@ namespace ixraRa
                                 // The item Name carries the PID behind a fixed prefix. OK,
                                 // double-click and the PID comparer strip that same prefix before
                                 // parsing, so all of them must use one identical string.
-                                lvItem.Name = "BXnI3DFnn" + process.Id.ToString();
+                                lvItem.Name = "pid" + process.Id.ToString();
                                 // The lower-cased path is kept in Tag so the selection handlers
                                 // can return it without reading the subitems.
                                 lvItem.Tag = filePath;
@@ -189,7 +189,7 @@ namespace ixraRa
                     //Selected Item
                     _SelectedFilePath = lvProcesses.SelectedItems[0].Tag.ToString();
                     //Selected PID
-                    int.TryParse(lvProcesses.SelectedItems[0].Name.Replace("BXnI3DFnn", ""), out _SelectedPID);
+                    int.TryParse(lvProcesses.SelectedItems[0].Name.Replace("pid", ""), out _SelectedPID);
                     this.DialogResult = System.Windows.Forms.DialogResult.OK;
                     this.Close();
                 }
@@ -217,7 +217,7 @@ namespace ixraRa
                         _SelectedFilePath = lvProcesses.SelectedItems[0].Tag.ToString();
 
                         //Selected PID
-                        int.TryParse(lvProcesses.SelectedItems[0].Name.Replace("BXnI3DFnn", ""), out _SelectedPID);
+                        int.TryParse(lvProcesses.SelectedItems[0].Name.Replace("pid", ""), out _SelectedPID);
 
                         // Double-click closes only when the tagged path has at least 5 characters.
                         // Otherwise the path and PID are still stored, but the dialog stays open.
@@ -322,8 +322,8 @@ namespace ixraRa
                 {
                     if (col == 0)
                     {
-                        int xValue = Convert.ToInt32((((ListViewItem)x).Name).ToString().Replace("BXnI3DFnn", ""));
-                        int yValue = Convert.ToInt32((((ListViewItem)y).Name).ToString().Replace("BXnI3DFnn", ""));
+                        int xValue = Convert.ToInt32((((ListViewItem)x).Name).ToString().Replace("pid", ""));
+                        int yValue = Convert.ToInt32((((ListViewItem)y).Name).ToString().Replace("pid", ""));
 
                         returnVal = xValue.CompareTo(yValue);
                     }
