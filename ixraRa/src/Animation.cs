@@ -71,11 +71,11 @@ namespace ixraRa
                 }
                 // Fraction of the duration gone, from 0 up to below 1; 250 ms of 1 s gives 0.25.
                 float amount = ((float)elapsed.Ticks) / ((float)this.duration.Ticks);
-                object value2 = this.animator.ComputeValue(this.startValue, this.endValue, amount);
+                object value = this.animator.ComputeValue(this.startValue, this.endValue, amount);
                 // Animators return int or double, so the result is converted to the property's own
                 // type before being set.
-                value2 = Convert.ChangeType(value2, this.propertyInfo.PropertyType);
-                this.propertyInfo.SetValue(this.instance, value2, null);
+                value = Convert.ChangeType(value, this.propertyInfo.PropertyType);
+                this.propertyInfo.SetValue(this.instance, value, null);
             }
             catch
             {

@@ -89,21 +89,21 @@ namespace ixraRa
                         {
                             try
                             {
-                                string str2 = "";
+                                string restartMessage = "";
                                 // Both checks run in order, so when both versions match, the Vista
                                 // text replaces the Win8 text.
                                 if (IsWindowsVersion(Reason.mpEngine.Utilities.WindowsVersion.Win8))
                                 {
-                                    str2 = "Your system needs to be restarted to finish the disinfection process.";
+                                    restartMessage = "Your system needs to be restarted to finish the disinfection process.";
                                 }
                                 if (IsWindowsVersion(Reason.mpEngine.Utilities.WindowsVersion.Vista))
                                 {
-                                    str2 = "Some changes made required your computer to restart. Please restart your system as soon as possible.";
+                                    restartMessage = "Some changes made required your computer to restart. Please restart your system as soon as possible.";
                                 }
                                 // The restart text is appended after a blank line only when more
                                 // than 10 characters were set. Otherwise the plain removal message
                                 // is shown.
-                                Program.ofrmProtectionTray.ShowMessageBox("This item has been identified as malware and has to be removed." + (str2.Length > 10 ? Environment.NewLine + Environment.NewLine + str2 : ""), "Malware Removed", MessageBoxButtons.OK, MessageBoxDefaultButton.Button1, MessageBoxIcon.Asterisk);
+                                Program.ofrmProtectionTray.ShowMessageBox("This item has been identified as malware and has to be removed." + (restartMessage.Length > 10 ? Environment.NewLine + Environment.NewLine + restartMessage : ""), "Malware Removed", MessageBoxButtons.OK, MessageBoxDefaultButton.Button1, MessageBoxIcon.Asterisk);
                             }
                             catch (Exception ex9)
                             {

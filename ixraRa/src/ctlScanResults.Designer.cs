@@ -16,7 +16,7 @@ namespace ixraRa
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal ctlScanResults(resultsBulkScan results, bool flag)
+        internal ctlScanResults(resultsBulkScan results, bool allowRescan)
         {
             this.currentFileName = "";
             try
@@ -56,7 +56,7 @@ namespace ixraRa
                 this.ctlToolTip1.AutomaticDelay = 500;
                 this.ctlToolTip1.IsBalloon = true;
                 this.ctlToolTip1.InitialDelay = 100;
-                this.UpdateResults(flag);
+                this.UpdateResults(allowRescan);
             }
             catch (Exception ex)
             {

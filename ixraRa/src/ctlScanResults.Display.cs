@@ -19,11 +19,10 @@ namespace ixraRa
                 int numberFiles;
                 var countRescansReady = default(int);
                 startScanDate = oResultsBulkScan.statTimeStart;
-                DateTime obja = startScanDate;
-                DateTime obj = DateTime.Now;
+                DateTime now = DateTime.Now;
                 // A start time more than ten years in the past is taken to mean no real scan start
                 // was recorded, so the header shows the generic protection text.
-                if (obja < obj.AddYears(-10))
+                if (startScanDate < now.AddYears(-10))
                 {
                     lblHeader.Text = "Threat protection started";
                 }
@@ -186,7 +185,7 @@ It is currently {DateTime.Now.ToShortTimeString()}. Please check back in 45 minu
                     // This is the time since the recorded scan start. A start time more than ten
                     // years back was never recorded, as for the header above, and gets no note.
                     var scanTime = new TimeSpan(DateTime.Now.Ticks - startScanDate.Ticks);
-                    if (scanTime.TotalHours > 3 && startScanDate >= obj.AddYears(-10))
+                    if (scanTime.TotalHours > 3 && startScanDate >= now.AddYears(-10))
                     {
                         lblNoDetectionsText.Text = lblNoDetectionsText.Text + $"{Environment.NewLine}{Environment.NewLine}- Note:  This page has been open for {Math.Round(scanTime.TotalHours, 0).ToString()} hours.  To start a new scan, close this window and click on the herdProtect short-cut icon on the desktop.";
                     }

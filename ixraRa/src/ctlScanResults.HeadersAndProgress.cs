@@ -20,7 +20,7 @@ namespace ixraRa
 		{
 			try
 			{
-				int num = 0;
+				int headersWithItems = 0;
 				// Every header is checked against every control, so the cost grows with the square
 				// of the row count.
 				foreach (Control control in flowPanelDeletections.Controls)
@@ -30,7 +30,7 @@ namespace ixraRa
 						if (control is ctlScanResults_ItemsHeader)
 						{
 							ScanDeterminations scanDetermination = ((ctlScanResults_ItemsHeader)control).ScanDetermination;
-							int num2 = 0;
+							int itemCount = 0;
 							foreach (Control control2 in flowPanelDeletections.Controls)
 							{
 								if (control2 is ctlScanResults_Item)
@@ -50,9 +50,9 @@ namespace ixraRa
 								{
 									continue;
 								}
-								num2++;
+								itemCount++;
 							}
-							if (num2 == 0)
+							if (itemCount == 0)
 							{
 								// The removal is queued rather than done at once, because changing
 								// Controls while this loop enumerates it would throw. It runs
@@ -66,7 +66,7 @@ namespace ixraRa
 							{
 								// Counts headers that still have items. Zero means the list is
 								// empty of groups.
-								num++;
+								headersWithItems++;
 							}
 						}
 					}
@@ -76,7 +76,7 @@ namespace ixraRa
 					}
 				}
 				// If any group remains, the side menu is left as it is.
-				if (num != 0)
+				if (headersWithItems != 0)
 				{
 					return;
 				}

@@ -23,7 +23,7 @@ namespace ixraRaCmd
             string unlockPath = null, deletePath = null, deleteError = null;
             bool deleteQuarantined = false;
             string quarantinePath = null, quarantineMessages = null;
-            bool quarantineFlag = false, quarantineFlag2 = false;
+            bool quarantineRebootNeeded = false, quarantineSafeModeRequired = false;
             string quarantineResult = null, messageLine = null, scanPath = null, scanSha1 = null;
             bool useCache = false;
 
@@ -295,20 +295,20 @@ namespace ixraRaCmd
 
                     Console.WriteLine(" File:  " + quarantinePath);
 
-                    // The three by-ref outputs are reset on each run. quarantineFlag reports that
-                    // a reboot is needed. quarantineFlag2 is passed but never read here.
+                    // The three by-ref outputs are reset on each run. quarantineRebootNeeded reports that
+                    // a reboot is needed. quarantineSafeModeRequired is passed but never read here.
                     quarantineMessages = "";
-                    quarantineFlag = false;
-                    quarantineFlag2 = false;
+                    quarantineRebootNeeded = false;
+                    quarantineSafeModeRequired = false;
 
-                    quarantineResult = Reason.mpEngine.Quarantine.quarantineFileObject(new FileObject(quarantinePath), false, ref quarantineMessages, ref quarantineFlag, ref quarantineFlag2, false);
+                    quarantineResult = Reason.mpEngine.Quarantine.quarantineFileObject(new FileObject(quarantinePath), false, ref quarantineMessages, ref quarantineRebootNeeded, ref quarantineSafeModeRequired, false);
                     // A non-empty result string means the file was quarantined. That same string
                     // is echoed to the user.
                     if (quarantineResult.Length > 0)
                     {
                         Console.WriteLine(" File was quarantined: " + quarantineResult + ".");
 
-                        if (quarantineFlag)
+                        if (quarantineRebootNeeded)
                         {
                             Console.WriteLine(" Reboot required to finish.");
                         }
