@@ -185,7 +185,7 @@ namespace ixraRa
             ReportFileBtn_Click(sender, e);
         }
 
-        private void quarantineFileObject_QuarantineProgressEvent1(object sender, QuarantineDetailEventArgs e)
+        private void quarantineFileObject_QuarantineProgressEvent(object sender, QuarantineDetailEventArgs e)
         {
             UpdateRemovingProgress(e.Message + " " + System.IO.Path.GetFileName(e.FilePath));
         }

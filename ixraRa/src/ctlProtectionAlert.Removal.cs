@@ -52,7 +52,7 @@ namespace ixraRa
                 // Subscribed before quarantining so that progress events raised during
                 // quarantineFileObject reach this control. It is removed again after the result
                 // has been handled.
-                Reason.mpEngine.Quarantine.onQuarantineProgressEvent += this.quarantineFileObject_QuarantineProgressEvent1; 
+                Reason.mpEngine.Quarantine.onQuarantineProgressEvent += this.quarantineFileObject_QuarantineProgressEvent; 
                 lblRemovingProgressHeader.Invoke(new MethodInvoker(ShowRemovingHeader));
                 lblRemovingProgressSubHeader.Invoke(new MethodInvoker(ShowRemovingSubHeader));
                 // Set while the quarantine runs and cleared in both the normal and the exception
@@ -131,7 +131,7 @@ namespace ixraRa
                     }
                 }
                 // Unsubscribing here keeps later quarantines from calling back into this control.
-                Reason.mpEngine.Quarantine.onQuarantineProgressEvent -= this.quarantineFileObject_QuarantineProgressEvent1;
+                Reason.mpEngine.Quarantine.onQuarantineProgressEvent -= this.quarantineFileObject_QuarantineProgressEvent;
                 Program.ofrmProtectionTray.Invoke(new MethodInvoker(UpdateTrayResults));
             }
             catch (Exception ex4) 
@@ -139,7 +139,7 @@ namespace ixraRa
                 // On any exception the working flag is cleared, the progress handler let go and
                 // the tray still refreshed, so the UI does not stay in the removing state.
                 Reason.mpEngine.LogManager.logError("ctlProtectionAlert->onQuarantineFileProgressEvent(object sender, Reason.mpEngine.Quarantine.QuarantineProgressEventEventArgsion)", "", "Quarantine.quarantineFileObject(malwareDetection.oFileObject, false, out str, ref IsSafe, ref IsProbablySafe, false)", "", ex4);
-                Reason.mpEngine.Quarantine.onQuarantineProgressEvent -= this.quarantineFileObject_QuarantineProgressEvent1;
+                Reason.mpEngine.Quarantine.onQuarantineProgressEvent -= this.quarantineFileObject_QuarantineProgressEvent;
                 Program.IsWorking = false;
                 Program.ofrmProtectionTray.Invoke(new MethodInvoker(UpdateTrayResultsAfterError));
             }
