@@ -14,12 +14,12 @@ namespace ixraRa
     {
         // -------------------------------------------------------------------------------
         // Form methods
-        private void frmMain_Load(object d)
+        private void frmMain_Load(object state)
         {
             // Runs off the UI thread, so every control change is marshalled through Invoke or
             // BeginInvoke.
-            Reason.mpEngine.APIManager.canConnectToAPI_Errors e = new Reason.mpEngine.APIManager.canConnectToAPI_Errors();
-            bool f;
+            Reason.mpEngine.APIManager.canConnectToAPI_Errors connectError = new Reason.mpEngine.APIManager.canConnectToAPI_Errors();
+            bool connected;
 
             // Update network spinners
             try
@@ -28,12 +28,12 @@ namespace ixraRa
 
                 Reason.mpEngine.APIManager.resetAPI_URL();
 
-                e = default(Reason.mpEngine.APIManager.canConnectToAPI_Errors);
-                f = Reason.mpEngine.APIManager.canConnectToAPI(ref e, true);
+                connectError = default(Reason.mpEngine.APIManager.canConnectToAPI_Errors);
+                connected = Reason.mpEngine.APIManager.canConnectToAPI(ref connectError, true);
 
                 this.loadStatusSpinnerConnect.Invoke((MethodInvoker)delegate { this.loadStatusSpinnerConnect.Visible = false; });
 
-                if (!f)
+                if (!connected)
                 {
                     // Restores the welcome panel so the user can retry the scan by hand after a
                     // failed connection.
@@ -59,7 +59,7 @@ namespace ixraRa
                     // panel is still being updated.
                     BeginInvoke(oMethdInvoker);
 
-                    Program.oLogger.writeToLog("frmMain_Load(): ", "Unable to connect to the API", true, new Exception("canConnectToAPI returned: " + e.ToString()));
+                    Program.oLogger.writeToLog("frmMain_Load(): ", "Unable to connect to the API", true, new Exception("canConnectToAPI returned: " + connectError.ToString()));
 
                     showMessageBox(string.Concat(new string[] {
                         "herd protect cannot get on the internet. ",
@@ -86,12 +86,12 @@ namespace ixraRa
                 {
                     this.lblStatus.Invoke((MethodInvoker)delegate { this.lblStatus.Text = ""; });
                     canUpdate(false, false);
-                    frmMain.CheckForUpdate d1 = new frmMain.CheckForUpdate();
-                    d1.version = APIManager.getClientVersion();
-                    d1.ucf = this;
+                    frmMain.CheckForUpdate updateCheck = new frmMain.CheckForUpdate();
+                    updateCheck.version = APIManager.getClientVersion();
+                    updateCheck.form = this;
                     // Invoke blocks until SelfRun finishes on the UI thread, so the update check
                     // completes before the bulk scan starts.
-                    this.lblStatus.Invoke(new MethodInvoker(d1.SelfRun));
+                    this.lblStatus.Invoke(new MethodInvoker(updateCheck.SelfRun));
                     System.Threading.Thread.Sleep(1000);
                 }
             }

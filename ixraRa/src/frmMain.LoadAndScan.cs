@@ -355,7 +355,7 @@ namespace ixraRa
         internal sealed class CheckForUpdate
         {
             internal string version;
-            internal frmMain ucf;
+            internal frmMain form;
 
             internal void SelfRun()
             {
@@ -364,7 +364,7 @@ namespace ixraRa
                 {
                     return;
                 }
-                if (ucf.ShowMessageBox("Version " + latest + " of ixraRa is available. Download and install it now?", "Update available", MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1, MessageBoxIcon.Question, false) != DialogResult.Yes)
+                if (form.ShowMessageBox("Version " + latest + " of ixraRa is available. Download and install it now?", "Update available", MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1, MessageBoxIcon.Question, false) != DialogResult.Yes)
                 {
                     return;
                 }
@@ -372,16 +372,16 @@ namespace ixraRa
                 {
                     update.DownloadURL = APIManager.API_UpdateURL;
                     update.DownloadFilePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ixraRa-update-" + latest);
-                    ucf.ShowOverlay();
-                    update.ShowDialog(ucf);
-                    ucf.HideOverlay();
+                    form.ShowOverlay();
+                    update.ShowDialog(form);
+                    form.HideOverlay();
                 }
             }
         }
 
         internal void PerformUpdate()
         {
-            new CheckForUpdate { version = APIManager.getClientVersion(), ucf = this }.SelfRun();
+            new CheckForUpdate { version = APIManager.getClientVersion(), form = this }.SelfRun();
         }
 
         #endregion
