@@ -12,40 +12,40 @@ namespace ixraRa
         /// InvalidCastException. The match is a case-insensitive substring search on Engine, so
         /// "BIT9" also matches any longer engine name that contains it.
         /// </summary>
-        static bool IsBit9Engine(object d) { 
-            return ((mpEngine.ScanDetection)d).Engine.IndexOf("BIT9", StringComparison.OrdinalIgnoreCase) >= 0; }
+        static bool IsBit9Engine(object detection) { 
+            return ((mpEngine.ScanDetection)detection).Engine.IndexOf("BIT9", StringComparison.OrdinalIgnoreCase) >= 0; }
         /// <summary>
         /// Returns the display name, not the Engine identifier that the Is...Engine tests search.
         /// </summary>
-        static string GetEngineName(object d) { 
-            return ((mpEngine.ScanDetection)d).EngineName; }
-        static bool IsGoogleEngine(object d) { 
-            return ((mpEngine.ScanDetection)d).Engine.IndexOf("google", StringComparison.OrdinalIgnoreCase) >= 0; }
-        static bool IsClamAvEngine(object d) { 
-            return ((mpEngine.ScanDetection)d).Engine.IndexOf("clamav", StringComparison.OrdinalIgnoreCase) >= 0; }
-        static bool IsPlibomEngine(object d) { 
-            return ((mpEngine.ScanDetection)d).Engine.IndexOf("plibom", StringComparison.OrdinalIgnoreCase) >= 0; }
-        static bool IsUssbkEngine(object d) { 
-            return ((mpEngine.ScanDetection)d).Engine.IndexOf("USSBK", StringComparison.OrdinalIgnoreCase) >= 0; }
-        static bool IsEsetEngine(object d) { 
-            return ((mpEngine.ScanDetection)d).Engine.IndexOf("ESET", StringComparison.OrdinalIgnoreCase) >= 0; }
-        static bool IsCbloEngine(object d) { 
-            return ((mpEngine.ScanDetection)d).Engine.IndexOf("CBLO", StringComparison.OrdinalIgnoreCase) >= 0; }
-        static bool IsAvastLEngine(object d) { 
-            return ((mpEngine.ScanDetection)d).Engine.IndexOf("AVASTL", StringComparison.OrdinalIgnoreCase) >= 0; }
-        static bool IsAvastHEngine(object d) { 
-            return ((mpEngine.ScanDetection)d).Engine.IndexOf("AVASTH", StringComparison.OrdinalIgnoreCase) >= 0; }
-        static bool IsHerd9801Engine(object d) { 
-            return ((mpEngine.ScanDetection)d).Engine.IndexOf("HERD9801", StringComparison.OrdinalIgnoreCase) >= 0; }
-        static bool IsStopzcEngine(object d) { 
-            return ((mpEngine.ScanDetection)d).Engine.IndexOf("STOPZC", StringComparison.OrdinalIgnoreCase) >= 0; }
-        static bool IsStopznEngine(object d) { 
-            return ((mpEngine.ScanDetection)d).Engine.IndexOf("STOPZN", StringComparison.OrdinalIgnoreCase) >= 0; }
+        static string GetEngineName(object detection) { 
+            return ((mpEngine.ScanDetection)detection).EngineName; }
+        static bool IsGoogleEngine(object detection) { 
+            return ((mpEngine.ScanDetection)detection).Engine.IndexOf("google", StringComparison.OrdinalIgnoreCase) >= 0; }
+        static bool IsClamAvEngine(object detection) { 
+            return ((mpEngine.ScanDetection)detection).Engine.IndexOf("clamav", StringComparison.OrdinalIgnoreCase) >= 0; }
+        static bool IsPlibomEngine(object detection) { 
+            return ((mpEngine.ScanDetection)detection).Engine.IndexOf("plibom", StringComparison.OrdinalIgnoreCase) >= 0; }
+        static bool IsUssbkEngine(object detection) { 
+            return ((mpEngine.ScanDetection)detection).Engine.IndexOf("USSBK", StringComparison.OrdinalIgnoreCase) >= 0; }
+        static bool IsEsetEngine(object detection) { 
+            return ((mpEngine.ScanDetection)detection).Engine.IndexOf("ESET", StringComparison.OrdinalIgnoreCase) >= 0; }
+        static bool IsCbloEngine(object detection) { 
+            return ((mpEngine.ScanDetection)detection).Engine.IndexOf("CBLO", StringComparison.OrdinalIgnoreCase) >= 0; }
+        static bool IsAvastLEngine(object detection) { 
+            return ((mpEngine.ScanDetection)detection).Engine.IndexOf("AVASTL", StringComparison.OrdinalIgnoreCase) >= 0; }
+        static bool IsAvastHEngine(object detection) { 
+            return ((mpEngine.ScanDetection)detection).Engine.IndexOf("AVASTH", StringComparison.OrdinalIgnoreCase) >= 0; }
+        static bool IsHerd9801Engine(object detection) { 
+            return ((mpEngine.ScanDetection)detection).Engine.IndexOf("HERD9801", StringComparison.OrdinalIgnoreCase) >= 0; }
+        static bool IsStopzcEngine(object detection) { 
+            return ((mpEngine.ScanDetection)detection).Engine.IndexOf("STOPZC", StringComparison.OrdinalIgnoreCase) >= 0; }
+        static bool IsStopznEngine(object detection) { 
+            return ((mpEngine.ScanDetection)detection).Engine.IndexOf("STOPZN", StringComparison.OrdinalIgnoreCase) >= 0; }
 
         /// <summary>
         /// Runs off the UI thread, so every control and form update goes through Invoke.
         /// </summary>
-        void RemoveMalwareThread(object d)
+        void RemoveMalwareThread(object state)
         {
             try
             {

@@ -154,7 +154,7 @@ namespace ixraRa
         /// sender must be a resultsBulkScan, or the cast throws InvalidCastException. The logged
         /// message is the URL-error text followed by the result path.
         /// </summary>
-        private static void OnLogError(object sender, EventArgs e)
+        private static void OnLogError(object sender, EventArgs eventArgs)
         {
             Reason.mpEngine.FileScanManager.resultsBulkScan results = (Reason.mpEngine.FileScanManager.resultsBulkScan)sender;
             LogManager.logError(IxraRaUIStrings.ScanResultsError, string.Concat(IxraRaUIStrings.ScanResultUrlError, results.scanResultPath), IxraRaUIStrings.ScanResults, Manager.CurrentDirectory, results.scanResultError);

@@ -13,7 +13,7 @@ namespace ixraRa
 		/// Gathers the checked detections, confirms with the user, then quarantines them on a
 		/// separate thread. If nothing qualifies, it shows a notice instead.
 		/// </summary>
-		private void QuarantineSelected_Click(object d, EventArgs e)
+		private void QuarantineSelected_Click(object sender, EventArgs e)
 		{
 			try
 			{

@@ -15,11 +15,11 @@ namespace ixraRa
     internal partial class ctlScanResults: UserControl
     {
         /// <summary>
-        /// Runs on a worker thread; d must be a List&lt;string&gt; of detection names matching item
+        /// Runs on a worker thread; detectionNames must be a List&lt;string&gt; of detection names matching item
         /// control Names, or the cast throws into the outer catch. An empty list does nothing at
         /// all, not even clearing IsWorking.
         /// </summary>
-        void quarantineThread(object d)
+        void quarantineThread(object detectionNames)
         {
             int fileCounter = 0;
             int totalCnt = 0;
@@ -38,7 +38,7 @@ namespace ixraRa
                 quarantineRebootRequired = false;
                 quarantineSafeModeRequired = false;
 
-                List<string> SHA1s = (List<string>)d;
+                List<string> SHA1s = (List<string>)detectionNames;
                 totalCnt = SHA1s.Count;
 
                 // log

@@ -245,14 +245,14 @@ namespace ixraRa
         /// </summary>
         private static Reason.mpEngine.ScanObject.ScanDeterminations sortByDeterminationSeverity(KeyValuePair<Reason.mpEngine.ScanObject.ScanDeterminations, List<Reason.mpEngine.FileObject>> f) { return f.Key; }
 
-        private static int sortByDetectionCount(object d) { return ((Reason.mpEngine.FileObject)d).ScanObject.ScanDetections.Count; }
+        private static int sortByDetectionCount(object fileObject) { return ((Reason.mpEngine.FileObject)fileObject).ScanObject.ScanDetections.Count; }
 
-        private static string sortByPublisher(object d) { return ((Reason.mpEngine.FileObject)d).FilePublisher; }
+        private static string sortByPublisher(object fileObject) { return ((Reason.mpEngine.FileObject)fileObject).FilePublisher; }
 
         /// <summary>
         /// Keys on FilePublisher, the same field sortByPublisher uses.
         /// </summary>
-        private static string sortByCompany(object d) { return ((Reason.mpEngine.FileObject)d).FilePublisher; }
+        private static string sortByCompany(object fileObject) { return ((Reason.mpEngine.FileObject)fileObject).FilePublisher; }
 
         #endregion my user drawn sort and sort by group header
 
@@ -339,11 +339,11 @@ namespace ixraRa
         #region Passive Submission Service
 
         /// <summary>
-        /// The parameter o is not used. The successes and failures are sent in separate try blocks
+        /// The parameter state is not used. The successes and failures are sent in separate try blocks
         /// so that an error in one submission does not stop the other. An empty list is not sent at
         /// all.
         /// </summary>
-        private void sendQurantineStatus(object o)
+        private void sendQurantineStatus(object state)
         {
             try
             {

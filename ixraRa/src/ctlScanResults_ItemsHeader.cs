@@ -130,11 +130,11 @@ namespace ixraRa
         #endregion
         
         #region Constructor
-        internal ctlScanResults_ItemsHeader(ScanObject.ScanDeterminations d, int e)
+        internal ctlScanResults_ItemsHeader(ScanObject.ScanDeterminations determination, int count)
         {
             try
             {
-                ScanDetermination = d;
+                ScanDetermination = determination;
 
                 this.DoubleBuffered = true;
 
@@ -176,8 +176,8 @@ namespace ixraRa
                 this.lblHeader.Text = header;
 
                 //count
-                this.lblHeaderCount.Text = e > 0 ? "(" + e.ToString() + ")" : "";
-                this.lblHeaderCount.Visible = e > 0;
+                this.lblHeaderCount.Text = count > 0 ? "(" + count.ToString() + ")" : "";
+                this.lblHeaderCount.Visible = count > 0;
 
                 this.lblHeader.ForeColor = Color.FromArgb(51, 51, 51);
                 this.lblHeaderCount.ForeColor = Color.FromArgb(120, 120, 120);
@@ -240,7 +240,7 @@ namespace ixraRa
             }
         }
 
-        private void ckQuarantineSelect_CheckedChanged(object d, EventArgs e)
+        private void ckQuarantineSelect_CheckedChanged(object sender, EventArgs e)
         {
             bool isChecked;
             try
@@ -267,11 +267,11 @@ namespace ixraRa
 
         #region Dispose
         
-        protected override void Dispose(bool d)
+        protected override void Dispose(bool disposing)
         {
             try
             {
-                if (d)
+                if (disposing)
                 {
                     if (ctlToolTip1 != null)
                     {
@@ -298,7 +298,7 @@ namespace ixraRa
                 }
 
                 // Runs whether or not managed resources were released above.
-                base.Dispose(d);
+                base.Dispose(disposing);
             }
             catch (Exception ex)
             {

@@ -206,7 +206,7 @@ namespace ixraRa
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void contextMenuExclusions_Opening(object d, CancelEventArgs e)
+		private void contextMenuExclusions_Opening(object sender, CancelEventArgs e)
 		{
 			try
 			{
@@ -223,7 +223,7 @@ namespace ixraRa
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void menuItemRemoveExclusion_Click(object d, EventArgs e)
+		private void menuItemRemoveExclusion_Click(object sender, EventArgs e)
 		{
 			try
 			{

@@ -169,7 +169,7 @@ namespace ixraRa
         /// Called per file. When reset is false the previous file's details are cleared. When reset
         /// is true the size counter is fed and the new file's details are shown.
         /// </summary>
-        private void BulkScan_OnProcessFile(FileObject f, bool reset)
+        private void BulkScan_OnProcessFile(FileObject fileObject, bool reset)
         {
             long fileSizeLong;
             int fileSizeInt;
@@ -196,7 +196,7 @@ namespace ixraRa
                     fileSizeLong = 0;
                     // TryParse sets the value to 0 when FileSize is missing or not numeric, so a
                     // bad size adds nothing to the graph and does not throw.
-                    long.TryParse(f.FileSize, out fileSizeLong);
+                    long.TryParse(fileObject.FileSize, out fileSizeLong);
                     // The byte count is divided by 1024 before KB is applied. For example,
                     // 2,097,152 bytes gives 2048, and a file under 1024 bytes gives 0.
                     fileSizeInt = KB(fileSizeLong / 1024);
@@ -204,7 +204,7 @@ namespace ixraRa
                     graphScan.StopConnectionSpinner();
 
                     // Update the GUI with the current file being scanned
-                    setFileInformation(f);
+                    setFileInformation(fileObject);
                 }
                 else if(DateTime.Now.Millisecond % 9 == 0)
                 {
@@ -212,7 +212,7 @@ namespace ixraRa
                     // 999). That is 112 of 1000 values, so roughly one in nine of these calls
                     // updates the graph.
                     allFileSizeLong = 0;
-                    long.TryParse(f.FileSize, out allFileSizeLong);
+                    long.TryParse(fileObject.FileSize, out allFileSizeLong);
                     allFileSizeInt = KB(allFileSizeLong / 1024);
                     graphScan.setSpecificCounterInKBytes(allFileSizeInt, "Process");
                     graphScan.StopConnectionSpinner();

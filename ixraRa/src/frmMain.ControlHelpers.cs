@@ -20,15 +20,15 @@ namespace ixraRa
         /// its own call frame, so a stack trace names the helper where a cast fails.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetPictureBoxTabStop(object d, bool e)
+        internal static void SetPictureBoxTabStop(object pictureBox, bool value)
         {
-            ((PictureBox)d).TabStop = e;
+            ((PictureBox)pictureBox).TabStop = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetBackgroundImageLayout(object d, ImageLayout e)
+        internal static void SetBackgroundImageLayout(object control, ImageLayout imageLayout)
         {
-            ((Control)d).BackgroundImageLayout = e;
+            ((Control)control).BackgroundImageLayout = imageLayout;
         }
 
         /// <summary>
@@ -49,39 +49,39 @@ namespace ixraRa
         /// defined by that control.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetGraphAutoScale(object d, bool e)
+        internal static void SetGraphAutoScale(object graph, bool value)
         {
-            ((ctl2DPushGraph)d).AutoScale = e;
+            ((ctl2DPushGraph)graph).AutoScale = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetGraphSmoothing(object d, double e)
+        internal static void SetGraphSmoothing(object graph, double value)
         {
-            ((ctl2DPushGraph)d).Smoothing = e;
+            ((ctl2DPushGraph)graph).Smoothing = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetGraphLocker8Color(object d, Color e)
+        internal static void SetGraphLocker8Color(object graph, Color color)
         {
-            ((ctl2DPushGraph)d).Locker8Color = e;
+            ((ctl2DPushGraph)graph).Locker8Color = color;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetGraphRefreshes(object d, ushort e)
+        internal static void SetGraphRefreshes(object graph, ushort value)
         {
-            ((ctl2DPushGraph)d).Refreshes = e;
+            ((ctl2DPushGraph)graph).Refreshes = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetGraphShowGrid(object d, bool e)
+        internal static void SetGraphShowGrid(object graph, bool value)
         {
-            ((ctl2DPushGraph)d).ShowGrid = e;
+            ((ctl2DPushGraph)graph).ShowGrid = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetGraphGridSize(object d, ushort e)
+        internal static void SetGraphGridSize(object graph, ushort value)
         {
-            ((ctl2DPushGraph)d).GridSize = e;
+            ((ctl2DPushGraph)graph).GridSize = value;
         }
 
         /// <summary>
@@ -89,45 +89,45 @@ namespace ixraRa
         /// non-string value throws.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetGraphMaxLabel(object d, object e)
+        internal static void SetGraphMaxLabel(object graph, object text)
         {
-            ((ctl2DPushGraph)d).MaxLabel = (string)e;
+            ((ctl2DPushGraph)graph).MaxLabel = (string)text;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetGraphRefreshRate(object d, int e)
+        internal static void SetGraphRefreshRate(object graph, int value)
         {
-            ((ctl2DPushGraph)d).RefreshRate = e;
+            ((ctl2DPushGraph)graph).RefreshRate = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetGraphMinLabel(object d, object e)
+        internal static void SetGraphMinLabel(object graph, object text)
         {
-            ((ctl2DPushGraph)d).MinLabel = (string)e;
+            ((ctl2DPushGraph)graph).MinLabel = (string)text;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetGraphMinValue(object d, int e)
+        internal static void SetGraphMinValue(object graph, int value)
         {
-            ((ctl2DPushGraph)d).MinValue = e;
+            ((ctl2DPushGraph)graph).MinValue = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetGraphHighQuality(object d, bool e)
+        internal static void SetGraphHighQuality(object graph, bool value)
         {
-            ((ctl2DPushGraph)d).HighQuality = e;
+            ((ctl2DPushGraph)graph).HighQuality = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetGraphShowLabels(object d, bool e)
+        internal static void SetGraphShowLabels(object graph, bool value)
         {
-            ((ctl2DPushGraph)d).ShowLabels = e;
+            ((ctl2DPushGraph)graph).ShowLabels = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetGraphLocker1Color(object d, Color e)
+        internal static void SetGraphLocker1Color(object graph, Color color)
         {
-            ((ctl2DPushGraph)d).Locker1Color = e;
+            ((ctl2DPushGraph)graph).Locker1Color = color;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -153,15 +153,15 @@ namespace ixraRa
         /// the result to Text can end up with an empty label.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResourceString(object d, object e)
+        internal static object GetResourceString(object resourceManager, object text)
         {
-            return ((System.Resources.ResourceManager)d).GetString((string)e);
+            return ((System.Resources.ResourceManager)resourceManager).GetString((string)text);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetControlTabStop(object d, bool e)
+        internal static void SetControlTabStop(object control, bool value)
         {
-            ((Control)d).TabStop = e;
+            ((Control)control).TabStop = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -181,9 +181,9 @@ namespace ixraRa
         /// the size that is set next.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetAutoScaleMode(object d, AutoScaleMode e)
+        internal static void SetAutoScaleMode(object containerControl, AutoScaleMode autoScaleMode)
         {
-            ((ContainerControl)d).AutoScaleMode = e;
+            ((ContainerControl)containerControl).AutoScaleMode = autoScaleMode;
         }
 
         /// <summary>
@@ -191,15 +191,15 @@ namespace ixraRa
         /// this value.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetClientSize(object d, Size e)
+        internal static void SetClientSize(object form, Size size)
         {
-            ((Form)d).ClientSize = e;
+            ((Form)form).ClientSize = size;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetControls(object d)
+        internal static object GetControls(object control)
         {
-            return ((Control)d).Controls;
+            return ((Control)control).Controls;
         }
 
         /// <summary>
@@ -207,45 +207,45 @@ namespace ixraRa
         /// without error.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResourceObject(object d, object e)
+        internal static object GetResourceObject(object resourceManager, object text)
         {
-            return ((System.Resources.ResourceManager)d).GetObject((string)e);
+            return ((System.Resources.ResourceManager)resourceManager).GetObject((string)text);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetFormIcon(object d, object e)
+        internal static void SetFormIcon(object form, object icon)
         {
-            ((Form)d).Icon = (Icon)e;
+            ((Form)form).Icon = (Icon)icon;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetMinimumSize(object d, Size e)
+        internal static void SetMinimumSize(object control, Size size)
         {
-            ((Control)d).MinimumSize = e;
+            ((Control)control).MinimumSize = size;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetControlName(object d, object e)
+        internal static void SetControlName(object control, object text)
         {
-            ((Control)d).Name = (string)e;
+            ((Control)control).Name = (string)text;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetShowInTaskbar(object d, bool e)
+        internal static void SetShowInTaskbar(object form, bool value)
         {
-            ((Form)d).ShowInTaskbar = e;
+            ((Form)form).ShowInTaskbar = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetStartPosition(object d, FormStartPosition e)
+        internal static void SetStartPosition(object form, FormStartPosition formStartPosition)
         {
-            ((Form)d).StartPosition = e;
+            ((Form)form).StartPosition = formStartPosition;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddLoadHandler(object d, object e)
+        internal static void AddLoadHandler(object form, object handler)
         {
-            ((Form)d).Load += (EventHandler)e;
+            ((Form)form).Load += (EventHandler)handler;
         }
 
         /// <summary>
@@ -253,9 +253,9 @@ namespace ixraRa
         /// the order of these calls changes the layout.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetChildIndex(object d, object e, int f)
+        internal static void SetChildIndex(object controls, object control, int index)
         {
-            ((Control.ControlCollection)d).SetChildIndex((Control)e, f);
+            ((Control.ControlCollection)controls).SetChildIndex((Control)control, index);
         }
 
         /// <summary>
@@ -263,15 +263,15 @@ namespace ixraRa
         /// ResumeFormLayout with true, is then needed for the controls to be placed.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void ResumeControlLayout(object d, bool e)
+        internal static void ResumeControlLayout(object control, bool performLayout)
         {
-            ((Control)d).ResumeLayout(e);
+            ((Control)control).ResumeLayout(performLayout);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void PerformControlLayout(object d)
+        internal static void PerformControlLayout(object control)
         {
-            ((Control)d).PerformLayout();
+            ((Control)control).PerformLayout();
         }
 
         /// <summary>
@@ -279,15 +279,15 @@ namespace ixraRa
         /// before the form's own layout is resumed.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void EndInit(object d)
+        internal static void EndInit(object component)
         {
-            ((ISupportInitialize)d).EndInit();
+            ((ISupportInitialize)component).EndInit();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void ResumeFormLayout(object d, bool e)
+        internal static void ResumeFormLayout(object control, bool performLayout)
         {
-            ((Control)d).ResumeLayout(e);
+            ((Control)control).ResumeLayout(performLayout);
         }
 
         /// <summary>
@@ -327,9 +327,9 @@ namespace ixraRa
         /// than the UI thread, that ties the window to the wrong thread.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static IntPtr GetHandle(object d)
+        internal static IntPtr GetHandle(object control)
         {
-            return ((Control)d).Handle;
+            return ((Control)control).Handle;
         }
 
         /// <summary>
@@ -338,54 +338,54 @@ namespace ixraRa
         /// makes it fire twice.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddBulkScanProgressHandler(object d)
+        internal static void AddBulkScanProgressHandler(object handler)
         {
-            FileScanManager.BulkScanProgressEvent += (FileScanManager.BulkScanProgressEventHandler)d;
+            FileScanManager.BulkScanProgressEvent += (FileScanManager.BulkScanProgressEventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddBulkScanCompletedHandler(object d)
+        internal static void AddBulkScanCompletedHandler(object handler)
         {
-            FileScanManager.BulkScanCompletedEvent += (FileScanManager.BulkScanCompletedEventHandler)d;
+            FileScanManager.BulkScanCompletedEvent += (FileScanManager.BulkScanCompletedEventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddBulkScanDetectionHandler(object d)
+        internal static void AddBulkScanDetectionHandler(object handler)
         {
-            FileScanManager.BulkScanDetection += (FileScanManager.BulkScanDetectionEventHandler)d;
+            FileScanManager.BulkScanDetection += (FileScanManager.BulkScanDetectionEventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddBulkScanStageHandler(object d)
+        internal static void AddBulkScanStageHandler(object handler)
         {
-            FileScanManager.BulkScanStageEvent += (FileScanManager.BulkScanStageEventHandler)d;
+            FileScanManager.BulkScanStageEvent += (FileScanManager.BulkScanStageEventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddBulkScanFileHandler(object d)
+        internal static void AddBulkScanFileHandler(object handler)
         {
-            FileScanManager.BulkScanFileEvent += (FileScanManager.BulkScanFileEventHandler)d;
+            FileScanManager.BulkScanFileEvent += (FileScanManager.BulkScanFileEventHandler)handler;
         }
 
         /// <summary>
         /// The event and handler names are spelled "Conect" as declared on APIManager.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddCloudConnectStartHandler(object d)
+        internal static void AddCloudConnectStartHandler(object handler)
         {
-            APIManager.CloudConectStartEvent += (APIManager.CloudConectStartEventHandler)d;
+            APIManager.CloudConectStartEvent += (APIManager.CloudConectStartEventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddCloudConnectEndHandler(object d)
+        internal static void AddCloudConnectEndHandler(object handler)
         {
-            APIManager.CloudConectEndEvent += (APIManager.CloudConectEndEventHandler)d;
+            APIManager.CloudConectEndEvent += (APIManager.CloudConectEndEventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddCloudConnectErrorHandler(object d)
+        internal static void AddCloudConnectErrorHandler(object handler)
         {
-            APIManager.CloudConectErrorEvent += (APIManager.CloudConectErrorEventHandler)d;
+            APIManager.CloudConectErrorEvent += (APIManager.CloudConectErrorEventHandler)handler;
         }
 
         /// <summary>
@@ -393,33 +393,33 @@ namespace ixraRa
         /// System.Resources.ResourceManager. These four getters return its fonts.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetDefaultFont(object d)
+        internal static object GetDefaultFont(object resourceManager)
         {
-            return ((ResourceManager)d).Font_Default;
+            return ((ResourceManager)resourceManager).Font_Default;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetDefaultBoldFont(object d)
+        internal static object GetDefaultBoldFont(object resourceManager)
         {
-            return ((ResourceManager)d).Font_Default_Bold;
+            return ((ResourceManager)resourceManager).Font_Default_Bold;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetDefaultPlus1Font(object d)
+        internal static object GetDefaultPlus1Font(object resourceManager)
         {
-            return ((ResourceManager)d).Font_Default_Plus1;
+            return ((ResourceManager)resourceManager).Font_Default_Plus1;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetDefaultPlus2BoldFont(object d)
+        internal static object GetDefaultPlus2BoldFont(object resourceManager)
         {
-            return ((ResourceManager)d).Font_Default_Plus2_Bold;
+            return ((ResourceManager)resourceManager).Font_Default_Plus2_Bold;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddPaintHandler(object d, object e)
+        internal static void AddPaintHandler(object control, object handler)
         {
-            ((Control)d).Paint += (PaintEventHandler)e;
+            ((Control)control).Paint += (PaintEventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -432,21 +432,21 @@ namespace ixraRa
         /// ctlButton members are forwarded as they stand; their meaning is set by ctlButton.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetButtonImage(object d, object e)
+        internal static void SetButtonImage(object button, object image)
         {
-            ((ctlButton)d).Image = (Image)e;
+            ((ctlButton)button).Image = (Image)image;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetButtonInt(object d, int e)
+        internal static void SetButtonInt(object button, int value)
         {
-            ((ctlButton)d).hgMuxb7fBX = e;
+            ((ctlButton)button).hgMuxb7fBX = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetButtonImageAlign(object d, ContentAlignment e)
+        internal static void SetButtonImageAlign(object button, ContentAlignment alignment)
         {
-            ((ctlButton)d).ImageAlign = e;
+            ((ctlButton)button).ImageAlign = alignment;
         }
 
         /// <summary>
@@ -454,33 +454,33 @@ namespace ixraRa
         /// argument.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object AddGraphLine(object d, object e, Color f)
+        internal static object AddGraphLine(object graph, object text, Color color)
         {
-            return ((ctl2DPushGraph)d).AddLine((string)e, f);
+            return ((ctl2DPushGraph)graph).AddLine((string)text, color);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetLineThickness(object d, uint e)
+        internal static void SetLineThickness(object line, uint value)
         {
-            ((ctl2DPushGraph.LineHandle)d).Thickness = e;
+            ((ctl2DPushGraph.LineHandle)line).Thickness = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetLineVisible(object d, bool e)
+        internal static void SetLineVisible(object line, bool value)
         {
-            ((ctl2DPushGraph.LineHandle)d).Visible = e;
+            ((ctl2DPushGraph.LineHandle)line).Visible = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetButtonBoolean(object d, bool e)
+        internal static void SetButtonBoolean(object button, bool value)
         {
-            ((ctlButton)d).ynHu2L8fST = e;
+            ((ctlButton)button).ynHu2L8fST = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddFormClosingHandler(object d, object e)
+        internal static void AddFormClosingHandler(object form, object handler)
         {
-            ((Form)d).FormClosing += (FormClosingEventHandler)e;
+            ((Form)form).FormClosing += (FormClosingEventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -490,69 +490,69 @@ namespace ixraRa
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddMouseEnterHandler(object d, object e)
+        internal static void AddMouseEnterHandler(object control, object handler)
         {
-            ((Control)d).MouseEnter += (EventHandler)e;
+            ((Control)control).MouseEnter += (EventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddMouseLeaveHandler(object d, object e)
+        internal static void AddMouseLeaveHandler(object control, object handler)
         {
-            ((Control)d).MouseLeave += (EventHandler)e;
+            ((Control)control).MouseLeave += (EventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddMouseHoverHandler(object d, object e)
+        internal static void AddMouseHoverHandler(object control, object handler)
         {
-            ((Control)d).MouseHover += (EventHandler)e;
+            ((Control)control).MouseHover += (EventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetItemForeColor(object d, Color e)
+        internal static void SetItemForeColor(object toolStripItem, Color color)
         {
-            ((ToolStripItem)d).ForeColor = e;
+            ((ToolStripItem)toolStripItem).ForeColor = color;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetItemName(object d, object e)
+        internal static void SetItemName(object toolStripItem, object text)
         {
-            ((ToolStripItem)d).Name = (string)e;
+            ((ToolStripItem)toolStripItem).Name = (string)text;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetItemSize(object d, Size e)
+        internal static void SetItemSize(object toolStripItem, Size size)
         {
-            ((ToolStripItem)d).Size = e;
+            ((ToolStripItem)toolStripItem).Size = size;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetItemText(object d, object e)
+        internal static void SetItemText(object toolStripItem, object text)
         {
-            ((ToolStripItem)d).Text = (string)e;
+            ((ToolStripItem)toolStripItem).Text = (string)text;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddItemClickHandler(object d, object e)
+        internal static void AddItemClickHandler(object toolStripItem, object handler)
         {
-            ((ToolStripItem)d).Click += (EventHandler)e;
+            ((ToolStripItem)toolStripItem).Click += (EventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddItemMouseEnterHandler(object d, object e)
+        internal static void AddItemMouseEnterHandler(object toolStripItem, object handler)
         {
-            ((ToolStripItem)d).MouseEnter += (EventHandler)e;
+            ((ToolStripItem)toolStripItem).MouseEnter += (EventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddItemMouseLeaveHandler(object d, object e)
+        internal static void AddItemMouseLeaveHandler(object toolStripItem, object handler)
         {
-            ((ToolStripItem)d).MouseLeave += (EventHandler)e;
+            ((ToolStripItem)toolStripItem).MouseLeave += (EventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetToolStripItems(object d)
+        internal static object GetToolStripItems(object toolStrip)
         {
-            return ((ToolStrip)d).Items;
+            return ((ToolStrip)toolStrip).Items;
         }
 
         /// <summary>
@@ -560,15 +560,15 @@ namespace ixraRa
         /// or menu.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddToolStripItems(object d, object e)
+        internal static void AddToolStripItems(object first, object second)
         {
-            ((ToolStripItemCollection)d).AddRange((ToolStripItem[])e);
+            ((ToolStripItemCollection)first).AddRange((ToolStripItem[])second);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetShowImageMargin(object d, bool e)
+        internal static void SetShowImageMargin(object toolStripDropDownMenu, bool value)
         {
-            ((ToolStripDropDownMenu)d).ShowImageMargin = e;
+            ((ToolStripDropDownMenu)toolStripDropDownMenu).ShowImageMargin = value;
         }
 
         /// <summary>
@@ -576,9 +576,9 @@ namespace ixraRa
         /// showing.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddOpeningHandler(object d, object e)
+        internal static void AddOpeningHandler(object toolStripDropDown, object handler)
         {
-            ((ToolStripDropDown)d).Opening += (CancelEventHandler)e;
+            ((ToolStripDropDown)toolStripDropDown).Opening += (CancelEventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -597,15 +597,15 @@ namespace ixraRa
         /// Height includes any border, so it is the outer height, not the client height.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int GetControlHeight(object d)
+        internal static int GetControlHeight(object control)
         {
-            return ((Control)d).Height;
+            return ((Control)control).Height;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void BringControlToFront(object d)
+        internal static void BringControlToFront(object control)
         {
-            ((Control)d).BringToFront();
+            ((Control)control).BringToFront();
         }
 
         /// <summary>
@@ -613,18 +613,18 @@ namespace ixraRa
         /// allowed for any of them as far as the casts go.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void LogError(object d, object e, object f, object h, object m)
+        internal static void LogError(object source, object method, object caption, object details, object exception)
         {
-            LogManager.logError((string)d, (string)e, (string)f, (string)h, (Exception)m);
+            LogManager.logError((string)source, (string)method, (string)caption, (string)details, (Exception)exception);
         }
 
         /// <summary>
         /// Throws InvalidCastException if the object does not implement IDisposable.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void DisposeObject(object d)
+        internal static void DisposeObject(object disposable)
         {
-            ((IDisposable)d).Dispose();
+            ((IDisposable)disposable).Dispose();
         }
 
         /// <summary>
@@ -633,51 +633,51 @@ namespace ixraRa
         /// form.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void RemoveBulkScanProgressHandler(object d)
+        internal static void RemoveBulkScanProgressHandler(object handler)
         {
-            FileScanManager.BulkScanProgressEvent -= (FileScanManager.BulkScanProgressEventHandler)d;
+            FileScanManager.BulkScanProgressEvent -= (FileScanManager.BulkScanProgressEventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void RemoveBulkScanCompletedHandler(object d)
+        internal static void RemoveBulkScanCompletedHandler(object handler)
         {
-            FileScanManager.BulkScanCompletedEvent -= (FileScanManager.BulkScanCompletedEventHandler)d;
+            FileScanManager.BulkScanCompletedEvent -= (FileScanManager.BulkScanCompletedEventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void RemoveBulkScanDetectionHandler(object d)
+        internal static void RemoveBulkScanDetectionHandler(object handler)
         {
-            FileScanManager.BulkScanDetection -= (FileScanManager.BulkScanDetectionEventHandler)d;
+            FileScanManager.BulkScanDetection -= (FileScanManager.BulkScanDetectionEventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void RemoveBulkScanStageHandler(object d)
+        internal static void RemoveBulkScanStageHandler(object handler)
         {
-            FileScanManager.BulkScanStageEvent -= (FileScanManager.BulkScanStageEventHandler)d;
+            FileScanManager.BulkScanStageEvent -= (FileScanManager.BulkScanStageEventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void RemoveBulkScanFileHandler(object d)
+        internal static void RemoveBulkScanFileHandler(object handler)
         {
-            FileScanManager.BulkScanFileEvent -= (FileScanManager.BulkScanFileEventHandler)d;
+            FileScanManager.BulkScanFileEvent -= (FileScanManager.BulkScanFileEventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void RemoveCloudConnectStartHandler(object d)
+        internal static void RemoveCloudConnectStartHandler(object handler)
         {
-            APIManager.CloudConectStartEvent -= (APIManager.CloudConectStartEventHandler)d;
+            APIManager.CloudConectStartEvent -= (APIManager.CloudConectStartEventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void RemoveCloudConnectEndHandler(object d)
+        internal static void RemoveCloudConnectEndHandler(object handler)
         {
-            APIManager.CloudConectEndEvent -= (APIManager.CloudConectEndEventHandler)d;
+            APIManager.CloudConectEndEvent -= (APIManager.CloudConectEndEventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void RemoveCloudConnectErrorHandler(object d)
+        internal static void RemoveCloudConnectErrorHandler(object handler)
         {
-            APIManager.CloudConectErrorEvent -= (APIManager.CloudConectErrorEventHandler)d;
+            APIManager.CloudConectErrorEvent -= (APIManager.CloudConectErrorEventHandler)handler;
         }
 
         /// <summary>
@@ -685,15 +685,15 @@ namespace ixraRa
         /// nothing once the control is gone.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void RemovePaintHandler(object d, object e)
+        internal static void RemovePaintHandler(object control, object handler)
         {
-            ((Control)d).Paint -= (PaintEventHandler)e;
+            ((Control)control).Paint -= (PaintEventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void RemoveFormClosingHandler(object d, object e)
+        internal static void RemoveFormClosingHandler(object form, object handler)
         {
-            ((Form)d).FormClosing -= (FormClosingEventHandler)e;
+            ((Form)form).FormClosing -= (FormClosingEventHandler)handler;
         }
 
         /// <summary>
@@ -701,15 +701,15 @@ namespace ixraRa
         /// later use of Handle throws ObjectDisposedException.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void DisposeComponent(object d)
+        internal static void DisposeComponent(object component)
         {
-            ((Component)d).Dispose();
+            ((Component)component).Dispose();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void RemoveMouseDownHandler(object d, object e)
+        internal static void RemoveMouseDownHandler(object control, object handler)
         {
-            ((Control)d).MouseDown -= (MouseEventHandler)e;
+            ((Control)control).MouseDown -= (MouseEventHandler)handler;
         }
 
         /// <summary>
@@ -717,51 +717,51 @@ namespace ixraRa
         /// after the form has closed.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool IsControlDisposed(object d)
+        internal static bool IsControlDisposed(object control)
         {
-            return ((Control)d).IsDisposed;
+            return ((Control)control).IsDisposed;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void RemoveItemMouseEnterHandler(object d, object e)
+        internal static void RemoveItemMouseEnterHandler(object toolStripItem, object handler)
         {
-            ((ToolStripItem)d).MouseEnter -= (EventHandler)e;
+            ((ToolStripItem)toolStripItem).MouseEnter -= (EventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void RemoveItemMouseLeaveHandler(object d, object e)
+        internal static void RemoveItemMouseLeaveHandler(object toolStripItem, object handler)
         {
-            ((ToolStripItem)d).MouseLeave -= (EventHandler)e;
+            ((ToolStripItem)toolStripItem).MouseLeave -= (EventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void RemoveItemClickHandler(object d, object e)
+        internal static void RemoveItemClickHandler(object toolStripItem, object handler)
         {
-            ((ToolStripItem)d).Click -= (EventHandler)e;
+            ((ToolStripItem)toolStripItem).Click -= (EventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void RemoveClickHandler(object d, object e)
+        internal static void RemoveClickHandler(object control, object handler)
         {
-            ((Control)d).Click -= (EventHandler)e;
+            ((Control)control).Click -= (EventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void RemoveMouseEnterHandler(object d, object e)
+        internal static void RemoveMouseEnterHandler(object control, object handler)
         {
-            ((Control)d).MouseEnter -= (EventHandler)e;
+            ((Control)control).MouseEnter -= (EventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void RemoveMouseLeaveHandler(object d, object e)
+        internal static void RemoveMouseLeaveHandler(object control, object handler)
         {
-            ((Control)d).MouseLeave -= (EventHandler)e;
+            ((Control)control).MouseLeave -= (EventHandler)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void RemoveMouseHoverHandler(object d, object e)
+        internal static void RemoveMouseHoverHandler(object control, object handler)
         {
-            ((Control)d).MouseHover -= (EventHandler)e;
+            ((Control)control).MouseHover -= (EventHandler)handler;
         }
     }
 }

@@ -10,7 +10,7 @@ using Reason.mpEngine.Utilities;
 namespace ixraRa {
     internal partial class frmMain : frmBase {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void panelScanWelcome_Paint( object d , PaintEventArgs e ) {
+        private void panelScanWelcome_Paint( object sender , PaintEventArgs e ) {
             try {
                 e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
                 e.Graphics.PixelOffsetMode = PixelOffsetMode.HighQuality;
@@ -46,7 +46,7 @@ namespace ixraRa {
             catch { }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void panelLoadStatusTwoError_Paint( object d , PaintEventArgs e ) {
+        private void panelLoadStatusTwoError_Paint( object sender , PaintEventArgs e ) {
             try {
                 e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
                 e.Graphics.PixelOffsetMode = PixelOffsetMode.HighQuality;
@@ -76,7 +76,7 @@ namespace ixraRa {
             catch { }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void menuItemHelp_About_Click( object d , EventArgs e ) {
+        private void menuItemHelp_About_Click( object sender , EventArgs e ) {
             try {
                 ShowOverlay();
                 using( frmAbout tmpForm = new frmAbout() ) {
@@ -218,27 +218,27 @@ namespace ixraRa {
             catch { return ""; }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void panelHeader_MouseDown( object d , MouseEventArgs e ) {
-            MoveForm( d , e );
+        private void panelHeader_MouseDown( object sender , MouseEventArgs e ) {
+            MoveForm( sender , e );
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void imgLogo_MouseDown( object d , MouseEventArgs e ) {
-            MoveForm( d , e );
+        private void imgLogo_MouseDown( object sender , MouseEventArgs e ) {
+            MoveForm( sender , e );
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void lblTitle_MouseDown( object d , MouseEventArgs e ) {
-            MoveForm( d , e );
+        private void lblTitle_MouseDown( object sender , MouseEventArgs e ) {
+            MoveForm( sender , e );
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void panelTitleBar_MouseDown( object d , MouseEventArgs e ) {
-            MoveForm( d , e );
+        private void panelTitleBar_MouseDown( object sender , MouseEventArgs e ) {
+            MoveForm( sender , e );
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void panelToolbar_MouseDown( object d , MouseEventArgs e ) {
-            MoveForm( d , e );
+        private void panelToolbar_MouseDown( object sender , MouseEventArgs e ) {
+            MoveForm( sender , e );
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void menuTools_Opening( object d , CancelEventArgs e ) {
+        private void menuTools_Opening( object sender , CancelEventArgs e ) {
             try {
                 if( Program.ProtectionMode == true ) {
                     menuItemTools_ProtectionSeparator.Visible = true;
@@ -260,29 +260,29 @@ namespace ixraRa {
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void menuTools_Closed( object d , EventArgs e ) {
+        private void menuTools_Closed( object sender , EventArgs e ) {
             imgMenuTools.Image = Properties.Resources.toolbarMenu;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void imgMenuTools_MouseDown( object d , MouseEventArgs e ) {
+        private void imgMenuTools_MouseDown( object sender , MouseEventArgs e ) {
             imgMenuTools.Image = Properties.Resources.toolbarMenuClick;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void imgMenuTools_MouseEnter( object d , EventArgs e ) {
+        private void imgMenuTools_MouseEnter( object sender , EventArgs e ) {
             imgMenuTools.Image = Properties.Resources.toolbarMenuHover;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void imgMenuTools_MouseLeave( object d , EventArgs e ) {
+        private void imgMenuTools_MouseLeave( object sender , EventArgs e ) {
             imgMenuTools.Image = Properties.Resources.toolbarMenu;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void imgMenuTools_Click( object d , EventArgs e ) {
+        private void imgMenuTools_Click( object sender , EventArgs e ) {
             imgMenuTools.Image = Properties.Resources.toolbarMenuHover;
             // The menu opens 2 px below the toolbar icon, aligned with its left edge.
             menuTools.Show( imgMenuTools , 0 , imgMenuTools.Height + 2 );
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void menuItemTools_Settings_Click( object d , EventArgs e ) {
+        private void menuItemTools_Settings_Click( object sender , EventArgs e ) {
             try {
                 // The overlay is shown after the dialog is built, and it is not hidden if
                 // ShowDialog throws. In that case the error is logged and the window stays dimmed.
@@ -297,7 +297,7 @@ namespace ixraRa {
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void menuItemTools_ScheduleScan_Click( object d , EventArgs e ) {
+        private void menuItemTools_ScheduleScan_Click( object sender , EventArgs e ) {
             try {
                 using( frmScheduleScan tmpForm = new frmScheduleScan() ) {
                     ShowOverlay();
@@ -310,7 +310,7 @@ namespace ixraRa {
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void menuItemTools_Exclusions_Click( object d , EventArgs e ) {
+        private void menuItemTools_Exclusions_Click( object sender , EventArgs e ) {
             try {
                 using( frmExclusions tmpForm = new frmExclusions() ) {
                     ShowOverlay();
@@ -323,7 +323,7 @@ namespace ixraRa {
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void menuItemTools_Protection_Click( object d , EventArgs e ) {
+        private void menuItemTools_Protection_Click( object sender , EventArgs e ) {
             try {
                 if( Program.IsProtectionEnabled() == true ) {
                     if( ShowMessageBox( ( string )LanguageTools.GetOrDefaultArray( Program.CurrentLanguage , Program.Languages.Local.Dialog_ComputerProtectionOffBody , LanguageTools.GetOrDefault( Program.Languages.Local.Dialog_ComputerProtectionOffBody , LanguageTools.LanguageCodes.en ) ) , ( string )LanguageTools.GetOrDefaultArray( Program.CurrentLanguage , Program.Languages.Local.Dialog_ComputerProtectionOffTitle , LanguageTools.GetOrDefault( Program.Languages.Local.Dialog_ComputerProtectionOffTitle , LanguageTools.LanguageCodes.en ) ) , MessageBoxButtons.YesNoCancel , MessageBoxDefaultButton.Button3 , MessageBoxIcon.Question , false ) == DialogResult.Yes ) {

@@ -24,81 +24,81 @@ namespace ixraRa
 		/// NullReferenceException. NoInlining keeps each one a separate frame in stack traces.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetControlEnabled(object d, bool e)
+		internal static void SetControlEnabled(object control, bool value)
 		{
-			((Control)d).Enabled = e;
+			((Control)control).Enabled = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool QueueWorkItem(object d)
+		internal static bool QueueWorkItem(object callback)
 		{
-			// d must already be a WaitCallback; any other delegate type fails the cast before
+			// callback must already be a WaitCallback; any other delegate type fails the cast before
 			// anything is queued.
-			return ThreadPool.QueueUserWorkItem((WaitCallback)d);
+			return ThreadPool.QueueUserWorkItem((WaitCallback)callback);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object InvokeOnControl(object d, object e)
+		internal static object InvokeOnControl(object control, object method)
 		{
 			// Invoke blocks the calling thread until the UI thread has run the delegate, so
 			// calling it while the UI thread waits on this thread deadlocks. It throws if the
 			// control's handle is not yet created or the control is disposed, which is why
 			// IsControlDisposed exists as a separate check.
-			return ((Control)d).Invoke((Delegate)e);
+			return ((Control)control).Invoke((Delegate)method);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SleepThread(int d)
+		internal static void SleepThread(int milliseconds)
 		{
 			// 0 only yields the rest of the time slice, -1 sleeps forever, and any other negative
 			// value throws ArgumentOutOfRangeException.
-			Thread.Sleep(d);
+			Thread.Sleep(milliseconds);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object InvokeDelegateOnControl(object d, object e)
+		internal static object InvokeDelegateOnControl(object control, object method)
 		{
 			// Same blocking rules as InvokeOnControl: the caller waits for the UI thread and gets
 			// back whatever the delegate returned.
-			return ((Control)d).Invoke((Delegate)e);
+			return ((Control)control).Invoke((Delegate)method);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void ClearAnimations(object d)
+		internal static void ClearAnimations(object animationManager)
 		{
-			((AnimationManager)d).Clear();
+			((AnimationManager)animationManager).Clear();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void AddAnimation(object d, object e)
+		internal static void AddAnimation(object animationManager, object animation)
 		{
-			((AnimationManager)d).Add((Animation)e);
+			((AnimationManager)animationManager).Add((Animation)animation);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int GetAntiMalwareProductCount(object d)
+		internal static int GetAntiMalwareProductCount(object list)
 		{
-			return ((List<AntiMalwareProductUtils.AntiMalwareProduct>)d).Count;
+			return ((List<AntiMalwareProductUtils.AntiMalwareProduct>)list).Count;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int GetStringLength(object d)
+		internal static int GetStringLength(object text)
 		{
-			return ((string)d).Length;
+			return ((string)text).Length;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool StringContains(object d, object e)
+		internal static bool StringContains(object first, object second)
 		{
-			// Throws ArgumentNullException when e is null; an empty e always returns true.
-			return ((string)d).Contains((string)e);
+			// Throws ArgumentNullException when second is null; an empty second always returns true.
+			return ((string)first).Contains((string)second);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object ConcatTwoStrings(object d, object e)
+		internal static object ConcatTwoStrings(object first, object second)
 		{
 			// The + operator treats a null operand as an empty string, so this never yields null.
-			return (string)d + (string)e;
+			return (string)first + (string)second;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -108,19 +108,19 @@ namespace ixraRa
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object ConcatStringArray(object d)
+		internal static object ConcatStringArray(object texts)
 		{
 			// Null elements in the array count as empty, but a null array throws
 			// ArgumentNullException.
-			return string.Concat((string[])d);
+			return string.Concat((string[])texts);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool EnumeratorMoveNext(object d)
+		internal static bool EnumeratorMoveNext(object enumerator)
 		{
 			// Returns false once past the last element; throws InvalidOperationException if the
 			// underlying collection changed since the enumerator was created.
-			return ((IEnumerator)d).MoveNext();
+			return ((IEnumerator)enumerator).MoveNext();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -136,23 +136,23 @@ namespace ixraRa
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetConnectToAPIErrorMessage(APIManager.canConnectToAPI_Errors d)
+		internal static object GetConnectToAPIErrorMessage(APIManager.canConnectToAPI_Errors error)
 		{
-			return APIManager.getConnectToAPIErrorMessage(d);
+			return APIManager.getConnectToAPIErrorMessage(error);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static DateTime GetSettingDateTime(object d)
+		internal static DateTime GetSettingDateTime(object name)
 		{
-			return Settings.getSettingDateTime((string)d);
+			return Settings.getSettingDateTime((string)name);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool IsDateTimeLater(DateTime d, DateTime e)
+		internal static bool IsDateTimeLater(DateTime first, DateTime second)
 		{
 			// Strictly later: equal times give false. DateTime comparison uses ticks only and
 			// ignores Kind, so a UTC and a local value are compared as if in the same zone.
-			return d > e;
+			return first > second;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -162,155 +162,155 @@ namespace ixraRa
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetAssemblyLocation(object d)
+		internal static object GetAssemblyLocation(object assembly)
 		{
-			return ((Assembly)d).Location;
+			return ((Assembly)assembly).Location;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetDirectoryName(object d)
+		internal static object GetDirectoryName(object path)
 		{
 			// Returns null for a root path such as "C:\", so callers combining with the result
 			// must handle that.
-			return Path.GetDirectoryName((string)d);
+			return Path.GetDirectoryName((string)path);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object CombinePath(object d, object e)
+		internal static object CombinePath(object first, object second)
 		{
-			// If e is an absolute path, Path.Combine returns e and discards d.
-			return Path.Combine((string)d, (string)e);
+			// If second is an absolute path, Path.Combine returns second and discards first.
+			return Path.Combine((string)first, (string)second);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetSettingString(object d)
+		internal static object GetSettingString(object name)
 		{
-			return Settings.getSettingString((string)d);
+			return Settings.getSettingString((string)name);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool FileExists(object d)
+		internal static bool FileExists(object path)
 		{
 			// Returns false rather than throwing for null, empty or malformed paths and for files
 			// the process cannot access.
-			return File.Exists((string)d);
+			return File.Exists((string)path);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetControlTop(object d, int e)
+		internal static void SetControlTop(object control, int value)
 		{
-			((Control)d).Top = e;
+			((Control)control).Top = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool GetSettingBool(object d)
+		internal static bool GetSettingBool(object name)
 		{
-			return Settings.getSettingBool((string)d);
+			return Settings.getSettingBool((string)name);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool CallShouldCheckForUpdates(bool d)
+		internal static bool CallShouldCheckForUpdates(bool force)
 		{
-			return Program.ShouldCheckForUpdates(d);
+			return Program.ShouldCheckForUpdates(force);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object ConcatFourStrings(object d, object e, object f, object h)
+		internal static object ConcatFourStrings(object first, object second, object third, object fourth)
 		{
-			return (string)d + (string)e + (string)f + (string)h;
+			return (string)first + (string)second + (string)third + (string)fourth;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void HideControl(object d)
+		internal static void HideControl(object control)
 		{
-			((Control)d).Hide();
+			((Control)control).Hide();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool IsAnimating(object d)
+		internal static bool IsAnimating(object animationManager)
 		{
-			return ((AnimationManager)d).Animating;
+			return ((AnimationManager)animationManager).Animating;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void ClearGraphLine(object d)
+		internal static void ClearGraphLine(object line)
 		{
-			((ctl2DPushGraph.LineHandle)d).Clear();
+			((ctl2DPushGraph.LineHandle)line).Clear();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int GetControlWidth(object d)
+		internal static int GetControlWidth(object control)
 		{
-			return ((Control)d).Width;
+			return ((Control)control).Width;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int GetFileObjectCount(object d)
+		internal static int GetFileObjectCount(object list)
 		{
-			return ((List<FileObject>)d).Count;
+			return ((List<FileObject>)list).Count;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object ConcatThreeStrings(object d, object e, object f)
+		internal static object ConcatThreeStrings(object first, object second, object third)
 		{
-			return string.Concat((string)d, (string)e, (string)f);
+			return string.Concat((string)first, (string)second, (string)third);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetSetting(object d, object e)
+		internal static void SetSetting(object name, object value)
 		{
-			Settings.setSetting((string)d, e);
+			Settings.setSetting((string)name, value);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool IsControlVisible(object d)
+		internal static bool IsControlVisible(object control)
 		{
-			return ((Control)d).Visible;
+			return ((Control)control).Visible;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool IsFileProbablyIgnorable(object d)
+		internal static bool IsFileProbablyIgnorable(object fileObject)
 		{
-			return ((FileObject)d).IsProbablyIgnorable();
+			return ((FileObject)fileObject).IsProbablyIgnorable();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetProgressStage(object d, FileScanManager.stageBulkScan value)
+		internal static void SetProgressStage(object progress, FileScanManager.stageBulkScan value)
 		{
-			((ctlProgress)d).SetStage(value);
+			((ctlProgress)progress).SetStage(value);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool IsInvokeRequired(object d)
+		internal static bool IsInvokeRequired(object control)
 		{
-			return ((Control)d).InvokeRequired;
+			return ((Control)control).InvokeRequired;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int ToInt32(long d)
+		internal static int ToInt32(long value)
 		{
 			// Convert.ToInt32 throws OverflowException for values outside the int range rather
 			// than truncating, so a count of 3,000,000,000 (above 2,147,483,647) fails here
 			// instead of wrapping negative.
-			return Convert.ToInt32(d);
+			return Convert.ToInt32(value);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool PushGraphValue(object d, int e, object f)
+		internal static bool PushGraphValue(object graph, int value, object lineName)
 		{
-			return ((ctl2DPushGraph)d).Push(e, (string)f);
+			return ((ctl2DPushGraph)graph).Push(value, (string)lineName);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void UpdateGraph(object d)
+		internal static void UpdateGraph(object graph)
 		{
-			((ctl2DPushGraph)d).UpdateGraph();
+			((ctl2DPushGraph)graph).UpdateGraph();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int GetStringListCount(object d)
+		internal static int GetStringListCount(object list)
 		{
-			return ((List<string>)d).Count;
+			return ((List<string>)list).Count;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -320,9 +320,9 @@ namespace ixraRa
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetControlCursor(object d, object e)
+		internal static void SetControlCursor(object control, object cursor)
 		{
-			((Control)d).Cursor = (Cursor)e;
+			((Control)control).Cursor = (Cursor)cursor;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -334,9 +334,9 @@ namespace ixraRa
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static DialogResult ShowFormDialog(object d, object e)
+		internal static DialogResult ShowFormDialog(object form, object owner)
 		{
-			return ((Form)d).ShowDialog((IWin32Window)e);
+			return ((Form)form).ShowDialog((IWin32Window)owner);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -346,63 +346,63 @@ namespace ixraRa
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetPaintGraphics(object d)
+		internal static object GetPaintGraphics(object paintEventArgs)
 		{
-			return ((PaintEventArgs)d).Graphics;
+			return ((PaintEventArgs)paintEventArgs).Graphics;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetSmoothingMode(object d, SmoothingMode e)
+		internal static void SetSmoothingMode(object graphics, SmoothingMode smoothingMode)
 		{
-			((Graphics)d).SmoothingMode = e;
+			((Graphics)graphics).SmoothingMode = smoothingMode;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetPixelOffsetMode(object d, PixelOffsetMode e)
+		internal static void SetPixelOffsetMode(object graphics, PixelOffsetMode pixelOffsetMode)
 		{
-			((Graphics)d).PixelOffsetMode = e;
+			((Graphics)graphics).PixelOffsetMode = pixelOffsetMode;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int GetPaintedControlWidth(object d)
+		internal static int GetPaintedControlWidth(object control)
 		{
-			return ((Control)d).Width;
+			return ((Control)control).Width;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object CreateRoundedRectanglePath(Rectangle d, int e, GraphicUtils.Corners f)
+		internal static object CreateRoundedRectanglePath(Rectangle rectangle, int radius, GraphicUtils.Corners corners)
 		{
-			return GraphicUtils.CreateRoundedRectangle(d, e, f);
+			return GraphicUtils.CreateRoundedRectangle(rectangle, radius, corners);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void FillGraphicsPath(object d, object e, object f)
+		internal static void FillGraphicsPath(object graphics, object brush, object path)
 		{
-			((Graphics)d).FillPath((Brush)e, (GraphicsPath)f);
+			((Graphics)graphics).FillPath((Brush)brush, (GraphicsPath)path);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void DrawLine(object d, object e, int f, int h, int m, int o)
+		internal static void DrawLine(object graphics, object pen, int x1, int y1, int x2, int y2)
 		{
-			((Graphics)d).DrawLine((Pen)e, f, h, m, o);
+			((Graphics)graphics).DrawLine((Pen)pen, x1, y1, x2, y2);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void DrawGraphicsPath(object d, object e, object f)
+		internal static void DrawGraphicsPath(object graphics, object pen, object path)
 		{
-			((Graphics)d).DrawPath((Pen)e, (GraphicsPath)f);
+			((Graphics)graphics).DrawPath((Pen)pen, (GraphicsPath)path);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void FillPolygon(object d, object e, object f)
+		internal static void FillPolygon(object graphics, object brush, object points)
 		{
-			((Graphics)d).FillPolygon((Brush)e, (Point[])f);
+			((Graphics)graphics).FillPolygon((Brush)brush, (Point[])points);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void DrawLines(object d, object e, object f)
+		internal static void DrawLines(object graphics, object pen, object points)
 		{
-			((Graphics)d).DrawLines((Pen)e, (Point[])f);
+			((Graphics)graphics).DrawLines((Pen)pen, (Point[])points);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -412,122 +412,122 @@ namespace ixraRa
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static Size GetFormSize(object d)
+		internal static Size GetFormSize(object form)
 		{
-			return ((Form)d).Size;
+			return ((Form)form).Size;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GraphicsFromImage(object d)
+		internal static object GraphicsFromImage(object image)
 		{
-			return Graphics.FromImage((Image)d);
+			return Graphics.FromImage((Image)image);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static IntPtr GetGraphicsHdc(object d)
+		internal static IntPtr GetGraphicsHdc(object graphics)
 		{
 			// The HDC taken here must be passed back to ReleaseGraphicsHdc before anything else
 			// draws on the same Graphics; GDI+ calls on it fail while the handle is out.
-			return ((Graphics)d).GetHdc();
+			return ((Graphics)graphics).GetHdc();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool PrintWindowToHdc(IntPtr d, IntPtr e, uint f)
+		internal static bool PrintWindowToHdc(IntPtr window, IntPtr hdc, uint flags)
 		{
-			// The handle from GetGraphicsHdc is the target; the flags value in f is passed to
+			// The handle from GetGraphicsHdc is the target; flags is passed to
 			// PrintWindow unchanged.
-			return NativeMethods.PrintWindow(d, e, f);
+			return NativeMethods.PrintWindow(window, hdc, flags);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void ReleaseGraphicsHdc(object d, IntPtr e)
+		internal static void ReleaseGraphicsHdc(object graphics, IntPtr handle)
 		{
-			((Graphics)d).ReleaseHdc(e);
+			((Graphics)graphics).ReleaseHdc(handle);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static Color ColorFromArgb(int d, int e, int f, int h)
+		internal static Color ColorFromArgb(int alpha, int red, int green, int blue)
 		{
 			// Arguments are alpha, red, green, blue in that order; each must be 0 to 255 or
 			// FromArgb throws ArgumentException.
-			return Color.FromArgb(d, e, f, h);
+			return Color.FromArgb(alpha, red, green, blue);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static Rectangle GetClientRectangle(object d)
+		internal static Rectangle GetClientRectangle(object control)
 		{
-			return ((Control)d).ClientRectangle;
+			return ((Control)control).ClientRectangle;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void FillRectangle(object d, object e, Rectangle f)
+		internal static void FillRectangle(object graphics, object brush, Rectangle rectangle)
 		{
-			((Graphics)d).FillRectangle((Brush)e, f);
+			((Graphics)graphics).FillRectangle((Brush)brush, rectangle);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object CloneImage(object d)
+		internal static object CloneImage(object image)
 		{
 			// Clone returns a separate Image, so the copy can be disposed without affecting the
 			// source.
-			return ((Image)d).Clone();
+			return ((Image)image).Clone();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetBackgroundImage(object d, object e)
+		internal static void SetBackgroundImage(object control, object image)
 		{
-			((Control)d).BackgroundImage = (Image)e;
+			((Control)control).BackgroundImage = (Image)image;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetBackgroundImage(object d)
+		internal static object GetBackgroundImage(object control)
 		{
-			return ((Control)d).BackgroundImage;
+			return ((Control)control).BackgroundImage;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void DisposeImage(object d)
+		internal static void DisposeImage(object image)
 		{
-			((Image)d).Dispose();
+			((Image)image).Dispose();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool IsControlInvokeRequired(object d)
+		internal static bool IsControlInvokeRequired(object control)
 		{
-			return ((Control)d).InvokeRequired;
+			return ((Control)control).InvokeRequired;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object InvokeWithArguments(object d, object e, object f)
+		internal static object InvokeWithArguments(object control, object method, object arguments)
 		{
-			// f is the argument array handed to the delegate; its length and element types must
+			// arguments is the argument array handed to the delegate; its length and element types must
 			// match the delegate's parameters or Invoke throws.
-			return ((Control)d).Invoke((Delegate)e, (object[])f);
+			return ((Control)control).Invoke((Delegate)method, (object[])arguments);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static DialogResult ShowMessageBox(object d, object e, object f, MessageBoxButtons h, MessageBoxIcon m, MessageBoxDefaultButton o)
+		internal static DialogResult ShowMessageBox(object owner, object text, object caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
 		{
 			// Passing the form as owner keeps the box modal to it and centred over it.
-			return MessageBox.Show((IWin32Window)d, (string)e, (string)f, h, m, o);
+			return MessageBox.Show((IWin32Window)owner, (string)text, (string)caption, buttons, icon, defaultButton);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool IsFormVisible(object d)
+		internal static bool IsFormVisible(object control)
 		{
-			return ((Control)d).Visible;
+			return ((Control)control).Visible;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static FormWindowState GetWindowState(object d)
+		internal static FormWindowState GetWindowState(object form)
 		{
-			return ((Form)d).WindowState;
+			return ((Form)form).WindowState;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetFormTopMost(object d, bool e)
+		internal static void SetFormTopMost(object form, bool value)
 		{
-			((Form)d).TopMost = e;
+			((Form)form).TopMost = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -543,21 +543,21 @@ namespace ixraRa
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetFileNameFromPath(object d)
+		internal static object GetFileNameFromPath(object path)
 		{
-			return FileSystemUtils.getFileNameFromPath((string)d);
+			return FileSystemUtils.getFileNameFromPath((string)path);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool IsProxyFileDetected(object d, bool e)
+		internal static bool IsProxyFileDetected(object path, bool value)
 		{
-			return FileScanManager.isProxyFileDetected((string)d, e);
+			return FileScanManager.isProxyFileDetected((string)path, value);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetToolStripItemVisible(object d, bool e)
+		internal static void SetToolStripItemVisible(object toolStripItem, bool value)
 		{
-			((ToolStripItem)d).Visible = e;
+			((ToolStripItem)toolStripItem).Visible = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -579,9 +579,9 @@ namespace ixraRa
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void ShowDropDown(object d, object e, int f, int h)
+		internal static void ShowDropDown(object dropDown, object control, int x, int y)
 		{
-			((ToolStripDropDown)d).Show((Control)e, f, h);
+			((ToolStripDropDown)dropDown).Show((Control)control, x, y);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -591,77 +591,77 @@ namespace ixraRa
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetDialogInitialDirectory(object d, object e)
+		internal static void SetDialogInitialDirectory(object dialog, object directory)
 		{
-			((FileDialog)d).InitialDirectory = (string)e;
+			((FileDialog)dialog).InitialDirectory = (string)directory;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetDialogFilter(object d, object e)
+		internal static void SetDialogFilter(object dialog, object filter)
 		{
-			((FileDialog)d).Filter = (string)e;
+			((FileDialog)dialog).Filter = (string)filter;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetDialogFilterIndex(object d, int e)
+		internal static void SetDialogFilterIndex(object dialog, int index)
 		{
-			((FileDialog)d).FilterIndex = e;
+			((FileDialog)dialog).FilterIndex = index;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetDialogCheckFileExists(object d, bool e)
+		internal static void SetDialogCheckFileExists(object dialog, bool value)
 		{
-			((FileDialog)d).CheckFileExists = e;
+			((FileDialog)dialog).CheckFileExists = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetDialogMultiselect(object d, bool e)
+		internal static void SetDialogMultiselect(object dialog, bool value)
 		{
-			((OpenFileDialog)d).Multiselect = e;
+			((OpenFileDialog)dialog).Multiselect = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetDialogTitle(object d, object e)
+		internal static void SetDialogTitle(object dialog, object title)
 		{
-			((FileDialog)d).Title = (string)e;
+			((FileDialog)dialog).Title = (string)title;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static DialogResult ShowCommonDialog(object d, object e)
+		internal static DialogResult ShowCommonDialog(object dialog, object owner)
 		{
-			return ((CommonDialog)d).ShowDialog((IWin32Window)e);
+			return ((CommonDialog)dialog).ShowDialog((IWin32Window)owner);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetDialogFileName(object d)
+		internal static object GetDialogFileName(object dialog)
 		{
 			// With Multiselect on this holds only the first selected file; the others come from
 			// FileNames.
-			return ((FileDialog)d).FileName;
+			return ((FileDialog)dialog).FileName;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void CallStartFileScan(object d)
+		internal static void CallStartFileScan(object form)
 		{
-			((frmMain)d).StartFileScan();
+			((frmMain)form).StartFileScan();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void CallStartProcessScan(object d)
+		internal static void CallStartProcessScan(object form)
 		{
-			((frmMain)d).StartProcessScan();
+			((frmMain)form).StartProcessScan();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetSelectedProcessPath(object d)
+		internal static object GetSelectedProcessPath(object form)
 		{
-			return ((frmProcessSelectDialog)d).GetSelectedProcessPath();
+			return ((frmProcessSelectDialog)form).GetSelectedProcessPath();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int GetSelectedProcessId(object d)
+		internal static int GetSelectedProcessId(object form)
 		{
-			return ((frmProcessSelectDialog)d).GetSelectedProcessId();
+			return ((frmProcessSelectDialog)form).GetSelectedProcessId();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -677,39 +677,39 @@ namespace ixraRa
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void CallExitApplication(object d)
+		internal static void CallExitApplication(object form)
 		{
-			((frmMain)d).ExitApplication();
+			((frmMain)form).ExitApplication();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static CloseReason GetCloseReason(object d)
+		internal static CloseReason GetCloseReason(object formClosingEventArgs)
 		{
-			return ((FormClosingEventArgs)d).CloseReason;
+			return ((FormClosingEventArgs)formClosingEventArgs).CloseReason;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetCancel(object d, bool e)
+		internal static void SetCancel(object cancelEventArgs, bool value)
 		{
-			((CancelEventArgs)d).Cancel = e;
+			((CancelEventArgs)cancelEventArgs).Cancel = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void HideForm(object d)
+		internal static void HideForm(object control)
 		{
-			((Control)d).Hide();
+			((Control)control).Hide();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool IsWindowsVersionAtLeast(WindowsVersion d)
+		internal static bool IsWindowsVersionAtLeast(WindowsVersion windowsVersion)
 		{
-			return OSVersion.IsAboveOrEqual(d);
+			return OSVersion.IsAboveOrEqual(windowsVersion);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void ShowNotifyBalloonTip(object d, int e, object f, object h, ToolTipIcon m)
+		internal static void ShowNotifyBalloonTip(object notifyIcon, int timeout, object title, object text, ToolTipIcon icon)
 		{
-			((NotifyIcon)d).ShowBalloonTip(e, (string)f, (string)h, m);
+			((NotifyIcon)notifyIcon).ShowBalloonTip(timeout, (string)title, (string)text, icon);
 		}
 	}
 }

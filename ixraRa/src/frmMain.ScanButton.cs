@@ -15,7 +15,7 @@ namespace ixraRa
         /// Hides the welcome, info and scan controls, then runs ScanThread on a pool thread so the
         /// UI stays responsive; any failure is passed to cProcess.Error.
         /// </summary>
-        private void cmdScan_Click(object d, EventArgs e)
+        private void cmdScan_Click(object sender, EventArgs e)
         {
             try{
             panelScan.Visible = false;

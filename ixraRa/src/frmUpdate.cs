@@ -31,9 +31,9 @@ namespace ixraRa
         private System.Windows.Forms.ProgressBar progressBar1;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void Dispose(bool d)
+        protected override void Dispose(bool disposing)
         {
-            if (d)
+            if (disposing)
             {
                 if (components != null)
                 {
@@ -52,11 +52,11 @@ namespace ixraRa
                 }
             }
 
-            base.Dispose(d);
+            base.Dispose(disposing);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void frmUpdate_Load(object d, EventArgs e)
+        private void frmUpdate_Load(object sender, EventArgs e)
         {
             try
             {
@@ -71,7 +71,7 @@ namespace ixraRa
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void DownloadFile(object d)
+        private void DownloadFile(object state)
         {
             try
             {
@@ -125,7 +125,7 @@ namespace ixraRa
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void web_DownloadProgress(object d, DownloadProgressChangedEventArgs e)
+        private void web_DownloadProgress(object sender, DownloadProgressChangedEventArgs e)
         {
             try
             {
@@ -141,7 +141,7 @@ namespace ixraRa
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void oWebClient_DownloadCompleted(object d, AsyncCompletedEventArgs e)
+        private void oWebClient_DownloadCompleted(object sender, AsyncCompletedEventArgs e)
         {
             try
             {
@@ -166,12 +166,12 @@ namespace ixraRa
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void UpdateProgress(int d, long e, long f)
+        private void UpdateProgress(int percent, long totalBytes, long bytesReceived)
         {
             try
             {
-                progressBar1.Value = (int)d;
-                switch (d)
+                progressBar1.Value = percent;
+                switch (percent)
                 {
                     case 100:
                         {
@@ -181,7 +181,7 @@ namespace ixraRa
                     default:
                         {
                             //Show the percentage, the bytes received and the total bytes to receive
-                            lblProgress.Text = "Downloading: " + d + "% complete - " + StringUtils.FormatBytes(f) + " of " + StringUtils.FormatBytes(e);
+                            lblProgress.Text = "Downloading: " + percent + "% complete - " + StringUtils.FormatBytes(bytesReceived) + " of " + StringUtils.FormatBytes(totalBytes);
                             break;
                         }
                 }
