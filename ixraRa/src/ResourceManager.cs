@@ -391,7 +391,7 @@ namespace ixraRa
 				// instance and must not dispose it.
 				if (_Bitmap_enginesprites == null)
 				{
-					_Bitmap_enginesprites = (Bitmap)global::ixraRa.Properties.Resources.enginesprites;
+					_Bitmap_enginesprites = global::ixraRa.Properties.Resources.enginesprites;
 				}
 				return _Bitmap_enginesprites;
 			}
@@ -403,7 +403,7 @@ namespace ixraRa
 			{
 				if (_Bitmap_error12 == null)
 				{
-					_Bitmap_error12 = (Bitmap)global::ixraRa.Properties.Resources.error12;
+					_Bitmap_error12 = global::ixraRa.Properties.Resources.error12;
 				}
 				return _Bitmap_error12;
 			}
@@ -415,7 +415,7 @@ namespace ixraRa
 			{
 				if (_Bitmap_warning12 == null)
 				{
-					_Bitmap_warning12 = (Bitmap)global::ixraRa.Properties.Resources.warning12;
+					_Bitmap_warning12 = global::ixraRa.Properties.Resources.warning12;
 				}
 				return _Bitmap_warning12;
 			}
@@ -427,7 +427,7 @@ namespace ixraRa
 			{
 				if (_Bitmap_formminimize_normal == null)
 				{
-					_Bitmap_formminimize_normal = (Bitmap)global::ixraRa.Properties.Resources.formminimize_normal;
+					_Bitmap_formminimize_normal = global::ixraRa.Properties.Resources.formminimize_normal;
 				}
 				return _Bitmap_formminimize_normal;
 			}
@@ -439,7 +439,7 @@ namespace ixraRa
 			{
 				if (_Bitmap_formminimize_hover == null)
 				{
-					_Bitmap_formminimize_hover = (Bitmap)global::ixraRa.Properties.Resources.formminimize_hover;
+					_Bitmap_formminimize_hover = global::ixraRa.Properties.Resources.formminimize_hover;
 				}
 				return _Bitmap_formminimize_hover;
 			}
@@ -451,7 +451,7 @@ namespace ixraRa
 			{
 				if (_Bitmap_formminimize_pressed == null)
 				{
-					_Bitmap_formminimize_pressed = (Bitmap)global::ixraRa.Properties.Resources.formminimize_pressed;
+					_Bitmap_formminimize_pressed = global::ixraRa.Properties.Resources.formminimize_pressed;
 				}
 				return _Bitmap_formminimize_pressed;
 			}
@@ -463,7 +463,7 @@ namespace ixraRa
 			{
 				if (_Bitmap_formclose_normal == null)
 				{
-					_Bitmap_formclose_normal = (Bitmap)global::ixraRa.Properties.Resources.formclose_normal;
+					_Bitmap_formclose_normal = global::ixraRa.Properties.Resources.formclose_normal;
 				}
 				return _Bitmap_formclose_normal;
 			}
@@ -475,7 +475,7 @@ namespace ixraRa
 			{
 				if (_Bitmap_formclose_hover == null)
 				{
-					_Bitmap_formclose_hover = (Bitmap)global::ixraRa.Properties.Resources.formclose_hover;
+					_Bitmap_formclose_hover = global::ixraRa.Properties.Resources.formclose_hover;
 				}
 				return _Bitmap_formclose_hover;
 			}
@@ -487,7 +487,7 @@ namespace ixraRa
 			{
 				if (_Bitmap_formclose_pressed == null)
 				{
-					_Bitmap_formclose_pressed = (Bitmap)global::ixraRa.Properties.Resources.formclose_pressed;
+					_Bitmap_formclose_pressed = global::ixraRa.Properties.Resources.formclose_pressed;
 				}
 				return _Bitmap_formclose_pressed;
 			}

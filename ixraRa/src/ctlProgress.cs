@@ -227,7 +227,7 @@ namespace ixraRa
                 {
                     if (barHatchStyle != null)
                     {
-                        ((IDisposable) barHatchStyle).Dispose();
+                        barHatchStyle.Dispose();
                     }
                 }
                 if (barLength > 0)
@@ -242,7 +242,7 @@ namespace ixraRa
                     {
                         if (progressHatchStyle != null)
                         {
-                            ((IDisposable) progressHatchStyle).Dispose();
+                            progressHatchStyle.Dispose();
                         }
                     }
                 }
@@ -287,7 +287,7 @@ namespace ixraRa
                 {
                     if (lightGrayHatchBrush != null)
                     {
-                        ((IDisposable) lightGrayHatchBrush).Dispose();
+                        lightGrayHatchBrush.Dispose();
                     }
                 }
                 SolidBrush darkGrayHatchBrush = new SolidBrush(Color.FromArgb(51, 51, 51));
@@ -320,7 +320,7 @@ namespace ixraRa
                 {
                     if (darkGrayHatchBrush != null)
                     {
-                        ((IDisposable) darkGrayHatchBrush).Dispose();
+                        darkGrayHatchBrush.Dispose();
                     }
                 }
                 SolidBrush whiteHatchBrush = new SolidBrush(Color.FromArgb(255, 255, 255));
@@ -344,7 +344,7 @@ namespace ixraRa
                 {
                     if (whiteHatchBrush != null)
                     {
-                        ((IDisposable) whiteHatchBrush).Dispose();
+                        whiteHatchBrush.Dispose();
                     }
                 }
             }

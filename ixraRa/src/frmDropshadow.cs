@@ -217,7 +217,7 @@ namespace ixraRa
                             {
                                 if (pen != null)
                                 {
-                                    ((IDisposable)pen).Dispose();
+                                    pen.Dispose();
                                 }
                             }
                         }
@@ -225,7 +225,7 @@ namespace ixraRa
                         {
                             if (graphicsPath != null)
                             {
-                                ((IDisposable)graphicsPath).Dispose();
+                                graphicsPath.Dispose();
                             }
                         }
                         baseRect.Inflate(-1, -1);
@@ -241,7 +241,7 @@ namespace ixraRa
                             {
                                 if (pen != null)
                                 {
-                                    ((IDisposable)pen).Dispose();
+                                    pen.Dispose();
                                 }
                             }
                         }
@@ -249,7 +249,7 @@ namespace ixraRa
                         {
                             if (graphicsPath2 != null)
                             {
-                                ((IDisposable)graphicsPath2).Dispose();
+                                graphicsPath2.Dispose();
                             }
                         }
                         baseRect.Inflate(-1, -1);
@@ -265,7 +265,7 @@ namespace ixraRa
                             {
                                 if (pen != null)
                                 {
-                                    ((IDisposable)pen).Dispose();
+                                    pen.Dispose();
                                 }
                             }
                         }
@@ -273,7 +273,7 @@ namespace ixraRa
                         {
                             if (graphicsPath3 != null)
                             {
-                                ((IDisposable)graphicsPath3).Dispose();
+                                graphicsPath3.Dispose();
                             }
                         }
                         baseRect.Inflate(-1, -1);
@@ -289,7 +289,7 @@ namespace ixraRa
                             {
                                 if (pen != null)
                                 {
-                                    ((IDisposable)pen).Dispose();
+                                    pen.Dispose();
                                 }
                             }
                         }
@@ -297,7 +297,7 @@ namespace ixraRa
                         {
                             if (graphicsPath4 != null)
                             {
-                                ((IDisposable)graphicsPath4).Dispose();
+                                graphicsPath4.Dispose();
                             }
                         }
                         baseRect.Inflate(-1, -1);
@@ -313,7 +313,7 @@ namespace ixraRa
                             {
                                 if (pen != null)
                                 {
-                                    ((IDisposable)pen).Dispose();
+                                    pen.Dispose();
                                 }
                             }
                         }
@@ -321,7 +321,7 @@ namespace ixraRa
                         {
                             if (graphicsPath5 != null)
                             {
-                                ((IDisposable)graphicsPath5).Dispose();
+                                graphicsPath5.Dispose();
                             }
                         }
                         baseRect.Inflate(-1, -1);
@@ -337,7 +337,7 @@ namespace ixraRa
                             {
                                 if (pen != null)
                                 {
-                                    ((IDisposable)pen).Dispose();
+                                    pen.Dispose();
                                 }
                             }
                         }
@@ -345,7 +345,7 @@ namespace ixraRa
                         {
                             if (graphicsPath6 != null)
                             {
-                                ((IDisposable)graphicsPath6).Dispose();
+                                graphicsPath6.Dispose();
                             }
                         }
                         baseRect.Inflate(-1, -1);
@@ -361,7 +361,7 @@ namespace ixraRa
                             {
                                 if (pen != null)
                                 {
-                                    ((IDisposable)pen).Dispose();
+                                    pen.Dispose();
                                 }
                             }
                         }
@@ -369,7 +369,7 @@ namespace ixraRa
                         {
                             if (graphicsPath7 != null)
                             {
-                                ((IDisposable)graphicsPath7).Dispose();
+                                graphicsPath7.Dispose();
                             }
                         }
                         baseRect.Inflate(-1, -1);
@@ -385,7 +385,7 @@ namespace ixraRa
                             {
                                 if (pen != null)
                                 {
-                                    ((IDisposable)pen).Dispose();
+                                    pen.Dispose();
                                 }
                             }
                         }
@@ -393,7 +393,7 @@ namespace ixraRa
                         {
                             if (graphicsPath8 != null)
                             {
-                                ((IDisposable)graphicsPath8).Dispose();
+                                graphicsPath8.Dispose();
                             }
                         }
                         baseRect.Inflate(-1, -1);
@@ -409,7 +409,7 @@ namespace ixraRa
                             {
                                 if (pen != null)
                                 {
-                                    ((IDisposable)pen).Dispose();
+                                    pen.Dispose();
                                 }
                             }
                         }
@@ -417,7 +417,7 @@ namespace ixraRa
                         {
                             if (graphicsPath9 != null)
                             {
-                                ((IDisposable)graphicsPath9).Dispose();
+                                graphicsPath9.Dispose();
                             }
                         }
                     }
@@ -425,7 +425,7 @@ namespace ixraRa
                     {
                         if (graphics != null)
                         {
-                            ((IDisposable)graphics).Dispose();
+                            graphics.Dispose();
                         }
                     }
                     // The constant alpha scales the whole bitmap. 0 keeps the shadow invisible
